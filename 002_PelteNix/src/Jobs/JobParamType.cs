@@ -1,0 +1,11 @@
+namespace PelteNix.Jobs
+{
+    public enum JobParamType
+    {
+        BOOL,
+        INT,
+        DOUBLE,
+        STRING,
+        OBJECT
+    }
+}

@@ -1,0 +1,13 @@
+using AS.Global;
+
+namespace PelteNix.ODXData
+{
+    public enum DiagLayerType
+    {
+        ECUSHAREDDATA,
+        PROTOCOL,
+        FUNCTIONALGROUP,
+        BASEVARIANT,
+        ECUVARIANT
+    }
+}

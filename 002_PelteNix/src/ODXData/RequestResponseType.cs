@@ -1,0 +1,25 @@
+using System.Runtime.InteropServices;
+
+namespace PelteNix.ODXData
+{
+    [ComVisible(true)]
+    public enum RequestResponseType
+    {
+        REQUEST,
+        POS_RESPONSE,
+        NEG_RESPONSE,
+        GLOBAL_NEG_RESPONSE
+    }
+
+    [Guid("CE35096B-3D25-436F-9F7B-727EA2040194")]
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface IODXResponse
+    {
+        [DispId(101)] string ID { get; }
+        [DispId(102)] string ShortName { get; }
+        [DispId(103)] RequestResponseType Type { get; }
+        [DispId(104)] string TypeName { get; }
+        [DispId(0)] new string ToString();
+    }
+}

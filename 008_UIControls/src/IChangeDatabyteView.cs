@@ -1,0 +1,34 @@
+namespace UIControls
+{
+    public interface IChangeDatabyteView
+    {
+        #region Properties
+
+        bool EnabledDatabyteTextBoxes
+        {
+            set;
+        }
+
+        string TextDatabyteDEZ
+        {
+            get;
+            set;
+        }
+
+        string TextDatabyteHEX
+        {
+            set;
+        }
+
+        string TextDatabyteBIN
+        {
+            set;
+        }
+
+        string TextDatabyteASCII
+        {
+            set;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+namespace UIControls
+{
+    public interface IMonitorFormModel
+    {
+        #region Properties
+
+        int LineCount
+        {
+            get;
+            set;
+        }
+        #endregion
+    }
+}

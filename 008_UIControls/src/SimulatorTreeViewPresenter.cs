@@ -1,0 +1,13 @@
+using Business.Entities;
+
+namespace UIControls
+{
+  public class SimulatorTreeViewPresenter
+  {
+    #region constructor
+    public SimulatorTreeViewPresenter()
+    {
+    }
+    #endregion
+  }
+}

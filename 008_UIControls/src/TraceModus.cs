@@ -1,0 +1,7 @@
+namespace UIControls
+{
+    public enum TraceModus
+    {
+        TelegramProvider, LocalDatabase
+    }
+}

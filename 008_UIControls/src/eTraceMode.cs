@@ -1,0 +1,7 @@
+namespace UIControls
+{
+    public enum eTraceMode
+    {
+        ComTrace, Monitoring
+    }
+}

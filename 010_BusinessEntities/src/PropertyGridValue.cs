@@ -1,0 +1,10 @@
+namespace Business.Entities
+{
+    public class PropertyGridValue
+    {
+        public PropertyGridValue()
+        { }
+
+        public object Value { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Business.Entities
+{
+  public class SenderServicePreTransmissionSleepEnduranceChangedEventArgs : SenderServiceTransmissionSleepEnduranceChangedEventArgs
+  {
+    public SenderServicePreTransmissionSleepEnduranceChangedEventArgs(SenderService service, int value) : base(service, value) { }
+  }
+}

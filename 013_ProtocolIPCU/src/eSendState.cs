@@ -1,0 +1,10 @@
+namespace Protocol.IPCU
+{
+    public enum eSendState : int 
+    {
+        Default = 0,
+        Wakeup = 1,
+        PWM = 2,
+        LIN = 3
+    }
+}

@@ -1,0 +1,11 @@
+namespace Protocol.WBUS
+{
+    public enum eReadParameter
+    {
+        All,
+        Timer,
+        Heating,
+        Settings,
+        UniBox,
+    }
+}
