@@ -1,0 +1,24 @@
+#!/bin/bash
+# Builds every part and runs every test assembly under Mono (windows under Xvfb).
+set -e
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build Melsatia.sln -nologo -v q
+runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+asms=$(ls bin/Debug/*.Tests.dll)
+set +e
+xvfb-run -a mono "$runner" $asms -noshadow -parallel none -nologo 2>&1 | tee /tmp/xunit.$$.log
+rc=${PIPESTATUS[0]}
+set -e
+python3 - /tmp/xunit.$$.log <<'PY'
+import re, sys
+t = f = s = 0
+for l in open(sys.argv[1], errors='replace'):
+    m = re.search(r'\S+\s+Total: (\d+), Errors: (\d+), Failed: (\d+), Skipped: (\d+)', l)
+    if m:
+        n, e, x, k = map(int, m.groups())
+        t += n; f += e + x; s += k
+print('%d passed, %d failed, %d skipped' % (t - f - s, f, s))
+PY
+rm -f /tmp/xunit.$$.log
+exit $rc
