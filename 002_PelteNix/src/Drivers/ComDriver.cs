@@ -422,6 +422,10 @@ namespace PelteNix.Drivers
         {
             transmit(address, buffer, offset, count, null, null);
         }
+        public void transmit(UInt32 address, byte[] buffer, int offset, int count, string infoText)
+        {
+            transmit(address, buffer, offset, count, infoText, null);
+        }
         public void transmit(UInt32 address, byte[] buffer, int offset, int count, string infoText, List<TrafficInfo> trafficInfos)
         {
             lock (operationLock)
@@ -989,6 +993,11 @@ namespace PelteNix.Drivers
             timeLastTrafficReport = time;
             reportTraffic(tInfo);
             return tInfo;
+        }
+
+        public TrafficInfo reportTraffic(DateTime time, TrafficType type, string message)
+        {
+            return reportTraffic(time, type, message, null);
         }
 
         public TrafficInfo reportTraffic(DateTime time, TrafficType type, string message, ODXCommException error)

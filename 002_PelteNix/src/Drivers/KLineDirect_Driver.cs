@@ -1,6 +1,4 @@
 using AS.Logging;
-using PelteNix.Communication;
-using PelteNix.Communication.Drivers;
 using PelteNix.Protocols.Frames;
 using PelteNix.Tools;
 using System;

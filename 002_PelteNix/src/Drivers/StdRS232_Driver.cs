@@ -209,11 +209,11 @@ namespace PelteNix.Drivers
 		{
 			switch (Char.ToUpper(parity))
 			{
-				case 'N': return Parity.None;
-				case 'E': return Parity.Even;
-				case 'O': return Parity.Odd;
-				case 'S': return Parity.Space;
-				case 'M': return Parity.Mark;
+				case 'N': return System.IO.Ports.Parity.None;
+				case 'E': return System.IO.Ports.Parity.Even;
+				case 'O': return System.IO.Ports.Parity.Odd;
+				case 'S': return System.IO.Ports.Parity.Space;
+				case 'M': return System.IO.Ports.Parity.Mark;
 				default: throw new Exception("Unbekannte Parität '" + parity + "'");
 			}
 		}
@@ -237,9 +237,9 @@ namespace PelteNix.Drivers
 		{
 			switch (stopbits)
 			{
-				case 0: return StopBits.None;
-				case 1: return StopBits.One;
-				case 2: return StopBits.Two;
+				case 0: return System.IO.Ports.StopBits.None;
+				case 1: return System.IO.Ports.StopBits.One;
+				case 2: return System.IO.Ports.StopBits.Two;
 				default: throw new Exception("Unbekannte Stopbits '" + stopbits + "'");
 			}
 		}
@@ -253,9 +253,9 @@ namespace PelteNix.Drivers
 		{
 			switch (stopbits)
 			{
-				case StopBits.None: return 0;
-				case StopBits.One: return 1;
-				case StopBits.Two: return 2;
+				case System.IO.Ports.StopBits.None: return 0;
+				case System.IO.Ports.StopBits.One: return 1;
+				case System.IO.Ports.StopBits.Two: return 2;
 				default: throw new Exception("Unbekannte Stopbits '" + stopbits + "'");
 			}
 		}

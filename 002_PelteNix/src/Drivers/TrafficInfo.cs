@@ -98,7 +98,7 @@ namespace PelteNix.Drivers
 			this.error = error;
 			this.address = address;
 			this.bytes = bytes;
-			this.filterInfo = (bytes == null) ? TrafficFilterInfo.NOT_FILTERABLE : TrafficFilterInfo.NOT_EVALUATED;
+			this.filterInfo = (bytes == null) ? TrafficFilterInfo.NA : TrafficFilterInfo.PENDING;
 		}
 		#endregion
 
@@ -141,7 +141,7 @@ namespace PelteNix.Drivers
 		/// <param name="wasFiltered"></param>
 		public void reportMsgWasFilteredOrEvaluated(bool wasFiltered)
 		{
-			TrafficFilterInfo newFilterInfo = wasFiltered ? TrafficFilterInfo.FILTERED_OUT : TrafficFilterInfo.WAS_EVALUATED;
+			TrafficFilterInfo newFilterInfo = wasFiltered ? TrafficFilterInfo.FILTERED : TrafficFilterInfo.EVALUATED;
 			if (newFilterInfo != this.filterInfo)
 			{
 				this.filterInfo = newFilterInfo;

@@ -5,7 +5,6 @@ using PelteNix.Drivers;
 using PelteNix.ODXData;
 using PelteNix.Protocols;
 using AS.Logging;
-using PelteNix.Configuration;
 
 namespace PelteNix.Jobs
 {

@@ -4,7 +4,6 @@ using PelteNix.ODXData;
 using PelteNix.Protocols;
 using PelteNix.Tools;
 using AS.Logging;
-using PelteNix.Configuration;
 
 namespace PelteNix.Jobs
 {

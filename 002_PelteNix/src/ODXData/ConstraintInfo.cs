@@ -3,9 +3,6 @@
 using System;
 using AS.Logging;
 using PelteNix.Tools;
-using PelteNix.ODXData.DataFormats;
-using PelteNix.ODXData.DiagServices;
-using PelteNix.ODXData.DataObjectProps;
 
 #endregion
 

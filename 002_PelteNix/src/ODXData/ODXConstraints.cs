@@ -11,10 +11,10 @@ namespace PelteNix.ODXData {
 	/// </summary>
 	public class ODXConstraints : ODXBase {
 
-		public enum Validity { VALID, NOT_VALID, NOT_DEFINED, NOT_AVAILABLE }
+		public enum Validity { VALID, NOT_VALID, NOT_DEFINED, NOT_AVAILABLE, NULL }
 		internal static readonly String[] ENUM_Validity = { "VALID", "NOT-VALID", "NOT-DEFINED", "NOT-AVAILABLE" };
 
-		public enum CheckPoint { CONSTR_MASTER, CONSTR_SCALE, ENCODING, COMPU_SCALE }
+		public enum CheckPoint { CONSTR_MASTER, CONSTR_SCALE, ENCODING, COMPU_SCALE, NULL }
 
 		public ODXIntervalType LowerLimitType { get { return lowerLimitType; } }
 		private readonly ODXIntervalType lowerLimitType = ODXIntervalType.INFINITE;
@@ -178,7 +178,7 @@ namespace PelteNix.ODXData {
 		}
 
 		private String getIntervalString_LimitValue(double limitValue) {
-			if ((dop.CodedType.BaseDataType == ODXDiagCodedType.CodedDataType.UINT32) && ((dop.CompuMethod.CompuMethodType != ODXCompuMethod.CompuMethodTypeClass.IDENTICAL) || (dop.DisplayRadix != ODXDataObjectProperty.Radix.HEX)))
+			if ((dop.CodedType.BaseDataType == ODXDiagCodedType.CodedDataType.UINT32) && ((dop.CompuMethod.CompuMethodType != ODXCompuMethod.ODXCompuMethodType.IDENTICAL) || (dop.DisplayRadix != ODXDataObjectProperty.Radix.HEX)))
 				return String.Format("0x{0:X2}", Convert.ToUInt32(limitValue));
 			else
 				return limitValue.ToString();

@@ -3,7 +3,7 @@ namespace PelteNix.ODXData
     using System;
     using System.Xml;
     using PelteNix.Tools;
-    using AS.Logging.Loggin;
+    using AS.Logging;
 
     /// <summary>
     /// A Property of an object of the data dictionary.

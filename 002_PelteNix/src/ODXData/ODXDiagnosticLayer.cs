@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using System.Text;
 using System.Collections;
 using PelteNix.Tools;
-using AS_Logging;
+using AS.Logging;
 using System.Xml;
 
 namespace PelteNix.ODXData

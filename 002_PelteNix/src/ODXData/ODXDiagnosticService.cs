@@ -6,7 +6,6 @@ using System.Collections.Generic;
 
 using AS.Logging;
 using PelteNix.Tools;
-using PelteNix.DataAdapters;
 
 
 

@@ -3,8 +3,6 @@ using System.Xml;
 
 using AS.Logging;
 using PelteNix.Tools;
-using PelteNix.DataAdapters;
-using PelteNix.DataAdapters.CommData;
 
 namespace PelteNix.ODXData
 {

@@ -3,7 +3,6 @@ using System.Xml;
 
 using AS.Logging;
 using PelteNix.Tools;
-using PelteNix.DataTypes;
 
 
 namespace PelteNix.ODXData

@@ -1,4 +1,3 @@
-using AS.Global;
 
 namespace PelteNix.ODXData
 {

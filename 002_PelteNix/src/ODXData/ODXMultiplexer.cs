@@ -5,8 +5,6 @@ using System.Text;
 
 using AS.Logging;
 using PelteNix.Tools;
-using PelteNix.DataAdapters;
-using PelteNix.DataTypes;
 
 
 namespace PelteNix.ODXData

@@ -121,7 +121,7 @@ namespace PelteNix.ODXData
                 {
                     codedConstType = new ODXDiagCodedType(this, XMLNode);
                     checkBitPos(null);
-                    if (codedConstType.LengthInfo != ODXDiagCodedType.LengthInfoType.LENGTH_DEFINED)
+                    if (codedConstType.LengthInfo != ODXDiagCodedType.LengthType.STANDARD_LENGTH_TYPE)
                         throw new ArgumentException("Param " + ShortName + " (Typ: " + paramType + ") von " + ParentElem.ToIdString() +
                             " hat CodedType mit nicht unterstützten LengthType (" + codedConstType.LengthInfo + ")");
                     if (codedConstType.BitLength != reserved_bitLength)
@@ -391,7 +391,7 @@ namespace PelteNix.ODXData
         /// <param name="codedType">der CodedType</param>
         private void checkBitPos_intern(ODXDiagCodedType codedType)
         {
-            if (codedType.LengthInfo != ODXDiagCodedType.LengthInfoType.LENGTH_DEFINED)
+            if (codedType.LengthInfo != ODXDiagCodedType.LengthType.STANDARD_LENGTH_TYPE)
                 throw new ODXCommException(ODXErrorCategory.ARGUMENT, this, "ODXParam", 12, "Ungültige Bitverschiebung",
                     "Bitverschiebung", bitPos, "ODXParam", ShortName, "ParamType", paramType, "CodedType-LengthType", codedType.LengthInfo, "CodedType-BitLength", codedType.BitLength,
                     "ParentElement", ParentElem.ToIdString());

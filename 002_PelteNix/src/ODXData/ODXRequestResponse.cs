@@ -242,14 +242,13 @@ namespace PelteNix.ODXData
                 //get DOP for evaluation
                 ODXDataObjectProperty tmpDop = (ddo is ODXDataObjectProperty ? (ODXDataObjectProperty)ddo :
                     ((ODXMultiplexer)ddo).SwitchKeyDOP);
-                if (tmpDop.CodedType.LengthInfo != ODXDiagCodedType.CodedLengthInfo.STANDARD_LENGTH)
+                if (tmpDop.CodedType.LengthInfo != ODXDiagCodedType.LengthType.STANDARD_LENGTH_TYPE)
                     continue;
                 // Example: a Match_ByteLength of 1 requires an 8-bit coded type.
                 if (tmpDop.CodedType.BitLength != caller.Match_ByteLength * 8)
                     continue;
 
-                if ((tmpDop.CodedType.BaseDataType != ODXDiagCodedType.CodedDataType.A_UINT) &&
-                    (tmpDop.CodedType.BaseDataType != ODXDiagCodedType.CodedDataType.UINT32))
+                if (tmpDop.CodedType.BaseDataType != ODXDiagCodedType.CodedDataType.UINT32)
                     continue;
 
                 //evaluate value and fill in param value

@@ -557,7 +557,7 @@ namespace PelteNix.Protocols
                 while (i < this.cyclicService_List.Count)
                 {
                     CyclicService service = this.cyclicService_List[i];
-                    if ((service.Type == CyclicServiceType.MESSAGE) && (service.CommService == commService))
+                    if ((service.Type == CyclicServiceType.SERVICE) && (service.CommService == commService))
                     {
                         removedAtLess = true;
                         this.cyclicService_List.RemoveAt(i);

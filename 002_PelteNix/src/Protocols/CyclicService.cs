@@ -4,6 +4,45 @@ using System.Runtime.InteropServices;
 
 namespace PelteNix.Protocols
 {
+    /// <summary>
+    /// diagnostic message types
+    /// </summary>
+    [ComVisible(true)]
+    public enum CyclicServiceType { SERVICE, MESSAGE, NATIVE, NONDIAGNOSTIC }
+
+    [Guid("DB14EF50-4EC7-43FE-889D-442AF829DC02")]
+    [ComVisible(true)]
+    [InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface ICyclicService
+    {
+        [DispId(101)] CyclicServiceType Type { get; }
+        [DispId(102)] bool NoResponse { get; set; }
+
+        [DispId(103)] ODXCommService CommService { get; set; }
+
+        [DispId(105)] uint SourceAddress { get; set; }
+        [DispId(106)] uint TargetAddress { get; set; }
+        
+        [DispId(111)] int CycleTime { get; set; }
+
+        [DispId(113)] bool ExecuteRightOnStart { get; set; }
+        [DispId(114)] bool IdleCommOnly { get; set; }
+
+        
+        [DispId(121)] bool IsActive { get; set; }
+       
+        [DispId(131)] DateTime TimeLastExecution { get; }
+        [DispId(132)] DateTime TimeNextExecution { get; }
+        [DispId(133)] ODXExecuteResult LastResult { get; }
+        [DispId(134)] bool ProtocolNotReady { get; }
+        [DispId(135)] int LastCycleTime { get; } //over all in ms (diff. to requested cycle time)
+
+        [DispId(141)] bool ExecutionIsOK { get; }
+        [DispId(142)] bool ExecutionHasError { get; }
+
+        [DispId(0)] new string ToString();
+    }
+
     [ComVisible(true)]
     [ClassInterface(ClassInterfaceType.None)]
     [Guid("C0AFC79B-9B96-47D9-B1E8-BCF099BE383D")]
@@ -35,20 +74,20 @@ namespace PelteNix.Protocols
         public ODXCommService CommService { get { return commService; } set { setCommService(value); } }
         private byte[] bytesToSend;
         /// <summary>
-        /// Bytefolge (Typ BYTES oder NATIVE), für NONDIAGNOSTIC if bytesToSend != null
+        /// Bytefolge (Typ MESSAGE oder NATIVE), für NONDIAGNOSTIC if bytesToSend != null
         /// </summary>
         public byte[] BytesToSend { get { return bytesToSend; } set { setBytesToSend(value); } }
 
         // Bytefolgen und Adresse
 
-        private uint sourceAddress = ODXCommProtocol.ADDRESS_NOVALUE;
+        private uint sourceAddress = ComProtocol.ADDRESS_NOVALUE;
         /// <summary>
-        /// Nur bei NONDIAGNOSTIC gesetzt (ansonsten = ODXCommProtocol.ADDRESS_NOVALUE)
+        /// Nur bei NONDIAGNOSTIC gesetzt (ansonsten = ComProtocol.ADDRESS_NOVALUE)
         /// </summary>
         public uint SourceAddress { get { return sourceAddress; } set { setSourceAddress(value); } }
-        private uint targetAddress = ODXCommProtocol.ADDRESS_NOVALUE;
+        private uint targetAddress = ComProtocol.ADDRESS_NOVALUE;
         /// <summary>
-        /// Nur bei NONDIAGNOSTIC gesetzt (ansonsten = ODXCommProtocol.ADDRESS_NOVALUE)
+        /// Nur bei NONDIAGNOSTIC gesetzt (ansonsten = ComProtocol.ADDRESS_NOVALUE)
         /// </summary>
         public uint TargetAddress { get { return targetAddress; } set { setTargetAddress(value); } }
         // Zyklus und Ausführung
@@ -186,7 +225,7 @@ namespace PelteNix.Protocols
         /// <param name="idleCommOnly">Wenn TRUE, wird das Kommunikationsservice nur ausgesendet bei Kommunikationsstillstand, ansonsten kontinuierlich</param>
         public CyclicService(byte[] bytesToSend, bool isNative, bool noResponse, int cycleTime, bool executeRightOnStart = false, bool idleCommOnly = false)
         {
-            type = isNative ? CyclicServiceType.NATIVE : CyclicServiceType.BYTES;
+            type = isNative ? CyclicServiceType.NATIVE : CyclicServiceType.MESSAGE;
 
             this.bytesToSend = bytesToSend;
 
@@ -345,7 +384,7 @@ namespace PelteNix.Protocols
         }
         private static string GetAddressStr(uint address)
         {
-            return (address == ODXCommProtocol.ADDRESS_NOVALUE) ? "[NoAddress]" : "0x" + address.ToString("X2");
+            return (address == ComProtocol.ADDRESS_NOVALUE) ? "[NoAddress]" : "0x" + address.ToString("X2");
         }
 
         private void setIsActive(bool active)

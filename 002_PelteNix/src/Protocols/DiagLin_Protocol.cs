@@ -525,7 +525,7 @@ namespace PelteNix.Protocols
                   byte[] rxData;
                   TelegramCheckResult chk2 = this.tpFrame.unpack(ret.ReceivedPDU, 0, ret.ReceivedPDU.Length, out rxData, false, out error);
                   ret.ReceivedMsg = rxData;
-                  if (chk2 != TelegramCheckResult.VALID)
+                  if (chk2 != TelegramCheckResult.OK)
                   {
                     throw new ODXCommException(ODXErrorCategory.INVALIDANSWER, this, "DiagLin_Protocol", 431, "Ungültige Antwort", "Fehler", error);
                   }
@@ -589,7 +589,7 @@ namespace PelteNix.Protocols
         {
           TelegramCheckResult rxtel = this.tpFrame.unpack(result.ReceivedPDU, 0, result.ReceivedPDU.Length, out data, false, out err);
           result.ReceivedMsg = data;
-          if (rxtel == TelegramCheckResult.VALID)
+          if (rxtel == TelegramCheckResult.OK)
           {
             this.log(AS.Logging.AsMessageCategory.DETAIL, "Empfangen (" + result.ReceivedMsg.Length + "): " +
                 Coder.ByteArrayToHexString(result.ReceivedMsg, " ") + " (" +
@@ -713,7 +713,7 @@ namespace PelteNix.Protocols
             this.linFrame.linID_UnconditionalFrame.V = unconditionalLinID;
             TelegramCheckResult chk = this.linFrame.unpack(this.receiveBuffer_lin, 0, startIdx, buffer, count, out rxCheck, false, out error);
             this.linFrame.linID_UnconditionalFrame.V = 0xFF;
-            if (chk == TelegramCheckResult.VALID)
+            if (chk == TelegramCheckResult.OK)
             {
               this.log(AS.Logging.AsMessageCategory.DETAIL, "Rx: " + Coder.ByteArrayToHexString(this.receiveBuffer_lin, 0, startIdx, " "));
               count += rxCheck;
@@ -787,7 +787,7 @@ namespace PelteNix.Protocols
 
             timeLastReceive = DateTime.Now;
 
-            if (this.linFrame.unpack(this.receiveBuffer_lin, 0, startIdx, buffer, count, out rxCheck, false, out error) == TelegramCheckResult.VALID)
+            if (this.linFrame.unpack(this.receiveBuffer_lin, 0, startIdx, buffer, count, out rxCheck, false, out error) == TelegramCheckResult.OK)
             {
               this.log(AS.Logging.AsMessageCategory.DETAIL, "Rx: " + Coder.ByteArrayToHexString(this.receiveBuffer_lin, 0, startIdx, " "));
               count += rxCheck;

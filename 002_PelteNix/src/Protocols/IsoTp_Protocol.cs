@@ -6,7 +6,6 @@ using PelteNix;
 using PelteNix.Tools;
 using PelteNix.ODXData;
 using PelteNix.Drivers;
-using PelteNix.Protocols.Services;
 using PelteNix.Protocols.Frames;
 
 namespace PelteNix.Protocols

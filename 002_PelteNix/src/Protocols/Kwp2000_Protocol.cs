@@ -1,9 +1,6 @@
 using System;
 using AS.Logging;
-using PelteNix.Exceptions;
 using PelteNix.ODXData;
-using PelteNix.Transport;
-using PelteNix.Devices;
 using PelteNix.Drivers;
 using PelteNix.Protocols.Frames;
 using PelteNix.Tools;
@@ -105,7 +102,7 @@ namespace PelteNix.Protocols
                 this.addComParamDataWrapper(kwp2k_ChecksumGeneration = new ComParamDataWrapper<bool>(
                     "ChecksumGeneration", ComParamDataWrapperBase.TakeEffectType.Immediately, this, 1, 0, true));
                 this.addComParamDataWrapper(kwp2k_HeaderFormat = new ComParamDataWrapper<Kwp2000_PFrame.HeaderFormat>(
-                    "HeaderFormat", ComParamDataWrapperBase.TakeEffectType.Immediately, this, Kwp2000_PFrame.HeaderFormat.LENBYTE_TGT_SRC));
+                    "HeaderFormat", ComParamDataWrapperBase.TakeEffectType.Immediately, this, Kwp2000_PFrame.HeaderFormat.THREE_BYTE_HEADER));
                 this.addComParamDataWrapper(kwp2k_InitMode = new ComParamDataWrapper<Kwp2k_InitMode>(
                     "InitMode", ComParamDataWrapperBase.TakeEffectType.AtObjectActivation, this, Kwp2k_InitMode.FASTINIT));
                 this.addComParamDataWrapper(kwp2k_StartCommRequest = new ComParamDataWrapper<byte[]>(
@@ -248,9 +245,9 @@ namespace PelteNix.Protocols
                     if (useSrcTrgAddress)
                     {
                         // Senderadresse nur überschreiben, wenn angegeben
-                        kwpFrame.sourceAddress.V = sourceAddress != ODXCommProtocol.ADDRESS_NOVALUE ?
+                        kwpFrame.sourceAddress.V = sourceAddress != ComProtocol.ADDRESS_NOVALUE ?
                             Convert.ToByte(sourceAddress) : klbp_SourceAddress.V;
-                        kwpFrame.targetAddress.V = targetAddress != ODXCommProtocol.ADDRESS_NOVALUE ?
+                        kwpFrame.targetAddress.V = targetAddress != ComProtocol.ADDRESS_NOVALUE ?
                             Convert.ToByte(targetAddress) : klbp_TargetAddress.V;
                     }
                     else

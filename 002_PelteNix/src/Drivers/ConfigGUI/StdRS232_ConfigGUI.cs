@@ -3,7 +3,6 @@
 using System;
 using System.Windows.Forms;
 using PelteNix.Drivers;
-using PelteNix.Drivers.RP1210;
 
 #endregion
 
