@@ -47,7 +47,7 @@ namespace PelteNix.Drivers
 
 		private bool isOpen = false;
 
-		public DrataLin_CAN0_Driver(MessageManager msgMgr, string portName)
+		public DrataLin_CAN0_Driver(AsMessageManager msgMgr, string portName)
 			: base(msgMgr, portName)
 		{
 			#region Initialisiere DrataLinDriver_v0
@@ -88,7 +88,7 @@ namespace PelteNix.Drivers
 			isOpen = true;
 
 			string is_or_ls = HighspeedInterface ? "Highspeed" : "Lowspeed";
-			log(MessageCategory.PortOpenClose, PortName + " mit " + Baudrate + " Baud (" + is_or_ls + ") geöffnet");
+			log(AsMessageCategory.INFO, PortName + " mit " + Baudrate + " Baud (" + is_or_ls + ") geöffnet");
 		}
 
 		protected override void doClose()
@@ -97,7 +97,7 @@ namespace PelteNix.Drivers
 
 			isOpen = false;
 
-			log(MessageCategory.PortOpenClose, PortName + " geschlossen");
+			log(AsMessageCategory.INFO, PortName + " geschlossen");
 		}
 
 		protected override void doTransmit(UInt32 address, byte[] buffer, int offset, int count,
@@ -123,7 +123,7 @@ namespace PelteNix.Drivers
 			}
 			catch (Exception exp)
 			{
-				ODXCommException odxCommExp = new ODXCommException(ODXErrorKategory.Exception, this,
+				ODXCommException odxCommExp = new ODXCommException(ODXErrorCategory.EXTERN, this,
 					"DrataLin_CAN0_Driver", 101, "SendeFehler", "Fehler", exp.Message);
 				ti.setError(odxCommExp);
 				throw odxCommExp;
@@ -187,7 +187,7 @@ namespace PelteNix.Drivers
 			// A null exception signals that an earlier receive error has cleared.
 			if (ex == null)
 				reportReceiveErrorDone();
-			else reportReceiveError(new ODXCommException(ODXErrorKategory.KomProzessError, this,
+			else reportReceiveError(new ODXCommException(ODXErrorCategory.RECEIVING, this,
 					"DrataLin_CAN0_Driver", 601, "EmpfangsFehler", "Fehler", ex.Message), "Receive");
 		}
 

@@ -52,7 +52,7 @@ namespace PelteNix.Drivers
         /// <param name="portName">
         /// Name des Ports, an dem die DrataLin-Box angeschlossen ist.
         /// </param>
-        public DrataLin_CAN_Driver(MessageManager msgMgr, string portName)
+        public DrataLin_CAN_Driver(AsMessageManager msgMgr, string portName)
             : base(msgMgr, portName)
         {
             drataLinBox = new DrataLinDriver_v1(msgMgr);
@@ -98,7 +98,7 @@ namespace PelteNix.Drivers
 
             isOpen = true;
             string speed = (HighspeedInterface) ? "Highspeed" : "Lowspeed";
-            log(MessageCategory.MSG_INFO, PortName + " mit "+ baudrate + " Baud (" + speed + ") geöffnet");
+            log(AsMessageCategory.MSG_INFO, PortName + " mit "+ baudrate + " Baud (" + speed + ") geöffnet");
         }
 
 
@@ -110,7 +110,7 @@ namespace PelteNix.Drivers
             drataLinBox.close();
             isOpen = false;
 
-            log(MessageCategory.MSG_INFO, PortName + " geschlossen");
+            log(AsMessageCategory.MSG_INFO, PortName + " geschlossen");
         }
 
 
@@ -152,7 +152,7 @@ namespace PelteNix.Drivers
             }
             catch (Exception ex)
             {
-                ODXCommException busEx = new ODXCommException(ODXErrorKategory.BusError, this,
+                ODXCommException busEx = new ODXCommException(ODXErrorCategory.SENDING, this,
                     "DrataLin_CAN_Driver", 101, "SendeFehler", "Fehler", ex.Message);
                 msg.setError(busEx);
                 throw busEx;
@@ -244,19 +244,19 @@ namespace PelteNix.Drivers
 
             if (isOpen)
             {
-                log(MessageCategory.MSG_DEBUG, "Setze Baudrate (" + baudrate + ") bei offenem Port...");
+                log(AsMessageCategory.MSG_DEBUG, "Setze Baudrate (" + baudrate + ") bei offenem Port...");
                 try
                 {
                     // Only the bit rate is changed live; the current HighspeedInterface value is
                     // passed along again.
                     drataLinBox.changeConfigCAN(HighspeedInterface, baudrate);
-                    log(MessageCategory.MSG_DEBUG, "Setzen der Baudrate bei offenem Port erfolgreich");
+                    log(AsMessageCategory.MSG_DEBUG, "Setzen der Baudrate bei offenem Port erfolgreich");
                 }
                 catch (Exception ex)
                 {
                     // As in open, a failed live change is logged only and the new value is still
                     // stored.
-                    log(MessageCategory.MSG_DEBUG, 
+                    log(AsMessageCategory.MSG_DEBUG, 
                         "Setzen der Baudrate bei offenem Port nicht erfolgreich: " + ex.Message);
                 }
             }
@@ -274,7 +274,7 @@ namespace PelteNix.Drivers
             {
                 // Code 602 separates errors that arrive with a message from code 601 errors
                 // without one.
-                odxEx = new ODXCommException(ODXErrorKategory.DriverError, this,
+                odxEx = new ODXCommException(ODXErrorCategory.RECEIVING, this,
                     "DrataLin_CAN_Driver", 602, "EmpfangsFehler", "Fehler", errMsg);
             }
             reportReceivedMessage(address, receivedBytes, time,
@@ -291,7 +291,7 @@ namespace PelteNix.Drivers
                 return;
             }
 
-            ODXCommException odxEx = new ODXCommException(ODXErrorKategory.DriverError, this,
+            ODXCommException odxEx = new ODXCommException(ODXErrorCategory.RECEIVING, this,
                 "DrataLin_CAN_Driver", 601, "EmpfangsFehler", "Fehler", errMsg);
             reportReceiveError(odxEx, "Receive");
         }

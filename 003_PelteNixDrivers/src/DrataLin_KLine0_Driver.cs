@@ -72,7 +72,7 @@ namespace PelteNix.Drivers
         /// <param name="portName">
         /// Name des Ports, an dem die DrataLin-Box angeschlossen ist.
         /// </param>
-        public DrataLin_KLine0_Driver(MessageManager msgMgr, string portName)
+        public DrataLin_KLine0_Driver(AsMessageManager msgMgr, string portName)
             : base(msgMgr, portName)
         {
             // The box object and its event handlers live as long as this driver; open and close
@@ -117,7 +117,7 @@ namespace PelteNix.Drivers
             }
             // Set only after openLIN returns; if openLIN throws, the driver stays closed.
             isOpen = true;
-            log(MessageCategory.MSG_INFO, PortName + " mit "+
+            log(AsMessageCategory.MSG_INFO, PortName + " mit "+
                 baudrate + " Baud, " + databits + "-" + parity + "-" + stopbits +
                 " und Frame-Typ " + frameType + " geöffnet");
         }
@@ -133,7 +133,7 @@ namespace PelteNix.Drivers
             drataLinBox.close();
             isOpen = false;
 
-            log(MessageCategory.MSG_INFO, PortName + " geschlossen");
+            log(AsMessageCategory.MSG_INFO, PortName + " geschlossen");
         }
 
 
@@ -175,7 +175,7 @@ namespace PelteNix.Drivers
             {
                 // Any other exception is wrapped as a bus error with code 101 so callers only see
                 // ODXCommException from a send.
-                ODXCommException busEx = new ODXCommException(ODXErrorKategory.BusError, this,
+                ODXCommException busEx = new ODXCommException(ODXErrorCategory.SENDING, this,
                    "DrataLin_KLine0_Driver", 101, "SendeFehler", "Fehler", ex.Message);
                 msg.setError(busEx);
                 throw busEx;
@@ -211,10 +211,12 @@ namespace PelteNix.Drivers
         /// Sendet ein WakeUp für K-Line-Steuergeräte.
         /// Mit DrataLin V1.X nicht unterstützt.
         /// </summary>
-        protected override void doTransmitWakeUp()
+        public override bool WakeUpRequested { get { return false; } }
+        public override void revokeWakeUpRequest() { }
+        public override void requestWakeUp()
         {
             // The wake-up request only produces a log entry; nothing is sent on the line.
-            log(MessageCategory.MSG_INFO,
+            log(AsMessageCategory.MSG_INFO,
                 "\"sendWakeUp()\" ist nicht implementiert");
         }
 
@@ -252,20 +254,20 @@ namespace PelteNix.Drivers
 
             if (isOpen)
             {
-                log(MessageCategory.MSG_DEBUG, "Setze Baudrate (" + baudrate + ") bei offenem Port...");
+                log(AsMessageCategory.MSG_DEBUG, "Setze Baudrate (" + baudrate + ") bei offenem Port...");
                 // Applies the full line configuration with only the new baud rate swapped in, the
                 // other fields still holding their current values.
                 try
                 {
                     drataLinBox.changeLINConfig(baudrate, databits, parity, stopbits, frameType);
-                    log(MessageCategory.MSG_DEBUG, "Setzen der Baudrate bei offenem Port erfolgreich");
+                    log(AsMessageCategory.MSG_DEBUG, "Setzen der Baudrate bei offenem Port erfolgreich");
                 }
                 catch (Exception ex)
                 {
                     // A failed live change is only logged at debug level and not rethrown; the new
                     // value is stored below anyway, so the stored setting can differ from the box
                     // until the next open.
-                    log(MessageCategory.MSG_DEBUG, 
+                    log(AsMessageCategory.MSG_DEBUG, 
                         "Setzen der Baudrate bei offenem Port nicht erfolgreich: " + ex.Message);
                 }
             }
@@ -295,17 +297,17 @@ namespace PelteNix.Drivers
 
             if (isOpen)
             {
-                log(MessageCategory.MSG_DEBUG, "Setze Daten-Bits (" + dataBits + ") bei offenem Port...");
+                log(AsMessageCategory.MSG_DEBUG, "Setze Daten-Bits (" + dataBits + ") bei offenem Port...");
                 try
                 {
                     // Passes the argument dataBits, not the field, because the field is updated
                     // only after this call.
                     drataLinBox.changeLINConfig(baudrate, dataBits, parity, stopbits, frameType);
-                    log(MessageCategory.MSG_DEBUG, "Setzen der Daten-Bits bei offenem Port erfolgreich");
+                    log(AsMessageCategory.MSG_DEBUG, "Setzen der Daten-Bits bei offenem Port erfolgreich");
                 }
                 catch (Exception ex)
                 {
-                    log(MessageCategory.MSG_DEBUG,
+                    log(AsMessageCategory.MSG_DEBUG,
                         "Setzen der Daten-Bits bei offenem Port nicht erfolgreich: " + ex.Message);
                 }
             }
@@ -334,17 +336,17 @@ namespace PelteNix.Drivers
 
             if (isOpen)
             {
-                log(MessageCategory.MSG_DEBUG, "Setze Parität (" + parity + ") bei offenem Port...");
+                log(AsMessageCategory.MSG_DEBUG, "Setze Parität (" + parity + ") bei offenem Port...");
                 try
                 {
                     // Here the parameter shadows the field, so the new parity is what goes to the
                     // box.
                     drataLinBox.changeLINConfig(baudrate, databits, parity, stopbits, frameType);
-                    log(MessageCategory.MSG_DEBUG, "Setzen der Parität bei offenem Port erfolgreich");
+                    log(AsMessageCategory.MSG_DEBUG, "Setzen der Parität bei offenem Port erfolgreich");
                 }
                 catch (Exception ex)
                 {
-                    log(MessageCategory.MSG_DEBUG,
+                    log(AsMessageCategory.MSG_DEBUG,
                         "Setzen der Parität bei offenem Port nicht erfolgreich: " + ex.Message);
                 }
             }
@@ -373,17 +375,17 @@ namespace PelteNix.Drivers
 
             if (isOpen)
             {
-                log(MessageCategory.MSG_DEBUG, "Setze Stop-Bits (" + stopBits + ") bei offenem Port...");
+                log(AsMessageCategory.MSG_DEBUG, "Setze Stop-Bits (" + stopBits + ") bei offenem Port...");
                 try
                 {
                     // Uses the argument stopBits; the field stopbits still holds the old value at
                     // this point.
                     drataLinBox.changeLINConfig(baudrate, databits, parity, stopBits, frameType);
-                    log(MessageCategory.MSG_DEBUG, "Setzen der Stop-Bits bei offenem Port erfolgreich");
+                    log(AsMessageCategory.MSG_DEBUG, "Setzen der Stop-Bits bei offenem Port erfolgreich");
                 }
                 catch (Exception ex)
                 {
-                    log(MessageCategory.MSG_DEBUG,
+                    log(AsMessageCategory.MSG_DEBUG,
                         "Setzen der Stop-Bits bei offenem Port nicht erfolgreich: " + ex.Message);
                 }
             }
@@ -412,16 +414,16 @@ namespace PelteNix.Drivers
 
             if (isOpen)
             {
-                log(MessageCategory.MSG_DEBUG, "Setze Frame-Typ (" + frameType + ") bei offenem Port...");
+                log(AsMessageCategory.MSG_DEBUG, "Setze Frame-Typ (" + frameType + ") bei offenem Port...");
                 try
                 {
                     // The parameter shadows the field, so the new frame type is sent.
                     drataLinBox.changeLINConfig(baudrate, databits, parity, stopbits, frameType);
-                    log(MessageCategory.MSG_DEBUG, "Setzen des Frame-Typs bei offenem Port erfolgreich");
+                    log(AsMessageCategory.MSG_DEBUG, "Setzen des Frame-Typs bei offenem Port erfolgreich");
                 }
                 catch (Exception ex)
                 {
-                    log(MessageCategory.MSG_DEBUG,
+                    log(AsMessageCategory.MSG_DEBUG,
                         "Setzen des Frame-Typs bei offenem Port nicht erfolgreich: " + ex.Message);
                 }
             }
@@ -450,7 +452,7 @@ namespace PelteNix.Drivers
             }
 
             // Code 601 marks a receive error reported by the box.
-            ODXCommException odxEx = new ODXCommException(ODXErrorKategory.DriverError, this,
+            ODXCommException odxEx = new ODXCommException(ODXErrorCategory.RECEIVING, this,
                 "DrataLin_KLine0_Driver", 601, "EmpfangsFehler", "Fehler", ex.Message);
             reportReceiveError(odxEx, "Receive");
         }

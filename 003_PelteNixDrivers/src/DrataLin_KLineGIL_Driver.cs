@@ -57,7 +57,7 @@ namespace PelteNix.Drivers
 		/// <param name="portName">
 		/// PortName kann entweder als einfache Zahl für DrataLinBox-GDI (USB) oder auch in der Form: "COMxxx:yyyy", wobei xxx für eine COM-Port-Nummer oder LPTx stehen kann und yyyy die Baudrate angibt. Alternativ kann als PortName auch die (String-)Darstellung der zweistelligen Hexadezimalzahl für die RS232-Schnittstelle angegeben werden.
 		/// </param>
-		public DrataLin_KLineGIL_Driver(MessageManager msgMgr, string portName) : base(msgMgr, portName)
+		public DrataLin_KLineGIL_Driver(AsMessageManager msgMgr, string portName) : base(msgMgr, portName)
 		{
 			// The event handlers are attached once here and are never detached in this class.
 			drataLinBox = new DrataLinDriver_v1GIL(msgMgr);
@@ -110,7 +110,7 @@ namespace PelteNix.Drivers
 			// The flag is set only after the open call returned without throwing. A failed open
 			// therefore leaves the driver closed and lets doOpen be retried.
 			isOpen = true;
-			log(MessageCategory.INFO, PortName + " mit " + Baudrate + " Baud, " + databits + "-" + parity + "-" + stopbits + " und Frame-Typ " + frameType + " geöffnet");
+			log(AsMessageCategory.INFO, PortName + " mit " + Baudrate + " Baud, " + databits + "-" + parity + "-" + stopbits + " und Frame-Typ " + frameType + " geöffnet");
 		}
 
 		/// <summary>
@@ -122,7 +122,7 @@ namespace PelteNix.Drivers
 			// reports itself as open.
 			drataLinBox.close(); 
 			isOpen=false;
-			log(MessageCategory.INFO, PortName + " geschlossen");
+			log(AsMessageCategory.INFO, PortName + " geschlossen");
 		}
 
 		/// <summary>
@@ -146,7 +146,7 @@ namespace PelteNix.Drivers
 			catch(Exception e)
 			{
 				ODXCommException ex;
-				trafficInfo.setError(ex=new ODXCommException(ODXErrorKategory.LOWER_DRIVER_ERROR, this, "DrataLin_KLineGIL_Driver", 101, "SendeFehler", "Fehler", e.Message));
+				trafficInfo.setError(ex=new ODXCommException(ODXErrorCategory.EXTERN, this, "DrataLin_KLineGIL_Driver", 101, "SendeFehler", "Fehler", e.Message));
 				throw ex;
 			}
 		}
@@ -167,8 +167,10 @@ namespace PelteNix.Drivers
 		/// <summary>
 		/// (protected) Interne Methode, die durch sendWakeUp() aufgerufen wird
 		/// </summary>
-		protected override void doTransmitWakeUp()
-		{ log(MessageCategory.INFO, "\"sendWakeUp()\" ist nicht implementiert"); }
+		public override bool WakeUpRequested { get { return false; } }
+		public override void revokeWakeUpRequest() { }
+		public override void requestWakeUp()
+		{ log(AsMessageCategory.INFO, "\"sendWakeUp()\" ist nicht implementiert"); }
 
 		/// <summary>
 		/// (protected) Abfrage, ob der Treiber geöffnet ist
@@ -194,7 +196,7 @@ namespace PelteNix.Drivers
 			}
 			if(isOpen)
 			{
-				log(MessageCategory.WARNING, "Setze Baudrate (" + baudrate + ") bei offenem Port...");
+				log(AsMessageCategory.WARNING, "Setze Baudrate (" + baudrate + ") bei offenem Port...");
 				try
 				{
 					// Every setter passes the complete current configuration, with only its own
@@ -202,9 +204,9 @@ namespace PelteNix.Drivers
 					// still updated, so the stored value can differ from what the open port
 					// actually uses.
 					drataLinBox.changeLINConfig(baudrate, databits, parity, stopbits, frameType);
-					log(MessageCategory.WARNING, "Setzen der Baudrate bei offenem Port erfolgreich");
+					log(AsMessageCategory.WARNING, "Setzen der Baudrate bei offenem Port erfolgreich");
 				}
-				catch(Exception ex) { log(MessageCategory.WARNING, "Setzen der Baudrate bei offenem Port nicht erfolgreich: " + ex.Message); }
+				catch(Exception ex) { log(AsMessageCategory.WARNING, "Setzen der Baudrate bei offenem Port nicht erfolgreich: " + ex.Message); }
 			}
 			// The field is updated even when reconfiguring the open port failed. The next doOpen
 			// or changeLINConfig call then applies this value.
@@ -229,13 +231,13 @@ namespace PelteNix.Drivers
 			}
 			if(isOpen)
 			{
-				log(MessageCategory.WARNING, "Setze Daten-Bits (" + dataBits + ") bei offenem Port...");
+				log(AsMessageCategory.WARNING, "Setze Daten-Bits (" + dataBits + ") bei offenem Port...");
 				try
 				{
 					drataLinBox.changeLINConfig(baudrate, dataBits, parity, stopbits, frameType);
-					log(MessageCategory.WARNING, "Setzen der Daten-Bits bei offenem Port erfolgreich");
+					log(AsMessageCategory.WARNING, "Setzen der Daten-Bits bei offenem Port erfolgreich");
 				}
-				catch(Exception ex) { log(MessageCategory.WARNING, "Setzen der Daten-Bits bei offenem Port nicht erfolgreich: " + ex.Message); }
+				catch(Exception ex) { log(AsMessageCategory.WARNING, "Setzen der Daten-Bits bei offenem Port nicht erfolgreich: " + ex.Message); }
 			}
 			databits = dataBits;
 		}
@@ -258,13 +260,13 @@ namespace PelteNix.Drivers
 			}
 			if(isOpen)
 			{
-				log(MessageCategory.WARNING, "Setze Parität (" + parity + ") bei offenem Port...");
+				log(AsMessageCategory.WARNING, "Setze Parität (" + parity + ") bei offenem Port...");
 				try
 				{
 					drataLinBox.changeLINConfig(baudrate, databits, parity, stopbits, frameType);
-					log(MessageCategory.WARNING, "Setzen der Parität bei offenem Port erfolgreich");
+					log(AsMessageCategory.WARNING, "Setzen der Parität bei offenem Port erfolgreich");
 				}
-				catch(Exception ex) { log(MessageCategory.WARNING, "Setzen der Parität bei offenem Port nicht erfolgreich: " + ex.Message); }
+				catch(Exception ex) { log(AsMessageCategory.WARNING, "Setzen der Parität bei offenem Port nicht erfolgreich: " + ex.Message); }
 			}
 			this.parity = parity;
 		}
@@ -287,13 +289,13 @@ namespace PelteNix.Drivers
 			}
 			if(isOpen)
 			{
-				log(MessageCategory.WARNING, "Setze Stop-Bits (" + stopBits + ") bei offenem Port...");
+				log(AsMessageCategory.WARNING, "Setze Stop-Bits (" + stopBits + ") bei offenem Port...");
 				try
 				{
 					drataLinBox.changeLINConfig(baudrate, databits, parity, stopBits, frameType);
-					log(MessageCategory.WARNING, "Setzen der Stop-Bits bei offenem Port erfolgreich");
+					log(AsMessageCategory.WARNING, "Setzen der Stop-Bits bei offenem Port erfolgreich");
 				}
-				catch(Exception ex) { log(MessageCategory.WARNING, "Setzen der Stop-Bits bei offenem Port nicht erfolgreich: " + ex.Message); }
+				catch(Exception ex) { log(AsMessageCategory.WARNING, "Setzen der Stop-Bits bei offenem Port nicht erfolgreich: " + ex.Message); }
 			}
 			stopbits = stopBits;
 		}
@@ -338,14 +340,14 @@ namespace PelteNix.Drivers
 			// An empty or null message means a previous receive error has cleared. It ends the
 			// error state instead of reporting a new error.
 			if(string.IsNullOrEmpty(errMsg)) { reportReceiveErrorDone(); }
-			else { reportReceiveError(new ODXCommException(ODXErrorKategory.DRIVER_ERROR, this, "DrataLin_LIN_Driver", 601, "EmpfangsFehler", "Fehler", errMsg), "Receive"); }
+			else { reportReceiveError(new ODXCommException(ODXErrorCategory.RECEIVING, this, "DrataLin_LIN_Driver", 601, "EmpfangsFehler", "Fehler", errMsg), "Receive"); }
 		}
 
 		#endregion methods private
 
 		#region methods obsolete
 
-		public override ODX_CommLib.Drivers.ConfigGUI.DriverConfigGUI getConfigGUI()
+		public override DriverConfigGUI getConfigGUI()
 		{ return null; }
 
 		#endregion methods obsolete

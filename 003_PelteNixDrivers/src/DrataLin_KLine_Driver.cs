@@ -22,7 +22,7 @@ namespace PelteNix.Drivers
 		/// </summary>
 		private DrataLinDriver_v1 drataLinBox;
 
-		public override int NoResponseMessageTimeout
+		public int NoResponseMessageTimeout
 		{
 			get
 			{
@@ -74,7 +74,7 @@ namespace PelteNix.Drivers
 		/// </summary>
 		private UInt32 lastSentAddress;
 
-		public DrataLin_KLine_Driver(MessageManager msgMgr, string portName)
+		public DrataLin_KLine_Driver(AsMessageManager msgMgr, string portName)
 			: base(msgMgr, portName)
 		{
 			#region Initialisiere DrataLinDriver_v1
@@ -139,7 +139,7 @@ namespace PelteNix.Drivers
 			// and a retry is allowed.
 			isOpen = true;
 
-			log(MessageCategory.PortOpenClose, PortName + " mit " + Baudrate + " Baud, " + databits +
+			log(AsMessageCategory.INFO, PortName + " mit " + Baudrate + " Baud, " + databits +
 				"-" + parity + "-" + stopbits + " und Frame-Typ " + frameType + " geöffnet");
 		}
 
@@ -149,7 +149,7 @@ namespace PelteNix.Drivers
 
 			isOpen = false;
 
-			log(MessageCategory.PortOpenClose, PortName + " geschlossen");
+			log(AsMessageCategory.INFO, PortName + " geschlossen");
 		}
 
 		protected override void doTransmit(UInt32 address, byte[] buffer, int offset, int count,
@@ -177,7 +177,7 @@ namespace PelteNix.Drivers
 			{
 				// Any other exception is wrapped with error code 101, so callers only have to
 				// handle ODXCommException.
-				ODXCommException odxCommExp = new ODXCommException(ODXErrorKategory.Exception, this,
+				ODXCommException odxCommExp = new ODXCommException(ODXErrorCategory.EXTERN, this,
 					"DrataLin_KLine_Driver", 101, "SendeFehler", "Fehler", exp.Message);
 				ti.setError(odxCommExp);
 				throw odxCommExp;
@@ -191,9 +191,11 @@ namespace PelteNix.Drivers
 		{ /* muss bei diesem Treiber nichts gemacht werden, da dieser
 		   * kein "doReceive()" macht (wird nur vom Event genutzt) */ }
 
-		protected override void doTransmitWakeUp()
+		public override bool WakeUpRequested { get { return false; } }
+		public override void revokeWakeUpRequest() { }
+		public override void requestWakeUp()
 		{
-			reportTraffic(DateTime.Now, TrafficType.WakeUp, "WakeUp", null);
+			reportTraffic(DateTime.Now, TrafficType.TRAFFIC_OUT, "WakeUp", null);
 
 			drataLinBox.requestWakeUp();
 		}
@@ -222,7 +224,7 @@ namespace PelteNix.Drivers
 				// Hat sich die Baud-Rate geändert -> muss dem Low-Level-Treiber mitgeteilt werden
 				bool frameType_LIN = checkFrameType(frameType);
 
-				log(MessageCategory.ParameterSetting, "Setze Baudrate (" + baudrate + ") bei offenem Port...");
+				log(AsMessageCategory.DEBUG1, "Setze Baudrate (" + baudrate + ") bei offenem Port...");
 
 				try
 				{
@@ -238,11 +240,11 @@ namespace PelteNix.Drivers
 					else
 						drataLinBox.changeConfigKLine(baudrate, databits, parity, stopbits);
 
-					log(MessageCategory.ParameterSetting, "Setzen der Baudrate bei offenem Port erfolgreich");
+					log(AsMessageCategory.DEBUG1, "Setzen der Baudrate bei offenem Port erfolgreich");
 				}
 				catch (Exception exp)
 				{
-					log(MessageCategory.ParameterSetting, "Setzen der Baudrate bei offenem Port nicht erfolgreich: " + exp.Message);
+					log(AsMessageCategory.DEBUG1, "Setzen der Baudrate bei offenem Port nicht erfolgreich: " + exp.Message);
 				}
 			}
 
@@ -268,16 +270,16 @@ namespace PelteNix.Drivers
 				if (!frameType_LIN)
 				{
 					// Hat sich die Daten-Bit-Anzahl geändert -> muss dem Low-Level-Treiber mitgeteilt werden
-					log(MessageCategory.ParameterSetting, "Setze Daten-Bits (" + dataBits + ") bei offenem Port...");
+					log(AsMessageCategory.DEBUG1, "Setze Daten-Bits (" + dataBits + ") bei offenem Port...");
 
 					try
 					{
 						drataLinBox.changeConfigKLine(baudrate, dataBits, parity, stopbits);
-						log(MessageCategory.ParameterSetting, "Setzen der Daten-Bits bei offenem Port erfolgreich");
+						log(AsMessageCategory.DEBUG1, "Setzen der Daten-Bits bei offenem Port erfolgreich");
 					}
 					catch (Exception exp)
 					{
-						log(MessageCategory.ParameterSetting, "Setzen der Daten-Bits bei offenem Port nicht erfolgreich: " + exp.Message);
+						log(AsMessageCategory.DEBUG1, "Setzen der Daten-Bits bei offenem Port nicht erfolgreich: " + exp.Message);
 					}
 				}
 			}
@@ -303,16 +305,16 @@ namespace PelteNix.Drivers
 				if (!frameType_LIN)
 				{
 					// Hat sich Parität oder Stop-Bits geändert -> muss dem Low-Level-Treiber mitgeteilt werden
-					log(MessageCategory.ParameterSetting, "Setze Parität (" + parity + ") bei offenem Port...");
+					log(AsMessageCategory.DEBUG1, "Setze Parität (" + parity + ") bei offenem Port...");
 
 					try
 					{
 						drataLinBox.changeConfigKLine(baudrate, databits, parity, stopbits);
-						log(MessageCategory.ParameterSetting, "Setzen der Parität bei offenem Port erfolgreich");
+						log(AsMessageCategory.DEBUG1, "Setzen der Parität bei offenem Port erfolgreich");
 					}
 					catch (Exception exp)
 					{
-						log(MessageCategory.ParameterSetting, "Setzen der Parität bei offenem Port nicht erfolgreich: " + exp.Message);
+						log(AsMessageCategory.DEBUG1, "Setzen der Parität bei offenem Port nicht erfolgreich: " + exp.Message);
 					}
 				}
 			}
@@ -338,16 +340,16 @@ namespace PelteNix.Drivers
 				if (!frameType_LIN)
 				{
 					// Hat sich Stop-Bit-Anzahl geändert -> muss dem Low-Level-Treiber mitgeteilt werden
-					log(MessageCategory.ParameterSetting, "Setze Stop-Bits (" + stopBits + ") bei offenem Port...");
+					log(AsMessageCategory.DEBUG1, "Setze Stop-Bits (" + stopBits + ") bei offenem Port...");
 
 					try
 					{
 						drataLinBox.changeConfigKLine(baudrate, databits, parity, stopBits);
-						log(MessageCategory.ParameterSetting, "Setzen der Stop-Bits bei offenem Port erfolgreich");
+						log(AsMessageCategory.DEBUG1, "Setzen der Stop-Bits bei offenem Port erfolgreich");
 					}
 					catch (Exception exp)
 					{
-						log(MessageCategory.ParameterSetting, "Setzen der Stop-Bits bei offenem Port nicht erfolgreich: " + exp.Message);
+						log(AsMessageCategory.DEBUG1, "Setzen der Stop-Bits bei offenem Port nicht erfolgreich: " + exp.Message);
 					}
 				}
 			}
@@ -368,7 +370,7 @@ namespace PelteNix.Drivers
 			if (isOpen)
 			{
 				// Hat sich der Frame-Typ geändert -> muss dem Low-Level-Treiber mitgeteilt werden
-				log(MessageCategory.ParameterSetting, "Setze Frame-Typ (" + frameType + ") bei offenem Port...");
+				log(AsMessageCategory.DEBUG1, "Setze Frame-Typ (" + frameType + ") bei offenem Port...");
 
 				try
 				{
@@ -385,11 +387,11 @@ namespace PelteNix.Drivers
 						drataLinBox.changeConfigKLine(baudrate, databits, parity, stopbits);
 					}
 
-					log(MessageCategory.ParameterSetting, "Setzen des Frame-Typs bei offenem Port erfolgreich");
+					log(AsMessageCategory.DEBUG1, "Setzen des Frame-Typs bei offenem Port erfolgreich");
 				}
 				catch (Exception exp)
 				{
-					log(MessageCategory.ParameterSetting, "Setzen des Frame-Typs bei offenem Port nicht erfolgreich: " + exp.Message);
+					log(AsMessageCategory.DEBUG1, "Setzen des Frame-Typs bei offenem Port nicht erfolgreich: " + exp.Message);
 				}
 			}
 
@@ -417,7 +419,7 @@ namespace PelteNix.Drivers
 			// An empty or null error text means no error; otherwise the message is still reported,
 			// together with error 602.
 			if (!String.IsNullOrEmpty(errMsg))
-				oce = new ODXCommException(ODXErrorKategory.KomProzessError, this,
+				oce = new ODXCommException(ODXErrorCategory.RECEIVING, this,
 					"DrataLin_KLine_Driver", 602, "EmpfangsFehler", "Fehler", errMsg);
 
 			reportReceivedMessage(lastSentAddress, receivedBytes, time, null, shouldBeFiltered, oce);
@@ -427,7 +429,7 @@ namespace PelteNix.Drivers
 			// A null or empty text signals that an earlier receive error has cleared.
 			if (String.IsNullOrEmpty(errMsg))
 				reportReceiveErrorDone();
-			else reportReceiveError(new ODXCommException(ODXErrorKategory.KomProzessError, this,
+			else reportReceiveError(new ODXCommException(ODXErrorCategory.RECEIVING, this,
 					"DrataLin_KLine_Driver", 601, "EmpfangsFehler", "Fehler", errMsg), "Receive");
 		}
 		private void drataLinBox_EchoReceived(object sender, DateTime time, byte[] echoBytes, uint address, string echoErrMsg)
@@ -436,7 +438,7 @@ namespace PelteNix.Drivers
 
 			// The echo is always passed on; a non-empty error text adds exception 555 to it.
 			if (!String.IsNullOrEmpty(echoErrMsg))
-				oce = new ODXCommException(ODXErrorKategory.Exception, this,
+				oce = new ODXCommException(ODXErrorCategory.EXTERN, this,
 					"DrataLin_KLine_Driver", 555, "EchoFehler", "Fehler", echoErrMsg);
 
 			reportReceivedEcho(address, echoBytes, time, oce);
@@ -449,6 +451,15 @@ namespace PelteNix.Drivers
 		{
 			// Forwards to the base class method with its name spelled as it is there.
 			noResponseMessge_received();
+		}
+
+		/// <summary>
+		/// Der Treiber meldet ausbleibende Antworten selbst; die Wartezeit (ms, 0 = keine feste) wird fest vorgegeben.
+		/// </summary>
+		private void config_DriverSendsNoResponseMessage(int fixTimeout)
+		{
+			config_DriverSendsNoResponseMessage();
+			drv_NoResponseMessage_FixTimeout.V = fixTimeout;
 		}
 
 		private void kld_BusArbiter_IdleTime_ValueChanged(object sender, EventArgs e)

@@ -4,7 +4,6 @@ using PelteNix.ODXData;
 using PelteNix.Protocols;
 using PelteNix.Protocols.Frames;
 using PelteNix.Tools;
-using PelteNix.Protocols.XMLSchemaStructure;
 using AS.Logging;
 
 namespace PelteNix.Protocols
@@ -77,16 +76,16 @@ namespace PelteNix.Protocols
             try
             {
                 #region --- erstmal noch eigene ComParam anlegen (DB oder Default!) ---
-                addComParamDataWrapper(wbp_BtfmErrorRepetitions = new ComParamDataWrapper<int>("BTFM_ErrorRepetitions", ComParamDataWrapperBase.TakeEffectType.OnInitializing, this, 10));
-                addComParamDataWrapper(wbp_IdleTime = new ComParamDataWrapper<int>("IdleTime", ComParamDataWrapperBase.TakeEffectType.OnInitializing, this, 60000));
-                addComParamDataWrapper(wbp_Initialization = new ComParamDataWrapper<bool>("Initialization", ComParamDataWrapperBase.TakeEffectType.OnInitializing, this, 1, 0, true));
-                addComParamDataWrapper(wbp_P1 = new ComParamDataWrapper<int>("P1", ComParamDataWrapperBase.TakeEffectType.OnInitializing, this, 4600));
-                addComParamDataWrapper(wbp_P2 = new ComParamDataWrapper<int>("P2", ComParamDataWrapperBase.TakeEffectType.OnInitializing, this, 500));
-                addComParamDataWrapper(wbp_P3 = new ComParamDataWrapper<int>("P3", ComParamDataWrapperBase.TakeEffectType.OnInitializing, this, 41));
+                addComParamDataWrapper(wbp_BtfmErrorRepetitions = new ComParamDataWrapper<int>("BTFM_ErrorRepetitions", ComParamDataWrapperBase.TakeEffectType.AtObjectActivation, this, 10));
+                addComParamDataWrapper(wbp_IdleTime = new ComParamDataWrapper<int>("IdleTime", ComParamDataWrapperBase.TakeEffectType.AtObjectActivation, this, 60000));
+                addComParamDataWrapper(wbp_Initialization = new ComParamDataWrapper<bool>("Initialization", ComParamDataWrapperBase.TakeEffectType.AtObjectActivation, this, 1, 0, true));
+                addComParamDataWrapper(wbp_P1 = new ComParamDataWrapper<int>("P1", ComParamDataWrapperBase.TakeEffectType.AtObjectActivation, this, 4600));
+                addComParamDataWrapper(wbp_P2 = new ComParamDataWrapper<int>("P2", ComParamDataWrapperBase.TakeEffectType.AtObjectActivation, this, 500));
+                addComParamDataWrapper(wbp_P3 = new ComParamDataWrapper<int>("P3", ComParamDataWrapperBase.TakeEffectType.AtObjectActivation, this, 41));
 #pragma warning disable 612,618
                 ap_TesterPresentHandling.reconfigAndReinitBoolType(0, 1);
 #pragma warning restore 612,618
-                addComParamDataWrapper(wbp_TesterPresentMsg = new ComParamDataWrapper<byte[]>("TesterPresentMsg", ComParamDataWrapperBase.TakeEffectType.OnInitializing, this, 55000));
+                addComParamDataWrapper(wbp_TesterPresentMsg = new ComParamDataWrapper<byte[]>("TesterPresentMsg", ComParamDataWrapperBase.TakeEffectType.AtObjectActivation, this, new byte[] { }));
                 #endregion
             }
             catch (Exception e)
@@ -106,7 +105,7 @@ namespace PelteNix.Protocols
             klbp_StopBits.setWorkValue_ifNotInDB(1);
             klbp_SourceAddress.setWorkValue_ifNotInDB(0x0f);
             klbp_TargetAddress.setWorkValue_ifNotInDB(0x04);
-            klbp_T1.connectWrapper(wbp_P1, 1000);
+            klbp_T1.connectWrapper(wbp_P1, 1000, 0);
             klbp_T2.connectWrapper(wbp_P2);
             klbp_T3.connectWrapper(wbp_P3);
             klbp_ErrorRepetitions.setWorkValue_ifNotInDB(4);
@@ -137,6 +136,23 @@ namespace PelteNix.Protocols
             }
         }
 
+
+        /// Zulässige ODX-Funktionsklassen-Namen (null: alle), aus der Konfigurationsdatei der Protokoll-Assembly
+        protected string[] allowedFuncClassNames;
+
+        ///
+        /// Liest die zulässigen Funktionsklassen-Namen (appSettings-Schlüssel "AllowedFuncClassNames", durch Komma getrennt)
+        /// 
+        protected virtual void readAllowedFuncClassNamesFromConfig()
+        {
+            try
+            {
+                var setting = System.Configuration.ConfigurationManager.OpenExeConfiguration(GetType().Assembly.Location).AppSettings.Settings["AllowedFuncClassNames"];
+                if (setting != null)
+                    allowedFuncClassNames = setting.Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+            catch (Exception e) { log(AsMessageCategory.WARNING, "Konfiguration der Funktionsklassen: " + e.Message); }
+        }
 
         ///
         /// Configure Driver according to its type

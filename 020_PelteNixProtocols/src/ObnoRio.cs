@@ -8,10 +8,10 @@ using PelteNix.ODXData;
 
 namespace PelteNix.Protocols
 {
-   public class ObnoRio: SimpleKLine_Protocol
+   public class ObnoRio_Protocol: SimpleKLine_Protocol
    {
       //---------------------------------------------------------------------------------------------------
-      public ObnoRio(AsMessageManager msgMgr, ODXDiagnosticLayer diagLayer, String deviceCode):
+      public ObnoRio_Protocol(AsMessageManager msgMgr, ODXDiagnosticLayer diagLayer, String deviceCode):
          base(msgMgr, diagLayer, deviceCode) 
       {
         //Fill params with default values, if not defined in DB
@@ -43,7 +43,7 @@ namespace PelteNix.Protocols
 
        //Overlaying protocols must not run these methods!, because they not override the controlling the driver,
        //so only base protocol implementation should instanciate + configure the driver
-       if (this.GetType() == typeof(ObnoRio))
+       if (this.GetType() == typeof(ObnoRio_Protocol))
        {
         //Driver erzeugen und konfigurieren
         configureDriver();

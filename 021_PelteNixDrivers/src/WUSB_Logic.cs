@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using PelteNix.Log;
 
 namespace PelteNix.Drivers
 {
@@ -670,7 +669,17 @@ namespace PelteNix.Drivers
 
             /**
              *Noch kein Empfang */
-            NONE = 500
+            NONE = 500,
+
+            // Namen, unter denen WUSBTransceiver_WBus die Zustände auswertet
+            RDY2TX = IDLE,
+            DATAREAD1 = TXBUSY,
+            DATAREAD2 = RXDATA,
+            ECHOREAD = TXDATA,
+            RX_OVERFLOW = RX_OV,
+            RX_ERROR = RXERROR,
+            TX_ERROR = CHKSUM,
+            TIMEOUT = RXTIMEOUT
         } ;
         #endregion Struktureigene
 

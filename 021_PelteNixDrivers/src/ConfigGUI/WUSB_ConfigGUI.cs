@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
-using PelteNix.Communication_Layer;
 using System;
 
 namespace PelteNix.Drivers.ConfigGUI
