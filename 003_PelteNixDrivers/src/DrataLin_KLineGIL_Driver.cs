@@ -347,7 +347,7 @@ namespace PelteNix.Drivers
 
 		#region methods obsolete
 
-		public override DriverConfigGUI getConfigGUI()
+		public override ConfigGUI.DriverConfigGUI getConfigGUI()
 		{ return null; }
 
 		#endregion methods obsolete

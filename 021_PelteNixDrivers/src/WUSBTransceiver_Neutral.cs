@@ -103,7 +103,7 @@ namespace PelteNix.Drivers
 
                 default:
 
-                    throw new ODXCommException(ODXErrorCategory.Internal, this, "WUSBTransceiver_Neutral", 101,
+                    throw new ODXCommException(ODXErrorCategory.INTERN, this, "WUSBTransceiver_Neutral", 101,
                                                "Unbekannter FrameTyp", "FrameType", this.frameType);
             }
         }

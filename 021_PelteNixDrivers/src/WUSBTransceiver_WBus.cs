@@ -87,17 +87,17 @@ namespace PelteNix.Drivers
             {
                 case EchoCheckResult.NO_ECHO:
 
-                    throw new ODXCommException(ODXErrorCategory.Driver, this, "WUSBTransceiver_WBus", 102, "kein Echo");
+                    throw new ODXCommException(ODXErrorCategory.EXTERN, this, "WUSBTransceiver_WBus", 102, "kein Echo");
 
                 case EchoCheckResult.WRONG_ECHO:
 
-                    throw new ODXCommException(ODXErrorCategory.Driver, this,
+                    throw new ODXCommException(ODXErrorCategory.EXTERN, this,
                                                "WUSBTransceiver_WBus", 104, "EchoFehler",
                                                "ReceivedEcho", Coder.ByteArrayToHexString(this.echoLastReceived, 0, this.echoLastReceivedCount, " "));
 
                 case EchoCheckResult.NONE:
 
-                    throw new ODXCommException(ODXErrorCategory.Driver, this, "WUSBTransceiver_WBus", 103, "kein Ergebnis bei der Echo-Prüfung");
+                    throw new ODXCommException(ODXErrorCategory.EXTERN, this, "WUSBTransceiver_WBus", 103, "kein Ergebnis bei der Echo-Prüfung");
 
                 case EchoCheckResult.OK:
 
@@ -105,7 +105,7 @@ namespace PelteNix.Drivers
 
                 default:
 
-                    throw new ODXCommException(ODXErrorCategory.Driver, this, "WUSBTransceiver_WBus", 105,
+                    throw new ODXCommException(ODXErrorCategory.EXTERN, this, "WUSBTransceiver_WBus", 105,
                                                "unbekanntes Ergebnis der Echo-Prüfung", "Ergebnis", this.echoCheckResult);
             }
         }
@@ -185,7 +185,7 @@ namespace PelteNix.Drivers
                                 // Echo Error
 
                                 reportEchoReceived(0, this.echoLastReceived, 0, this.echoLastReceivedCount, DateTime.Now,
-                                                   new ODXCommException(ODXErrorCategory.Driver, this, "WUSBTransceiver_WBus",
+                                                   new ODXCommException(ODXErrorCategory.EXTERN, this, "WUSBTransceiver_WBus",
                                                                         213, "EchoFehler", "ExpectedEcho", Coder.ByteArrayToHexString(this.echoCheckBuffer, 0, this.echoLastReceivedCount, " ")));
                             }
                         }

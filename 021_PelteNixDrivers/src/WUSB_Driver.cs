@@ -287,15 +287,15 @@ namespace PelteNix.Drivers
                     closeDeviceOnException = false;
                 }
 
-                throw new ODXCommException(ODXErrorCategory.SystemError, this, "WUSB_Driver", 111, "WUSBLib-Timeout bei Open", "Abschnitt", section);
+                throw new ODXCommException(ODXErrorCategory.EXTERN, this, "WUSB_Driver", 111, "WUSBLib-Timeout bei Open", "Abschnitt", section);
             }
             catch (ExternalException ee)
             {
-                throw new ODXCommException(ODXErrorCategory.SystemError, this, "WUSB_Driver", 112, "WUSBLib-Fehler bei Open", "Abschnitt", section, "Fehler", ee.Message);
+                throw new ODXCommException(ODXErrorCategory.EXTERN, this, "WUSB_Driver", 112, "WUSBLib-Fehler bei Open", "Abschnitt", section, "Fehler", ee.Message);
             }
             catch (Exception e)
             {
-                throw new ODXCommException(ODXErrorCategory.UnknownError, this, "WUSB_Driver", 119, "Fehler bei Open", "Abschnitt", section, "Fehler", e.Message);
+                throw new ODXCommException(ODXErrorCategory.INTERN, this, "WUSB_Driver", 119, "Fehler bei Open", "Abschnitt", section, "Fehler", e.Message);
             }
 
             FirmwareVersion = dllVersionToString(vers.dwFWVers);
@@ -370,7 +370,7 @@ namespace PelteNix.Drivers
                 }
                 catch (Exception e)
                 {
-                    var ce = new ODXCommException(ODXErrorCategory.SendingFailed, this, "WUSB_Driver", currErrorPos, "SendeFehler", "Fehler", e);
+                    var ce = new ODXCommException(ODXErrorCategory.SENDING, this, "WUSB_Driver", currErrorPos, "SendeFehler", "Fehler", e);
                     ti.setError(ce);
                     throw ce;
                 }
@@ -584,14 +584,14 @@ namespace PelteNix.Drivers
                 }
                 catch (Exception e)
                 {
-                    reportReceiveError(new ODXCommException(ODXErrorCategory.ReceivingFailed, this, "WUSB_Driver", 602, "EmpfangsFehler", "Fehler", e), "Receive");
+                    reportReceiveError(new ODXCommException(ODXErrorCategory.RECEIVING, this, "WUSB_Driver", 602, "EmpfangsFehler", "Fehler", e), "Receive");
                 }
             }
         }
 
         private void wusbTxRx_ReceiveStateChanged(String state, String msg)
         {
-            reportReceiveError(new ODXCommException(ODXErrorCategory.ReceivingFailed, this, "WUSB_Driver", 601, "EmpfangsFehler", "Fehler", state), 
+            reportReceiveError(new ODXCommException(ODXErrorCategory.RECEIVING, this, "WUSB_Driver", 601, "EmpfangsFehler", "Fehler", state), 
                 String.IsNullOrEmpty(msg) ? "Receive" : msg);
         }
 

@@ -13,7 +13,9 @@ namespace PelteNix.Drivers
         /// <summary>
         /// Defines types of managing the stopbits when reading
         /// </summary>
-        public enum FrameTypes : int { RAW = 0, LIN = 1 }
+        public enum FrameTypes : int { RAW = 0, LIN = 1,
+            // Namen der Treiber: rohe Bytes bzw. Start mit 00h bei halber Baudrate und 55h (wie LIN)
+            Raw = RAW, Normal = RAW, WBUS = RAW, FourteenAndEight = RAW, KLine2000 = RAW, ISO9141 = LIN, CPC = LIN }
 
 
         /// <summary>

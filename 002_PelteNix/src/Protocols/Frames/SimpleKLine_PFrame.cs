@@ -537,7 +537,13 @@ namespace PelteNix.Protocols.Frames {
 			/// <summary>
 			/// gibt an, dass nur der Empfänger im Telegramm angegeben ist
 			/// </summary>
-			TARGET_ONLY
+			TARGET_ONLY,
+			/// <summary>W-BUS: ein Adressbyte aus Sender- und Empfängeradresse (je ein Halbbyte, F4h hin, 4Fh zurück)</summary>
+			WITHADDR_NO1ADD_NO2ADD = ONE_BYTE,
+			/// <summary>WebStd1: ein Adressbyte (7 Bit) mit der Empfängeradresse</summary>
+			Address_7Bit = TARGET_ONLY,
+			/// <summary>ObnoRio: physikalische Adressierung (Empfängeradresse)</summary>
+			Physical = TARGET_ONLY
 		}
 		/// <summary>
 		/// Aufzählung der möglichen Checksummen-Algorithmen anhand der im <see cref="SimpleKLine_PFrame"/> verfahren wird.
@@ -554,7 +560,13 @@ namespace PelteNix.Protocols.Frames {
 			/// <summary>
 			/// gibt an, dass eine Summen-Checksumme benutzt wird
 			/// </summary>
-			SUM
+			SUM,
+			/// <summary>W-BUS: ein Byte, XOR über alle Bytes ab dem ersten (Startwert ChecksumBase)</summary>
+			SUM_START1 = XOR,
+			/// <summary>WebStd1: ein Byte, Summe modulo 256 (Startwert ChecksumBase)</summary>
+			AdditiveChecksum_8Bit = SUM,
+			/// <summary>ObnoRio: keine Checksumme</summary>
+			NoChecksum = NONE
 		}
 		/// <summary>
 		/// Aufzählung der möglichen Headerlängen für ein <see cref="SimpleKLine_PFrame"/>.
@@ -571,7 +583,13 @@ namespace PelteNix.Protocols.Frames {
 			/// <summary>
 			/// gibt an, dass zwei Headerlängenbytes vorhanden sind
 			/// </summary>
-			TWO_BYTE
+			TWO_BYTE,
+			/// <summary>W-BUS: ein Längenbyte (Anzahl der folgenden Bytes inkl. Checksumme)</summary>
+			NODATALENGTH_DL3BIT = ONE_BYTE,
+			/// <summary>WebStd1: ein Längenbyte (6 Bit genutzt)</summary>
+			Length_6Bit = ONE_BYTE,
+			/// <summary>ObnoRio: ein Längenbyte</summary>
+			SingleByteHeader = ONE_BYTE
 		}
 		
 		#endregion
