@@ -12,7 +12,11 @@ namespace Business.MultiLanguage
         /// <summary>
         /// Resourcefile.resx is the primary source.
         /// </summary>
-        COMMON_STRINGS = 1
+        COMMON_STRINGS = 1,
+        /// <summary>
+        /// Names of device components.
+        /// </summary>
+        Components = 2
     }
 
     /// <summary>

@@ -154,6 +154,10 @@ namespace Business.MultiLanguage
         {
             return GetRes(ex, true);
         }
+        public static string TranslateString(string id, TranslationSource translationSource)
+        {
+            return TranslateString(id);
+        }
         public static string TranslateString(string id)
         {
             string returnValue = id;
