@@ -6,9 +6,17 @@ export MONO_IOMAP=all
 dotnet build Melsatia.sln -nologo -v q
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 asms=$(ls bin/Debug/*.Tests.dll)
+# UART line control on pseudo-terminals for Mono's SerialPort (stubs/pty, see README)
+gcc -shared -fPIC -o bin/Debug/libptyline.so stubs/pty/ptyline.c -ldl
+export LD_PRELOAD=$PWD/bin/Debug/libptyline.so
 set +e
-xvfb-run -a mono "$runner" $asms -noshadow -parallel none -nologo 2>&1 | tee /tmp/xunit.$$.log
-rc=${PIPESTATUS[0]}
+# one process per assembly: Mono crashes when xunit runs a second assembly in a new AppDomain
+rc=0
+: > /tmp/xunit.$$.log
+for a in $asms; do
+  xvfb-run -a mono "$runner" $a -noshadow -parallel none -nologo 2>&1 | tee -a /tmp/xunit.$$.log
+  r=${PIPESTATUS[0]}; [ $r -ne 0 ] && rc=$r
+done
 set -e
 python3 - /tmp/xunit.$$.log <<'PY'
 import re, sys

@@ -498,15 +498,15 @@ namespace PelteNix.ODXData
             /// <summary>eine Zeile</summary>
             public class Row
             {
-                internal Row(object codedKey, object physicalKey, DataObject_Container structure)
+                internal Row(CodedValueWrapper codedKey, PhysicalValueWrapper physicalKey, DataObject_Container structure)
                 {
                     CodedKey = codedKey;
                     PhysicalKey = physicalKey;
                     Structure = structure;
                 }
 
-                public object CodedKey { get; private set; }
-                public object PhysicalKey { get; private set; }
+                public CodedValueWrapper CodedKey { get; private set; }
+                public PhysicalValueWrapper PhysicalKey { get; private set; }
                 public DataObject_Container Structure { get; private set; }
             }
 
@@ -524,7 +524,7 @@ namespace PelteNix.ODXData
             public RequestResponseData Data { get { return data; } }
             public List<Row> Rows { get { return rows; } }
 
-            public void add(object codedKey, object physicalKey, DataObject_Container structure)
+            public void add(CodedValueWrapper codedKey, PhysicalValueWrapper physicalKey, DataObject_Container structure)
             {
                 rows.Add(new Row(codedKey, physicalKey, structure));
             }

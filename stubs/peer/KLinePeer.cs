@@ -1,0 +1,173 @@
+/*
+ * Stand-in for the device on the K-Line (the control unit at the other end of the diagnosis cable).
+ * PtyPair makes a connected pair of pseudo-terminals with socat: the program's serial driver opens
+ * one end as its COM port, KLinePeer sits on the other end. The peer echoes every byte it receives,
+ * as the single-wire K-Line does, collects telegrams (header byte source<<4|target, length byte =
+ * number of following bytes, data, XOR checksum) and answers each telegram addressed to it from its
+ * own state, a table of values by id:
+ *   [cmd, id]            read:  answers [cmd|0x80, id, value...], or [0x7F, cmd, id] when id is unknown
+ *   [cmd, id, value...]  write: stores the value under id, answers [cmd|0x80, id]
+ */
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+
+namespace Stubs.Peer
+{
+    /// <summary>a connected pair of pseudo-terminals (socat)</summary>
+    public sealed class PtyPair : IDisposable
+    {
+        private readonly Process socat;
+        private readonly string dir;
+
+        public string PortA { get; private set; }
+        public string PortB { get; private set; }
+
+        public PtyPair()
+        {
+            dir = Path.Combine(Path.GetTempPath(), "ptypair" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string a = Path.Combine(dir, "A"), b = Path.Combine(dir, "B");
+            socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + a + " pty,raw,echo=0,link=" + b)
+            { UseShellExecute = false });
+            for (int i = 0; i < 100 && !(File.Exists(a) && File.Exists(b)); i++)
+                Thread.Sleep(50);
+            PortA = ResolveLink(a);
+            PortB = ResolveLink(b);
+        }
+
+        private static string ResolveLink(string link)
+        {
+            Process p = Process.Start(new ProcessStartInfo("readlink", "-f " + link) { UseShellExecute = false, RedirectStandardOutput = true });
+            string path = p.StandardOutput.ReadToEnd().Trim();
+            p.WaitForExit();
+            return path;
+        }
+
+        public void Dispose()
+        {
+            try { socat.Kill(); socat.WaitForExit(); } catch (Exception) { }
+            try { Directory.Delete(dir, true); } catch (Exception) { }
+        }
+    }
+
+    /// <summary>the device: echo and answers from its own state</summary>
+    public sealed class KLinePeer : IDisposable
+    {
+        private readonly FileStream line;
+        private readonly Thread thread;
+        private readonly byte address;
+        private volatile bool running = true;
+
+        /// <summary>values by id</summary>
+        public Dictionary<byte, byte[]> State { get; private set; }
+
+        /// <summary>telegrams received (data bytes), in order</summary>
+        public List<byte[]> Received { get; private set; }
+
+        /// <summary>delay before an answer (ms)</summary>
+        public int AnswerDelay { get; set; }
+
+        public KLinePeer(string port, byte address)
+        {
+            this.address = address;
+            State = new Dictionary<byte, byte[]>();
+            Received = new List<byte[]>();
+            AnswerDelay = 10;
+            line = new FileStream(port, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
+            thread = new Thread(run) { IsBackground = true, Name = "KLinePeer" };
+            thread.Start();
+        }
+
+        private void run()
+        {
+            List<byte> telegram = new List<byte>();
+            byte[] buf = new byte[256];
+            while (running)
+            {
+                int n;
+                try { n = line.Read(buf, 0, buf.Length); }
+                catch (Exception) { return; }
+                if (n <= 0) { Thread.Sleep(5); continue; }
+                lock (line)
+                {
+                    line.Write(buf, 0, n); // K-Line echo
+                    line.Flush();
+                }
+                for (int i = 0; i < n; i++)
+                {
+                    telegram.Add(buf[i]);
+                    if (telegram.Count >= 2 && telegram.Count == telegram[1] + 2)
+                    {
+                        handle(telegram.ToArray());
+                        telegram.Clear();
+                    }
+                }
+            }
+        }
+
+        private void handle(byte[] t)
+        {
+            byte xor = 0;
+            foreach (byte b in t) xor ^= b;
+            if (xor != 0 || (t[0] & 0x0F) != address || t.Length < 4)
+                return; // wrong checksum or not addressed to this peer
+            byte[] data = new byte[t.Length - 3];
+            Array.Copy(t, 2, data, 0, data.Length);
+            lock (Received) Received.Add(data);
+            byte[] answer = this.answer(data);
+            Thread.Sleep(AnswerDelay);
+            send((byte)((address << 4) | (t[0] >> 4)), answer);
+        }
+
+        private byte[] answer(byte[] data)
+        {
+            byte cmd = data[0];
+            if (data.Length < 2)
+                return new byte[] { (byte)(cmd | 0x80) };
+            byte id = data[1];
+            byte[] value;
+            lock (State)
+            {
+                if (data.Length > 2)
+                {
+                    value = new byte[data.Length - 2];
+                    Array.Copy(data, 2, value, 0, value.Length);
+                    State[id] = value;
+                    return new byte[] { (byte)(cmd | 0x80), id };
+                }
+                if (!State.TryGetValue(id, out value))
+                    return new byte[] { 0x7F, cmd, id };
+            }
+            byte[] result = new byte[value.Length + 2];
+            result[0] = (byte)(cmd | 0x80);
+            result[1] = id;
+            Array.Copy(value, 0, result, 2, value.Length);
+            return result;
+        }
+
+        private void send(byte header, byte[] data)
+        {
+            byte[] t = new byte[data.Length + 3];
+            t[0] = header;
+            t[1] = (byte)(data.Length + 1);
+            Array.Copy(data, 0, t, 2, data.Length);
+            byte xor = 0;
+            for (int i = 0; i < t.Length - 1; i++) xor ^= t[i];
+            t[t.Length - 1] = xor;
+            lock (line)
+            {
+                line.Write(t, 0, t.Length);
+                line.Flush();
+            }
+        }
+
+        public void Dispose()
+        {
+            running = false;
+            try { line.Dispose(); } catch (Exception) { }
+        }
+    }
+}
