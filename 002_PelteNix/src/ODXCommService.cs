@@ -464,8 +464,9 @@ namespace PelteNix
                 return true;
             }
 
+            ODXCommunicator oldCommunicator = this.communicator;
             base.changeCommunicator(newCommunicator);
-            if (this.communicator.cyclicService_Remove(this))
+            if (oldCommunicator.cyclicService_Remove(this))
             {
                 msgMgr.addMsg(AsMessageCategory.COMM_POSSIBLE_PROBLEM, "Service war beim alten Communicator als CyclicService gemeldet, er wurde dort abgemeldet");
             }

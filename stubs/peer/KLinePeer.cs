@@ -70,12 +70,16 @@ namespace Stubs.Peer
         /// <summary>delay before an answer (ms)</summary>
         public int AnswerDelay { get; set; }
 
+        /// <summary>false: the line gives no echo (a broken K-Line)</summary>
+        public bool Echo { get; set; }
+
         public KLinePeer(string port, byte address)
         {
             this.address = address;
             State = new Dictionary<byte, byte[]>();
             Received = new List<byte[]>();
             AnswerDelay = 10;
+            Echo = true;
             line = new FileStream(port, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             thread = new Thread(run) { IsBackground = true, Name = "KLinePeer" };
             thread.Start();
@@ -91,10 +95,13 @@ namespace Stubs.Peer
                 try { n = line.Read(buf, 0, buf.Length); }
                 catch (Exception) { return; }
                 if (n <= 0) { Thread.Sleep(5); continue; }
-                lock (line)
+                if (Echo)
                 {
-                    line.Write(buf, 0, n); // K-Line echo
-                    line.Flush();
+                    lock (line)
+                    {
+                        line.Write(buf, 0, n); // K-Line echo
+                        line.Flush();
+                    }
                 }
                 for (int i = 0; i < n; i++)
                 {
@@ -119,7 +126,7 @@ namespace Stubs.Peer
             lock (Received) Received.Add(data);
             byte[] answer = this.answer(data);
             Thread.Sleep(AnswerDelay);
-            send((byte)((address << 4) | (t[0] >> 4)), answer);
+            Send((byte)(t[0] >> 4), answer);
         }
 
         private byte[] answer(byte[] data)
@@ -148,10 +155,11 @@ namespace Stubs.Peer
             return result;
         }
 
-        private void send(byte header, byte[] data)
+        /// <summary>sends a telegram of its own to the given address</summary>
+        public void Send(byte target, byte[] data)
         {
             byte[] t = new byte[data.Length + 3];
-            t[0] = header;
+            t[0] = (byte)((address << 4) | (target & 0x0F));
             t[1] = (byte)(data.Length + 1);
             Array.Copy(data, 0, t, 2, data.Length);
             byte xor = 0;

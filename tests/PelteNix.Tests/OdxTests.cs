@@ -21,11 +21,11 @@ namespace PelteNix.Tests
             return dir;
         }
 
-        internal static ODXCommSystem NewSystem(out ODXCommunicator comm)
+        internal static ODXCommSystem NewSystem(out ODXCommunicator comm, string deviceCode = "StdRS232:/dev/null")
         {
-            ODXCommSystem sys = new ODXCommSystem(NewLogDir(), 65536, 2, 2);
+            ODXCommSystem sys = new ODXCommSystem(NewLogDir(), 65536, 2, 2, 2);
             sys.addDatabase("db", OdxFile);
-            comm = sys.createCommunicator("db", "Heater", "StdRS232:/dev/null");
+            comm = sys.createCommunicator("db", "Heater", deviceCode);
             return sys;
         }
 
