@@ -6,7 +6,6 @@
 namespace Business.Entities
 {
     using System;
-    using global::AS.ODX.Common;
 
 
     [Serializable]

@@ -11,7 +11,6 @@
 using System;
 using System.Collections.Generic;
 using Business.Entities;
-using Ionic.Zip;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.IO;

@@ -4,7 +4,6 @@
 namespace Business.Entities
 {
     using System.Xml.Serialization;
-    using global::AS.ODX.Common;
 
     public class CronusSortOrderItem
     {

@@ -128,6 +128,7 @@ namespace Business.Entities {
             if (IsIntervall) {
                 if (Find(o => o.IsActive) != null && Count != 0) {
                     int index = FindIndex(o => o.IsActive);
+                    this[index].IsActive = false;
                     if ((index + 1) == Count)
                         index = 0;
                     else

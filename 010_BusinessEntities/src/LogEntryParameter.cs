@@ -12,10 +12,9 @@ namespace Business.Entities
 	using System.Collections.Generic;
 	using System.Linq;
 	using System.Xml.Serialization;
-	using PelteNix.ODXData.ODXConstraints;
+	using static PelteNix.ODXData.ODXConstraints;
 	using PelteNix.Tools;
 	using Business.MultiLanguage;
-	using global::Business.Entities.Tools;
 	using System.Drawing;
 
 	/// <summary>

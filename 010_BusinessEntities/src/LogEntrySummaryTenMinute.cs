@@ -66,7 +66,8 @@ namespace Business.Entities
         /// <param name="logEntry"></param>
         public void AddLogEntry(LogEntry logEntry)
         {
-            if (_listOfMinute.Count == 0)
+            // A new minute starts its own entry; an entry just added for it has no minute yet.
+            if (_listOfMinute.Count == 0 || (LastMinute != -1 && LastMinute != logEntry.Timestamp.Minute))
                 AddNewMinute(logEntry);
             else
                 _listOfMinute.Last().AddLogEntry(logEntry);

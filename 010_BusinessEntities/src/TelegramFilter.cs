@@ -57,7 +57,7 @@ namespace Business.Entities
 
             foreach (var filterEntry in this)
             {
-                var str = String.Format("{0}|{1}|{2}",filterEntry.Key, filterEntry.Value, filterEntry.Value.Background);
+                var str = String.Format("{0}|{1}|{2}",filterEntry.Key, filterEntry.Value.Foreground.Name, filterEntry.Value.Background.Name);
                 values.Add(str);
             }
 

@@ -10,8 +10,6 @@ using System.Collections.Generic;
 using Business.Entities;
 using PelteNix;
 using System.Threading;
-using Business.Entities.BwBusProtocol;
-using Business.Entities.CustomEventArgs;
 using System.Diagnostics;
 
 namespace Business.Jobs

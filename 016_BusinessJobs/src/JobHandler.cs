@@ -117,6 +117,9 @@ namespace Business.Jobs
                 default:
                     break;
             }
+            // An ID this handler does not build gives no job.
+            if (tempJob == null)
+                return null;
             // Setting the handler raises the job's JobHandlerAdded; the JobFinished subscription
             // lets the handler drop the job when it ends.
             tempJob.mJobHandler = this;

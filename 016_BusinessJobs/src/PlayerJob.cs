@@ -10,7 +10,6 @@ using System.Linq;
 using Business.Entities;
 using PelteNix;
 using System.Threading;
-using Business.Entities.BwBusProtocol;
 
 namespace Business.Jobs
 {
@@ -204,8 +203,8 @@ namespace Business.Jobs
 
             // Registers each distinct JobID other than Nothing once with TelegramDataProvider,
             // before the remapping below, so entries that were Nothing are not registered as
-            // Unknown by this step.
-            listOfLogEntries.Select(s => s.JobID).Where(s => s != JobID.Nothing).Distinct().ToList().ForEach(job => TelegramDataProvider.Instance.AddJob(job));
+            // Unknown by this step. The job handed back is the one seeks queue through.
+            listOfLogEntries.Select(s => s.JobID).Where(s => s != JobID.Nothing).Distinct().ToList().ForEach(job => wbusJob = TelegramDataProvider.Instance.AddJob(job) as AbstractJob ?? wbusJob);
             // Changes the caller's entries in place: every entry gets the Stop send interval, and
             // Nothing becomes Unknown.
             listOfLogEntries.ForEach(l => { l.SendIntervall = ServiceSendIntervall.Stop; if (l.JobID == JobID.Nothing) l.JobID = JobID.Unknown; });

@@ -8,7 +8,18 @@ namespace PelteNix.ODXData
         REQUEST,
         POS_RESPONSE,
         NEG_RESPONSE,
-        GLOBAL_NEG_RESPONSE
+        GLOBAL_NEG_RESPONSE,
+        UNKNOWN,
+        // Names other parts use for the same kinds
+        Request = REQUEST,
+        PositiveResponse = POS_RESPONSE,
+        POSITIVERESPONSE = POS_RESPONSE,
+        RT_Response = POS_RESPONSE,
+        NegativResponse = NEG_RESPONSE,
+        NegativeResponse = NEG_RESPONSE,
+        NEGATIVERESPONSE = NEG_RESPONSE,
+        GlobalNegativResponse = GLOBAL_NEG_RESPONSE,
+        RT_Undefined = UNKNOWN
     }
 
     [Guid("CE35096B-3D25-436F-9F7B-727EA2040194")]

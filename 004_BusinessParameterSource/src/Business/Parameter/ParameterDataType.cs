@@ -115,7 +115,7 @@ namespace Business.Parameter
 
         public static eParameterDataType GetTypeByName(string dataType)
         {
-            switch (dataType)
+            switch (dataType.ToUpper())
             {
                 case "BITMASK":
                     return eParameterDataType.Bitmask;

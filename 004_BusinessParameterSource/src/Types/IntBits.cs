@@ -1,0 +1,33 @@
+namespace Business.Entities
+{
+    /// <summary>
+    /// A 32-bit value whose bits are read and set by index (bit 0 is the lowest).
+    /// </summary>
+    public struct IntBits
+    {
+        private int _value;
+
+        public IntBits(int value)
+        {
+            _value = value;
+        }
+
+        public int Value
+        {
+            get { return _value; }
+            set { _value = value; }
+        }
+
+        public bool this[int bit]
+        {
+            get { return (_value & (1 << bit)) != 0; }
+            set
+            {
+                if (value)
+                    _value |= 1 << bit;
+                else
+                    _value &= ~(1 << bit);
+            }
+        }
+    }
+}

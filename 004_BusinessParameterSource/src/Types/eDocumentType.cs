@@ -1,0 +1,10 @@
+namespace Business.Entities
+{
+    /// <summary>
+    /// Kind of a parameter document (ParameterCollection.DocType).
+    /// </summary>
+    public enum eDocumentType
+    {
+        Parameterset
+    }
+}

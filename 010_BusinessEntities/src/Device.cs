@@ -1,0 +1,13 @@
+using System;
+
+namespace Business.Entities
+{
+    /// <summary>
+    /// The heater selected for diagnosis (GlobalDataProvider.SelectedDevice).
+    /// </summary>
+    [Serializable]
+    public class Device
+    {
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Business.Entities
+{
+    /// <summary>
+    /// Bus address (nibble) of the heater.
+    /// </summary>
+    public enum DeviceAddress
+    {
+        ADR_4 = 4
+    }
+}

@@ -1,0 +1,14 @@
+namespace Business.Entities
+{
+    /// <summary>
+    /// Category written in front of a message of the application log (GlobalDataProvider.AddLogMessage).
+    /// </summary>
+    public enum LoggingCategory
+    {
+        Info,
+        Warning,
+        ERROR,
+        JobHandler,
+        JobManagement
+    }
+}

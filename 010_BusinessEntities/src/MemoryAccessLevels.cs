@@ -1,0 +1,9 @@
+namespace Business.Entities
+{
+    /// <summary>
+    /// Memory a Cronus parameter lives in (ParameterItem.MemoryAccess); read from the parameter files by value.
+    /// </summary>
+    public enum MemoryAccessLevels
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace Business.Entities
+{
+    /// <summary>
+    /// How the physical value of a parameter is shown.
+    /// </summary>
+    public enum PhysicalType
+    {
+        Numeric,
+        BYTEFIELD,
+        Hex,
+        HexArray
+    }
+}

@@ -1,0 +1,24 @@
+/*
+ * Kind of a log entry in the trace: sent and received telegrams, answers of the different
+ * protocols, protocol errors and information lines. Names that differ only in case are one kind.
+ */
+namespace Business.Entities
+{
+    public enum ProtocolServiceType
+    {
+        None,
+        Tx, TX = Tx, SEND, REQUEST, Request = REQUEST, Req_CRC_Error, Req_Parity_Error, Req_Timeout_Ok,
+        Rx, RX = Rx, RECEIVE, RESPONSE, Response = RESPONSE, ANSWER, Reply, Res_Ok, Data, HexData,
+        Positive, PositiveReply, PositiveResponse, positiveResponse = PositiveResponse, PosRes, POSRESP,
+        ResponseReceivedPositive, P_ACK,
+        Negative, NegativeReply, NegativeResponse, negativeResponse = NegativeResponse, NEGATIVE_RESPONSE,
+        NEG, NEGRESP, ERROR_RESPONSE, EXCEPTIONRESPONSE, Nack, NACK = Nack, NAK, POSNACK, P_NAK,
+        IDS_NRC33, IDS_NRC35, IDS_NRC36, IDS_S42,
+        Info, INFO = Info, ExpInfo, ExpInfoError, JobMessage, SystemInformation, TesterInfo, TesterPresent,
+        AlarmInfo, ValveActionInfo, ChangeInfo, ChangedState, STCHG = ChangedState, DBProtocol, ECUCommunication,
+        PROTOCOL_ERROR, PROTOCOL_INFORMATION, Error, ERR, SessionTimeout, TimeOut, TIMEOUT = TimeOut,
+        BlockmodeStart, BlockmodeEnd, EOL_Read, Flash_Erase, Flash_erased, Flash_BlankCheck,
+        FlashBlankCheck_OK, Powerbox, PowerboxByIndentifier, PowerboxByIndentifierAndValue,
+        ContactPowerbox, WBUS, WBus = WBUS
+    }
+}

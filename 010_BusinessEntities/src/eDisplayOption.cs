@@ -1,0 +1,10 @@
+namespace Business.Entities
+{
+    /// <summary>
+    /// Which telegrams the communication shows.
+    /// </summary>
+    public enum eDisplayOption
+    {
+        All
+    }
+}
