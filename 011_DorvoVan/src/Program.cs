@@ -44,7 +44,7 @@ namespace DorvoVan
             // below show the blocker dialog.
             var installationPath = ProgressPresenter.GetRegistryValue(ProgressPresenter.InstallLocation);
 
-            if (commandlineArgument.Length != 3)
+            if (commandlineArgument.Length != 3 && installationPath != null)
             {
                 // This branch runs only when the arguments are not as expected, so the language
                 // file is the fallback source; its text is used whole as a culture name such as
