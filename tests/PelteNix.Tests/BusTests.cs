@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using PelteNix;
+using PelteNix.COM;
 using PelteNix.Drivers;
 using PelteNix.ODXData;
 using PelteNix.Protocols;
@@ -210,6 +211,36 @@ namespace PelteNix.Tests
                     Assert.Contains(traffic, t => t.Type == TrafficType.TRAFFIC_IN && t.Bytes != null && t.Bytes.SequenceEqual(r.ReceivedPDU));
                 }
                 Assert.NotEmpty(r.TrafficInfos);
+            }
+        }
+        [Fact]
+        public void ComAutomation_WorksAsPlainCalls()
+        {
+            using (PtyPair pair = new PtyPair())
+            using (KLinePeer peer = new KLinePeer(pair.PortB, 4))
+            {
+                peer.State[5] = new byte[] { 75 };
+                ODXCOMAux aux = new ODXCOMAux();
+                using (ODXCommSystem sys = aux.createCommSystem(OdxTests.NewLogDir(), 65536, 2, 2))
+                {
+                    sys.addDatabase("db", OdxTests.OdxFile);
+                    ODXCommunicator comm = sys.createCommunicator("db", "Heater", "StdRS232:" + pair.PortA);
+                    comm.setProtComParamWorkValue("AddressFormat", SimpleKLine_PFrame.AddressFormat.ONE_BYTE);
+                    Assert.True(comm.activateCommunication(3000));
+
+                    ODXExecuteResult r = comm.sendMessage_COM(new COMByteArray("50 05"), false);
+                    Assert.Equal(new byte[] { 0xD0, 0x05, 75 }, r.ReceivedMsg_COM.toArray());
+                    ODXExecuteResult s = comm.createCommService("ReadTemp").execute();
+                    Assert.Equal("25", s.ReceivedValues.getPhysicalValueString("Temp", false));
+
+                    CyclicService cyclic = aux.createCyclicService_Message(new COMByteArray("50 0D 01"), false, 100, true, false);
+                    aux.changeCyclicService_BytesToSend(cyclic, new COMByteArray("50 0D 02"));
+                    Assert.Equal(CyclicServiceType.MESSAGE, cyclic.Type);
+                    comm.cyclicService_Add(cyclic);
+                    cyclic.IsActive = true;
+                    Thread.Sleep(500);
+                    Assert.Equal(new byte[] { 2 }, peer.State[0x0D]);
+                }
             }
         }
     }
