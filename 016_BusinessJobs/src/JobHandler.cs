@@ -315,7 +315,8 @@ namespace Business.Jobs
             {
                 if (disposing)
                 {
-                    ListOfCurrentJobs.ForEach(job => job.StopJob());
+                    // A stopped job leaves the list through JobFinished, so a copy is walked.
+                    ListOfCurrentJobs.ToList().ForEach(job => job.StopJob());
                 }
             }
         }

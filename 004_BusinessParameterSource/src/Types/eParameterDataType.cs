@@ -3,7 +3,7 @@ namespace Business.Entities
     /// <summary>
     /// Data type of a controller parameter: from the range column of the CSV list (Byte, SByte,
     /// UInt16, INT16, UInt32, INT32, Bitmask), from the firmware name prefix (UINT8, SINT8,
-    /// UINT16, SINT16, FLOAT), or the checksum.
+    /// UINT16, SINT16, FLOAT), or the checksum. Names that differ only in case are one type.
     /// </summary>
     public enum eParameterDataType
     {
@@ -18,12 +18,12 @@ namespace Business.Entities
         UInt32,
         UINT8,
         SINT8,
-        UINT16,
+        UINT16 = UInt16,
         SINT16,
-        UINT32,
+        UINT32 = UInt32,
         SINT32,
         FLOAT,
         CheckSum,
-        CHECKSUM
+        CHECKSUM = CheckSum
     }
 }
