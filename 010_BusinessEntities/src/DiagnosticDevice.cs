@@ -5,6 +5,7 @@ namespace Business.Entities
     /// </summary>
     public enum DiagnosticDevice
     {
+        HEATER,
         FLASH_ADAPTER,
         CENTRONIC_CC,
         Telestart

@@ -21,5 +21,6 @@ namespace Business.Entities
         DiagnosticService CreateDiagnosticService(string name);
         ITestSequenceItem AddTestSequenceItem(ITestSequenceItem testSequenceItem);
         void AddDiagnosticService(DiagnosticService diagnosticService);
+        System.Collections.Generic.List<DiagnosticService> ListOfDiagnosticServices { get; }
     }
 }

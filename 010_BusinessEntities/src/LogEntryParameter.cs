@@ -29,7 +29,13 @@ namespace Business.Entities
 			CODED_BYTE_ARRAY = 1,
 			PHYSICAL = 2,
 			RAW = 3,
-			NOTHING = 4
+			NOTHING = 4,
+			// names used by the ASAM communication (009)
+			ConstraintViolation = 5,
+			Physiacal = PHYSICAL,
+			Coded = CODED,
+			Raw = RAW,
+			ByteArray = CODED_BYTE_ARRAY
 		}
 
 		/// <summary>

@@ -154,7 +154,7 @@ namespace Business.Services
 
 			MapiFileDesc mapiFileDesc = new MapiFileDesc();
 			mapiFileDesc.position = -1;
-			int intPtr = (int)intPtrAttachments;
+			long intPtr = (long)intPtrAttachments;
 
 			foreach (String strAttachment in attachments)
 			{
@@ -175,11 +175,11 @@ namespace Business.Services
 		private void Cleanup(MapiMessage msg)
 		{
 			int size = Marshal.SizeOf(typeof(MapiRecipDesc));
-			int intPtr = 0;
+			long intPtr = 0;
 
 			if (msg.recips != IntPtr.Zero)
 			{
-				intPtr = (int)msg.recips;
+				intPtr = (long)msg.recips;
 				for (int i = 0; i < msg.recipCount; i++)
 				{
 					Marshal.DestroyStructure((IntPtr)intPtr, typeof(MapiRecipDesc));
@@ -192,7 +192,7 @@ namespace Business.Services
 			{
 				size = Marshal.SizeOf(typeof(MapiFileDesc));
 
-				intPtr = (int)msg.files;
+				intPtr = (long)msg.files;
 				for (int i = 0; i < msg.fileCount; i++)
 				{
 					Marshal.DestroyStructure((IntPtr)intPtr, typeof(MapiFileDesc));

@@ -1,5 +1,5 @@
 using Business.Entities;
-using Business.Services.Service.LocalDBServices;
+using static Business.Services.Service.LocalDBServices;
 
 namespace Business.Services
 {

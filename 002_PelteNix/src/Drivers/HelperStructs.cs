@@ -18,6 +18,7 @@ namespace PelteNix.Drivers
         TRAFFIC_IN,
         ECHO,
         MESSAGE, //in/out - phys. layer (nicht protocol)
-        ERROR
+        ERROR,
+        Tx = TRAFFIC_OUT // name used by the ASAM communication (009)
     }
 }

@@ -28,7 +28,10 @@ namespace PelteNix.ODXData
             /// <summary>Struktur bzw. Array-Feld</summary>
             STRUCTURE,
             /// <summary>Tabelle (Zeilen einer TABLE)</summary>
-            TABLE
+            TABLE,
+            // Names used by the ASAM communication (009): an array's field count heads its fields
+            HEADER = ARRAY,
+            COMPLEXPARAMETER = STRUCTURE
         }
 
         /// <summary>Bedeutung eines Wertes</summary>

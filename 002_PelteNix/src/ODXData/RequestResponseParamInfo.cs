@@ -135,7 +135,12 @@ namespace PelteNix.ODXData
             ARRAY,
             EMPTY_MUXSTRUCT,
             EMPTY_TABLESTRUCT,
-            TABLE_KEY
+            TABLE_KEY,
+            // Names used by the services (014); this library has no length keys
+            LENGTH_KEY,
+            RESERV = RESERVED,
+            MATCHING_REQUEST_PARAMETERS = MATCHREQUEST,
+            END_OF_PDU_FIELD = ARRAY
         }
 
         public string FullQualifiedName

@@ -19,7 +19,11 @@ namespace PelteNix.ODXData
         NegativeResponse = NEG_RESPONSE,
         NEGATIVERESPONSE = NEG_RESPONSE,
         GlobalNegativResponse = GLOBAL_NEG_RESPONSE,
-        RT_Undefined = UNKNOWN
+        RT_Undefined = UNKNOWN,
+        C1Request = REQUEST,
+        C1Response = POS_RESPONSE,
+        C1Response_NR = NEG_RESPONSE,
+        C1Request_R = GLOBAL_NEG_RESPONSE
     }
 
     [Guid("CE35096B-3D25-436F-9F7B-727EA2040194")]

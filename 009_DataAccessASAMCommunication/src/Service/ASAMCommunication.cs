@@ -10,7 +10,7 @@ using AS.Logging;
 using PelteNix;
 using PelteNix.Drivers;
 using PelteNix.ODXData;
-using PelteNix.ODXData.ODXDatabase;
+using static PelteNix.ODXData.ODXDatabase;
 using System;
 using System.Collections.Generic;
 
@@ -1374,12 +1374,12 @@ namespace DataAccess.ASAMCommunication.Service
                             if (ODXDatabaseAdded != null)
                             {
                                 ODXDatabaseAdded(this, new EventArgs());
-                                if (HasODXDatabaseErrors && ODXDatabaseErrors != null)
-                                {
-                                    ODXDatabaseErrors(this,
-                                                      new ASAMDatabaseErrorsEventArgs(
-                                                          odxCommunicationModel.ASAMDatabase.ReadResult));
-                                }
+                            }
+                            if (HasODXDatabaseErrors && ODXDatabaseErrors != null)
+                            {
+                                ODXDatabaseErrors(this,
+                                                  new ASAMDatabaseErrorsEventArgs(
+                                                      odxCommunicationModel.ASAMDatabase.ReadResult));
                             }
                         }
                     }

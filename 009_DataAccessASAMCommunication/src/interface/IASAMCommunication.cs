@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using PelteNix;
 using PelteNix.ODXData;
-using PelteNix.ODXData.ODXDatabase;
+using static PelteNix.ODXData.ODXDatabase;
 using Business.Entities;
 
 namespace DataAccess.ASAMCommunication.@interface

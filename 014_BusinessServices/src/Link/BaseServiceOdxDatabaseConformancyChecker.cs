@@ -16,6 +16,8 @@ using DataAccess.ASAMCommunication;
 
 namespace Business.Services.Link
 {
+    using Parameter = Business.Entities.Parameter;
+
     #region class BaseServiceOdxDatabaseConformancyChecker
 
     /// <summary>

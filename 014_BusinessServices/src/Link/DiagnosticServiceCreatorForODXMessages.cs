@@ -8,7 +8,6 @@ using System;
 using Business.Entities;
 using DataAccess.ASAMCommunication;
 using DataAccess.FileIO;
-using DataAccess.ASAMCommunication.Entities.Protocol;
 
 namespace Business.Services.Link
 {

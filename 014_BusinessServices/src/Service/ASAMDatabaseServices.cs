@@ -6,7 +6,7 @@ using System.Linq;
 using PelteNix;
 using PelteNix.Drivers;
 using PelteNix.ODXData;
-using PelteNix.ODXData.ODXDatabase;
+using static PelteNix.ODXData.ODXDatabase;
 using Business.Entities;
 using DataAccess.ASAMCommunication.@interface;
 using DataAccess.FileIO;
@@ -41,7 +41,7 @@ namespace Business.Services.Service
         /// <summary>
         /// List of DiagnosticServices.
         /// </summary>
-        private readonly IDiagnosticServiceTreeViewModel _diagnosticServiceTreeViewModel;
+        private readonly IDiagnosticServiceTreeViewModel _diagnosticServiceTreeViewModel = new DiagnosticServiceTreeViewModel();
 
         /// <summary>
         /// The last exception that occurred while loading an ODX database.
@@ -107,6 +107,7 @@ namespace Business.Services.Service
             asamConnection.CommunicatorActiveChanged += OnCommunicatorActiveChanged;
             asamConnection.CommunicatorReadyChanged += OnCommunicatorReadyChanged;
             asamConnection.CommunicationReadyToStart += OnCommunicatorReadyToActivate;
+            Link.BaseServiceOdxDatabaseConformancyChecker.InitializeChecker(this);
         }
 
         #endregion Constructor

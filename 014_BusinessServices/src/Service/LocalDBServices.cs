@@ -13,6 +13,7 @@ using System.Linq;
 using Business.Entities;
 using DataAccess.FileIO;
 using Business.Entities.Datenbank;
+using CustomerReport = Business.Entities.CostumerReport;
 using System.Diagnostics;
 using DataAccess.Dongle;
 using Business.MultiLanguage;
@@ -82,7 +83,7 @@ namespace Business.Services.Service
                 // its own path: log entries can go to the protocol file, while traffic infos are
                 // only attached to sessions.
                 TelegramDataProvider.Instance.LogEntryReceived += (sender, args) => AddNewData(args.Value);
-                TelegramDataProvider.Instance.TrafficInfoReceived += (sender, args) => AddNewData(args.TrafficInfo);
+                TelegramDataProvider.Instance.TrafficInfoReceived += (sender, args) => AddNewData(new MyTrafficInfo(args.TrafficInfo));
             }
 
 
@@ -574,7 +575,7 @@ namespace Business.Services.Service
             {
                 get
                 {
-                    return LocalDBServices.ServicesLogEntrys.ListOfLogEntrys;
+                    return LocalDBServices.ServicesSessions.ListOfSessions.SelectMany(s => s.LogEntrys).Distinct().ToList();
                 }
             }
 
@@ -614,7 +615,7 @@ namespace Business.Services.Service
             {
                 // Detaches the entry from every session it was linked to before it is removed.
                 logEntry.SessionEntrys.ForEach(se => se.LogEntrys.Remove(logEntry));
-                return LocalDBServices.ServicesLogEntrys.DeleteLogEntry(logEntry);
+                return !ListOfLogEntrys.Contains(logEntry);
             }
 
             #endregion

@@ -8,12 +8,8 @@
 using System;
 using Business.Entities;
 using DataAccess.ASAMCommunication;
-using DataAccess.ASAMCommunication.Exceptions;
 using DataAccess.FileIO;
-using DataAccess.ASAMCommunication.Entities;
-using DataAccess.ASAMCommunication.Entities.Protocol;
 using Business.MultiLanguage;
-using Business.Entities.Exceptions;
 
 namespace Business.Services.Service
 {

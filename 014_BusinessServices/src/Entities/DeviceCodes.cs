@@ -1,0 +1,15 @@
+namespace Business.Entities
+{
+    /// <summary>
+    /// Kind of interface adapter; the name is the first part of a device code "Driver:Port".
+    /// </summary>
+    public enum DeviceCodes
+    {
+        NONE,
+        USB,
+        RS232,
+        Rs232,
+        Serial,
+        ALL
+    }
+}
