@@ -21,6 +21,5 @@ namespace Business.Entities
         DiagnosticService CreateDiagnosticService(string name);
         ITestSequenceItem AddTestSequenceItem(ITestSequenceItem testSequenceItem);
         void AddDiagnosticService(DiagnosticService diagnosticService);
-        System.Collections.Generic.List<DiagnosticService> ListOfDiagnosticServices { get; }
     }
 }

@@ -41,7 +41,7 @@ namespace Business.Services.Service
         /// <summary>
         /// List of DiagnosticServices.
         /// </summary>
-        private readonly IDiagnosticServiceTreeViewModel _diagnosticServiceTreeViewModel = new DiagnosticServiceTreeViewModel();
+        private readonly DiagnosticServiceTreeViewModel _diagnosticServiceTreeViewModel = new DiagnosticServiceTreeViewModel();
 
         /// <summary>
         /// The last exception that occurred while loading an ODX database.
