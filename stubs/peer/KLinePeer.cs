@@ -7,6 +7,9 @@
  * own state, a table of values by id:
  *   [cmd, id]            read:  answers [cmd|0x80, id, value...], or [0x7F, cmd, id] when id is unknown
  *   [cmd, id, value...]  write: stores the value under id, answers [cmd|0x80, id]
+ * LIN frames (break byte 0x00, sync 0x55, PID) are understood too: a diagnostic request frame (PID 0x3C:
+ * NAD, single-frame length, data, classic checksum) is answered in the next slave response frame
+ * (PID 0x7D), positive answers there with SID+0x40 as LIN diagnostics has it.
  */
 using System;
 using System.Collections.Generic;
@@ -106,7 +109,12 @@ namespace Stubs.Peer
                 for (int i = 0; i < n; i++)
                 {
                     telegram.Add(buf[i]);
-                    if (telegram.Count >= 2 && telegram.Count == telegram[1] + 2)
+                    if (telegram.Count >= 3 && telegram[0] == 0x00 && telegram[1] == 0x55)
+                    {
+                        if (handleLin(telegram))
+                            telegram.Clear();
+                    }
+                    else if (telegram.Count >= 2 && telegram[0] != 0x00 && telegram.Count == telegram[1] + 2)
                     {
                         handle(telegram.ToArray());
                         telegram.Clear();
@@ -129,11 +137,60 @@ namespace Stubs.Peer
             Send((byte)(t[0] >> 4), answer);
         }
 
-        private byte[] answer(byte[] data)
+        private byte[] linAnswer;
+
+        /// <returns>true when the LIN frame is complete</returns>
+        private bool handleLin(List<byte> frame)
+        {
+            byte pid = frame[2];
+            if (pid == 0x3C)
+            {
+                if (frame.Count < 12)
+                    return false;
+                byte[] t = frame.ToArray();
+                if (linChecksum(t, 3, 8) != t[11] || t[4] < 1 || t[4] > 6)
+                    return true;
+                byte[] data = new byte[t[4]];
+                Array.Copy(t, 5, data, 0, data.Length);
+                lock (Received) Received.Add(data);
+                byte[] a = answer(data, 0x40);
+                linAnswer = new byte[9];
+                linAnswer[0] = t[3]; // NAD
+                linAnswer[1] = (byte)a.Length;
+                for (int i = 2; i < 8; i++) linAnswer[i] = i - 2 < a.Length ? a[i - 2] : (byte)0xFF;
+                linAnswer[8] = linChecksum(linAnswer, 0, 8);
+            }
+            else if (pid == 0x7D && linAnswer != null)
+            {
+                // a LIN slave answers right within the header's frame
+                lock (line)
+                {
+                    line.Write(linAnswer, 0, linAnswer.Length);
+                    line.Flush();
+                }
+                linAnswer = null;
+            }
+            return true;
+        }
+
+        /// <summary>LIN classic checksum: inverted sum with carry</summary>
+        private static byte linChecksum(byte[] b, int index, int count)
+        {
+            int sum = 0;
+            for (int i = index; i < index + count; i++)
+            {
+                sum += b[i];
+                if (sum > 0xFF) sum = (sum & 0xFF) + 1;
+            }
+            return (byte)~sum;
+        }
+
+        private byte[] answer(byte[] data, byte positive = 0x80)
         {
             byte cmd = data[0];
+            byte posCmd = positive == 0x80 ? (byte)(cmd | 0x80) : (byte)(cmd + positive);
             if (data.Length < 2)
-                return new byte[] { (byte)(cmd | 0x80) };
+                return new byte[] { posCmd };
             byte id = data[1];
             byte[] value;
             lock (State)
@@ -143,13 +200,13 @@ namespace Stubs.Peer
                     value = new byte[data.Length - 2];
                     Array.Copy(data, 2, value, 0, value.Length);
                     State[id] = value;
-                    return new byte[] { (byte)(cmd | 0x80), id };
+                    return new byte[] { posCmd, id };
                 }
                 if (!State.TryGetValue(id, out value))
                     return new byte[] { 0x7F, cmd, id };
             }
             byte[] result = new byte[value.Length + 2];
-            result[0] = (byte)(cmd | 0x80);
+            result[0] = posCmd;
             result[1] = id;
             Array.Copy(value, 0, result, 2, value.Length);
             return result;

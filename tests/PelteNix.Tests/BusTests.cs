@@ -243,5 +243,37 @@ namespace PelteNix.Tests
                 }
             }
         }
+        [Fact]
+        public void Job_DetectsTheLinBaudrate()
+        {
+            using (PtyPair pair = new PtyPair())
+            using (KLinePeer peer = new KLinePeer(pair.PortB, 4))
+            using (ODXCommSystem sys = new ODXCommSystem(OdxTests.NewLogDir(), 65536, 2, 2, 2))
+            {
+                peer.State[5] = new byte[] { 70 };
+                ODXCommunicator comm = ProtocolTests.WithRootProtocol(sys, "DiagLin", "StdRS232:" + pair.PortA);
+                comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 50); // the pty has no baud timing
+                Assert.True(comm.activateCommunication(3000));
+
+                ODXCommJob job = comm.createCommJob("LIN_DetectBaudrate");
+                Assert.True(job.IsExecuteAble);
+                job.addSetParam("Baudrates", new[] { 19200, 9600 });
+                job.addSetParam_String("TestMessage", "B2 05");
+                ODXJobResult missing = job.execute(); // IgnoreUnsupportedBaudrates is not given
+                Assert.NotNull(missing.Error);
+
+                job.addSetParam_Bool("IgnoreUnsupportedBaudrates", false);
+                ODXJobResult r = job.execute();
+                Assert.Null(r.Error);
+                Assert.Equal(100.0, job.JobProgressPercent);
+                Assert.Equal(19200, comm.getProtComParamInfo("Baudrate").WorkValue);
+                Assert.Equal(new byte[] { 0xB2, 0x05 }, peer.Received.Last());
+
+                job.addSetParam("Unknown", 1);
+                job.CheckForUselessParams = true;
+                Assert.NotNull(job.execute().Error);
+                Assert.ThrowsAny<Exception>(() => comm.createCommJob("NoSuchJob"));
+            }
+        }
     }
 }

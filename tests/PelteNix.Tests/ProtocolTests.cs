@@ -14,7 +14,7 @@ namespace PelteNix.Tests
     /// <summary>communicator set-up: protocol and driver found by name from the ODX and the device code</summary>
     public class ProtocolTests
     {
-        private static ODXCommunicator WithRootProtocol(ODXCommSystem sys, string protocolShortName, string deviceCode)
+        internal static ODXCommunicator WithRootProtocol(ODXCommSystem sys, string protocolShortName, string deviceCode)
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(OdxTests.OdxFile);
