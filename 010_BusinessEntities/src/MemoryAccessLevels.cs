@@ -5,5 +5,7 @@ namespace Business.Entities
     /// </summary>
     public enum MemoryAccessLevels
     {
+        // XmlSerializer reflects no enum without a member, and so no ParameterContainerFile.
+        None = 0
     }
 }

@@ -17,12 +17,10 @@ namespace Business.Entities
         protected static ParameterDataProvider THIS;
 
         private readonly Dictionary<string, LogEntryParameter> _parameters = new Dictionary<string, LogEntryParameter>();
-        private readonly List<ErrorEntry> _errors = new List<ErrorEntry>();
 
         public ParameterDataProvider()
         {
             LogEntryParameterCategoryList = new List<LogEntryParameterCategory>();
-            DatasetConfigurationEOL = new DatasetConfigurationEOL();
             if (THIS == null)
                 THIS = this;
         }
@@ -35,8 +33,6 @@ namespace Business.Entities
         public event EventHandler<LogEntryParameterCategoryEventArgs> CategoryAdded;
 
         public List<LogEntryParameterCategory> LogEntryParameterCategoryList { get; private set; }
-
-        public DatasetConfigurationEOL DatasetConfigurationEOL { get; private set; }
 
         public ParaName GetParameterID(string shortName)
         {
@@ -76,51 +72,6 @@ namespace Business.Entities
         {
             lock (_parameters)
                 return _parameters.Values.FirstOrDefault(p => p.ID == id);
-        }
-
-        /// <summary>
-        /// The known parameters shown in the customer report.
-        /// </summary>
-        public List<LogEntryParameter> GetParametersByProperty(ParameterProperties property)
-        {
-            lock (_parameters)
-                return _parameters.Values.Where(p =>
-                {
-                    var general = p.GetDisplayMode(EDisplayMode.General) as DisplayGeneral;
-                    return general != null && general.VisibleInCostumerReport;
-                }).ToList();
-        }
-
-        /// <summary>
-        /// Adds an error of a code not yet held; answers whether it was added.
-        /// </summary>
-        public bool AddErrorEntry(ErrorEntry errorEntry)
-        {
-            lock (_errors)
-            {
-                if (_errors.Any(e => e.ErrorCode == errorEntry.ErrorCode))
-                    return false;
-                _errors.Add(errorEntry);
-                return true;
-            }
-        }
-
-        public ErrorEntry GetError(string errorCode)
-        {
-            lock (_errors)
-                return _errors.FirstOrDefault(e => e.ErrorCode == errorCode);
-        }
-
-        public List<ErrorEntry> GetErrors()
-        {
-            lock (_errors)
-                return _errors.ToList();
-        }
-
-        public void RemoveAllErrorEntries()
-        {
-            lock (_errors)
-                _errors.Clear();
         }
 
         public LogEntryParameterCategory AddParameterCategory(string name)

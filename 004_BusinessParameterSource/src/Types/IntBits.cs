@@ -12,6 +12,13 @@ namespace Business.Entities
             _value = value;
         }
 
+        /// <summary>
+        /// From a parameter's value text, a decimal number (as the converter writes it).
+        /// </summary>
+        public IntBits(string value) : this(int.Parse(value))
+        {
+        }
+
         public int Value
         {
             get { return _value; }

@@ -119,7 +119,10 @@ namespace DataAccess.FileIO.FileHandler
                     this.resetEvent.Set();
                 }
                 else
+                {
                     this.dataLine = String.Empty;
+                    this.resetEvent.Set();
+                }
             }
 
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.Linq;
 using System.Windows.Forms;
 using DataAccess.FileIO.Interfaces;
 using System.Drawing;
@@ -48,10 +49,14 @@ namespace DataAccess.FileIO.FileHandler
                 dataTableInfo = new DataSet();
                 OleDbDataAdapter da = new OleDbDataAdapter(cmd);
                 da.Fill(dataTableInfo);
+                _importedData = dataTableInfo.Tables[0].Rows.Cast<DataRow>()
+                    .Select(row => row.ItemArray.Select(cell => cell.ToString()).ToArray()).ToList();
             }
                 //Failure
             catch (Exception)
             {
+                // Where the Jet driver is not at hand (or the file is .xlsx), EPPlus reads the sheet.
+                _importedData = ExcelSheetImport.ReadSheet(fileName, "EEPROM");
                 return;
             }
                 // Clean up resources

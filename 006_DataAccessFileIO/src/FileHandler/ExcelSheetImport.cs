@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using OfficeOpenXml;
 using System.Data;
 using System.Data.OleDb;
 
@@ -44,7 +48,18 @@ namespace DataAccess.FileIO.FileHandler
             }                //Failure
             catch (Exception)
             {
-                return null;
+                // Where the Jet driver is not at hand (or the file is .xlsx), EPPlus lists the sheets.
+                try
+                {
+                    using (var package = new ExcelPackage(new FileInfo(excelFile)))
+                    {
+                        return package.Workbook.Worksheets.Select(sheet => sheet.Name + "$").ToArray();
+                    }
+                }
+                catch (Exception)
+                {
+                    return null;
+                }
             }
                 // Clean up resources
             finally
@@ -57,6 +72,35 @@ namespace DataAccess.FileIO.FileHandler
 
                 if (excelSheets != null)
                     excelSheets.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Reads a sheet of an .xlsx file with EPPlus, one string array a row. The first row holds
+        /// the column names and is left out, as Jet reads a sheet.
+        /// </summary>
+        internal static List<string[]> ReadSheet(string excelFile, string sheetName)
+        {
+            try
+            {
+                using (var package = new ExcelPackage(new FileInfo(excelFile)))
+                {
+                    ExcelWorksheet sheet = package.Workbook.Worksheets[sheetName];
+                    if (sheet == null || sheet.Dimension == null) return null;
+                    var rows = new List<string[]>();
+                    for (int row = sheet.Dimension.Start.Row + 1; row <= sheet.Dimension.End.Row; row++)
+                    {
+                        var cells = new string[sheet.Dimension.End.Column];
+                        for (int col = 1; col <= cells.Length; col++)
+                            cells[col - 1] = Convert.ToString(sheet.Cells[row, col].Value);
+                        rows.Add(cells);
+                    }
+                    return rows;
+                }
+            }
+            catch (Exception)
+            {
+                return null;
             }
         }
     }

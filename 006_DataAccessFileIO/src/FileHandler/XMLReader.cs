@@ -3,7 +3,6 @@ using DataAccess.FileIO.Interfaces;
 using System.IO;
 using Business.Entities;
 using Business.Parameter.Source;
-using Business.Entities.Common;
 using System.Xml;
 using System.Xml.Serialization;
 

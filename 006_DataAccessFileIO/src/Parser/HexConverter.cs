@@ -66,7 +66,7 @@ namespace DataAccess.FileIO.Parser
             return sb.ToString();
         }
 
-        public static UInt32 ConvertHexToUInt(string hex)
+        public static UInt32 ConvertHexToUInt(this string hex)
 		{
 			return Convert.ToUInt32(hex, 16);
 		}

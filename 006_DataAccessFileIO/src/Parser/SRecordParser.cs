@@ -104,7 +104,7 @@ namespace DataAccess.FileIO.Parser
                 returnValue.Append(S_RECORD_START_SEQUENZ);
                 returnValue.Append(GetRecordTypeNumber(item.FileRecordType));
                 returnValue.Append(CalculateByteCount(item).ToString("X2"));
-                returnValue.Append(HexConverter.ConvertUIntToHex(item.Address));
+                returnValue.Append(item.Address.Value.ToString("X" + GetNumberOfAddressBytes(item.FileRecordType) * 2));
                 returnValue.Append(GetHexValue(item.Data));
                 returnValue.Append(CalculateChecksum(ConcatByteArrays(item.Address, item.Data, (byte)CalculateByteCount(item))).ToString("X2"));
                 returnValue.Append(Environment.NewLine);
@@ -126,7 +126,7 @@ namespace DataAccess.FileIO.Parser
 
         private int CalculateByteCount(FileContentTransferObject item)
         {
-            var retValue = HexConverter.ConvertUIntToByteArray(item.Address).Length + CHECKSUM_BYTES;
+            var retValue = GetNumberOfAddressBytes(item.FileRecordType) + CHECKSUM_BYTES;
             if (item.Data != null)
             {
                 retValue += item.Data.Length;
