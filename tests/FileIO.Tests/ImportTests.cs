@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
+using Business.Entities;
+using Business.Parameter.Source;
 using System.IO;
 using System.Threading.Tasks;
 using DataAccess.FileIO.FileHandler;
@@ -19,27 +22,32 @@ namespace FileIO.Tests
         }
 
         [Fact]
-        public void CsvPairsEachLineWithTheHeaderAndSkipsBadLines()
+        public void CsvPairsEachLineWithTheHeaderSkipsBadLinesAndBecomesAParameterSet()
         {
             var data = Import(new CSVImport(), ParserTests.Data("params.csv"));
 
-            Assert.Equal(2, data.Count);
-            Assert.Equal("3", data["X_C".GetHashCode()]["Value"]);
+            Assert.Equal(3, data.Count);
+            Assert.Equal("7", data["RAM_ucRam".GetHashCode()]["Value"]);
+
+            var set = (ParameterCollection)new Converter(eImportSource.CSV) { ChecksumPattern = "ucChecksum" }.StartConvertion(data);
+            Assert.Equal(new[] { "ucVoltage", "ucFlags", "ucRam" }, set.Attribute.Select(a => a.Name).ToArray());
+            Assert.Equal(16, set.Attribute[0].Address);
+            Assert.Equal("-128", set.Attribute[2].Min);
         }
 
         [Fact]
         public void CsvAsksForABadLineUntilItIsMendedOrTheImportIsAborted()
         {
             var import = new CSVImport();
-            var answers = new Queue<string>(new[] { "skip", "PROFILE;B;2" });
+            var answers = new Queue<string>(new[] { "skip", "ucFlags.0;EEPROM;17;0/1;1" });
             import.errorLine += (s, e) =>
             {
                 string answer = answers.Dequeue();
                 import.ErrorLineReset(answer != "skip", answer);
             };
             var data = Import(import, ParserTests.Data("params.csv"));
-            Assert.Equal(3, data.Count);
-            Assert.Equal("2", data["PROFILE_B".GetHashCode()]["Value"]);
+            Assert.Equal(4, data.Count);
+            Assert.Equal("1", data["EEPROM_ucFlags.0".GetHashCode()]["Value"]);
 
             var aborted = new CSVImport();
             aborted.errorLine += (s, e) => aborted.ErrorLineReset(false, null);
