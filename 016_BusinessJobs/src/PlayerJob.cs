@@ -66,7 +66,8 @@ namespace Business.Jobs
 
         private void StopPlayerJob(bool repeat)
         {
-            if (wbusJob != null)
+            // A replay that starts again keeps the job its answers are routed to.
+            if (wbusJob != null && !(this.RepeatRecord & repeat))
             {
                 wbusJob.StopJob();
             }

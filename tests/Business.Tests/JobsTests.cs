@@ -108,12 +108,18 @@ namespace Business.Tests
                 player.PlayerStopped += (s, e) => stopped.Set();
                 player.SetListOfLogEntries(trace);
                 handler.DiagnosticServiceReadyToSent += (s, e) => received(this, new DiagnosticServiceEventArgs(Answer(e.DiagnosticService)));
+                player.RepeatRecord = true;
                 player.Start();
                 Assert.Equal(trace, new[] { Next(), Next(), Next() });
+                // With RepeatRecord the trace starts again from the beginning.
+                Assert.Same(trace[0], Next());
+                stopped.Reset();
+                player.RepeatRecord = false;
+                Assert.Equal(trace.Skip(1), new[] { Next(), Next() });
                 Assert.True(stopped.Wait(5000));
                 Assert.Equal(PlayerJob.PlayerJobState.STOP, player.CurrentPlayerState);
 
-                // Seeking queues the rest of the trace under the job that owns it.
+                // Seeking pauses and queues the rest of the trace under the job that owns it.
                 player.SetNewLogEntryByIndex(1);
                 Assert.Equal(PlayerJob.PlayerJobState.PAUSE, player.CurrentPlayerState);
                 Assert.Equal(2, handler.ServiceList.Count);
