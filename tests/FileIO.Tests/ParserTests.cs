@@ -78,7 +78,7 @@ namespace FileIO.Tests
 
             var items = new EolParser().Parse(File.ReadAllText(Data("sample.eol"))).ToList();
             string file = Path.GetTempFileName();
-            new FileIOHandler().WriteFile(file, FileFormat.Eol, items);
+            new FileIOHandler().WriteFile(file, FileFormat.EOL, items);
             Assert.Equal(new EolParser().CreateFileFormat(items), File.ReadAllText(file));
             File.Delete(file);
         }

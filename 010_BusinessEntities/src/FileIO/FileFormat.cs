@@ -6,6 +6,7 @@ namespace Business.Entities.FileIO
     public enum FileFormat
     {
         Eol,
+        EOL = Eol,
         IntelHex,
         SRecord,
         WucAsi
