@@ -211,14 +211,14 @@ namespace PelteNix.Drivers
         /// Sendet ein WakeUp für K-Line-Steuergeräte.
         /// Mit DrataLin V1.X nicht unterstützt.
         /// </summary>
-        public override bool WakeUpRequested { get { return false; } }
-        public override void revokeWakeUpRequest() { }
         public override void requestWakeUp()
         {
             // The wake-up request only produces a log entry; nothing is sent on the line.
             log(AsMessageCategory.MSG_INFO,
                 "\"sendWakeUp()\" ist nicht implementiert");
         }
+        public override bool WakeUpRequested { get { return false; } }
+        public override void revokeWakeUpRequest() { }
 
 
         /// <summary>

@@ -167,10 +167,10 @@ namespace PelteNix.Drivers
 		/// <summary>
 		/// (protected) Interne Methode, die durch sendWakeUp() aufgerufen wird
 		/// </summary>
-		public override bool WakeUpRequested { get { return false; } }
-		public override void revokeWakeUpRequest() { }
 		public override void requestWakeUp()
 		{ log(AsMessageCategory.INFO, "\"sendWakeUp()\" ist nicht implementiert"); }
+		public override bool WakeUpRequested { get { return false; } }
+		public override void revokeWakeUpRequest() { }
 
 		/// <summary>
 		/// (protected) Abfrage, ob der Treiber geöffnet ist

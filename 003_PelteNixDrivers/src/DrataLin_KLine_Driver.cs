@@ -191,14 +191,14 @@ namespace PelteNix.Drivers
 		{ /* muss bei diesem Treiber nichts gemacht werden, da dieser
 		   * kein "doReceive()" macht (wird nur vom Event genutzt) */ }
 
-		public override bool WakeUpRequested { get { return false; } }
-		public override void revokeWakeUpRequest() { }
 		public override void requestWakeUp()
 		{
 			reportTraffic(DateTime.Now, TrafficType.TRAFFIC_OUT, "WakeUp", null);
 
 			drataLinBox.requestWakeUp();
 		}
+		public override bool WakeUpRequested { get { return false; } }
+		public override void revokeWakeUpRequest() { }
 
 		protected override bool getIsOpen()
 		{

@@ -2,6 +2,7 @@ using System.Linq;
 using System.Threading;
 using PelteNix;
 using PelteNix.Protocols;
+using PelteNix.Protocols.Frames;
 using Stubs.Peer;
 using Xunit;
 
@@ -40,6 +41,23 @@ namespace Drivers.Tests
                 }
                 finally { comm.deactivateCommunication(); }
             }
+        }
+
+        [Fact]
+        public void WBusFrame_RejectsWrongChecksumLengthAndAddress()
+        {
+            var f = new SimpleKLine_PFrame();
+            f.addressFormat.V = SimpleKLine_PFrame.AddressFormat.WITHADDR_NO1ADD_NO2ADD;
+            f.headerLengthType.V = SimpleKLine_PFrame.HeaderLengthType.NODATALENGTH_DL3BIT;
+            f.checksumType.V = SimpleKLine_PFrame.ChecksumType.SUM_START1;
+            f.checksumBase.V = 0;
+            f.sourceAddress.V = 0x0F;
+            f.targetAddress.V = 0x04;
+            Assert.Equal(TelegramCheckResult.OK, f.unpack(new byte[] { 0x4F, 0x03, 0xD0, 0x30, 0xAC }, 0, 5, out byte[] pdu, false, out string msg));
+            Assert.Equal(new byte[] { 0xD0, 0x30 }, pdu);
+            Assert.Equal(TelegramCheckResult.ERROR, f.unpack(new byte[] { 0x4F, 0x03, 0xD0, 0x30, 0xAD }, 0, 5, out pdu, false, out msg));
+            Assert.Equal(TelegramCheckResult.ERROR, f.unpack(new byte[] { 0x4F, 0x04, 0xD0, 0x30, 0xAB }, 0, 5, out pdu, false, out msg));
+            Assert.Equal(TelegramCheckResult.IGNORE, f.unpack(new byte[] { 0x4E, 0x03, 0xD0, 0x30, 0xAD }, 0, 5, out pdu, false, out msg));
         }
     }
 }
