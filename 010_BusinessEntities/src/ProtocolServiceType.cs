@@ -1,6 +1,8 @@
 /*
  * Kind of a log entry in the trace: sent and received telegrams, answers of the different
- * protocols, protocol errors and information lines. Names that differ only in case are one kind.
+ * protocols, protocol errors and information lines. Names that differ only in case are one kind,
+ * and so is an answer: the communication marks it Reply, the job framework reads RESPONSE and the
+ * W-BUS jobs ANSWER.
  */
 namespace Business.Entities
 {
@@ -8,7 +10,7 @@ namespace Business.Entities
     {
         None,
         Tx, TX = Tx, SEND, REQUEST, Request = REQUEST, Req_CRC_Error, Req_Parity_Error, Req_Timeout_Ok,
-        Rx, RX = Rx, RECEIVE, RESPONSE, Response = RESPONSE, ANSWER, Reply, Res_Ok, Data, HexData,
+        Rx, RX = Rx, RECEIVE, Reply, RESPONSE = Reply, Response = Reply, ANSWER = Reply, Res_Ok, Data, HexData,
         Positive, PositiveReply, PositiveResponse, positiveResponse = PositiveResponse, PosRes, POSRESP,
         ResponseReceivedPositive, P_ACK,
         Negative, NegativeReply, NegativeResponse, negativeResponse = NegativeResponse, NEGATIVE_RESPONSE,
