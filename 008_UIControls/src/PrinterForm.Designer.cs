@@ -4,7 +4,6 @@ namespace UIControls
     using System.Windows.Forms;
     using DevComponents.DotNetBar;
     using DevComponents.DotNetBar.Controls;
-    using DevComponents.DotNetBar.Metro;
     using System.ComponentModel;
     using System.Drawing;
     using System.Drawing.Printing;

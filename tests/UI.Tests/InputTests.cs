@@ -1,0 +1,90 @@
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.AdvTree;
+using DevComponents.DotNetBar;
+using UIControls;
+using Xunit;
+
+namespace UI.Tests
+{
+    /// <summary>Job 8: hex/dec/bin boxes, LED, search box.</summary>
+    public class InputTests
+    {
+        private static void Press(Control box, Keys key) =>
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(key) });
+
+        private static Button SmallButton(Form form) => form.Controls.OfType<Button>().First(b => b.Visible);
+
+        [Fact]
+        public void TextBoxHexDec_ToggleAndCommit()
+        {
+            using (var form = new Form())
+            {
+                var box = new TextBoxHexDec();
+                form.Controls.Add(box);
+                form.Show();
+                int changed = 0;
+                box.ValueChanged += (s, e) => changed++;
+                box.Text = "1F";
+                Press(box, Keys.Return);
+                Assert.Equal(31u, box.Value);
+                Assert.Equal(1, changed);
+                SmallButton(form).PerformClick();   // the small "H"/"D" button
+                Assert.Equal(TextBoxHexDec.Type.DEC, box.ValueType);
+                Assert.Equal("31", box.Text);
+                Assert.Equal("D", box.ButtonCustom.Text);
+            }
+        }
+
+        [Fact]
+        public void TextBoxHexDecBin_CyclesAllowedTypesAndCommits()
+        {
+            using (var form = new Form())
+            {
+                var box = new TextBoxHexDecBin { AllowedValueTypes = TextBoxHexDecBin.Type.HEX | TextBoxHexDecBin.Type.DEC | TextBoxHexDecBin.Type.BIN };
+                form.Controls.Add(box);
+                form.Show();
+                bool committed = false;
+                box.ValueCommit += (s, e) => committed = true;
+                box.Value = 10;
+                Assert.Equal("a", box.Text);
+                var button = SmallButton(form);
+                button.PerformClick();
+                Assert.Equal("10", box.Text);
+                button.PerformClick();
+                Assert.Equal("1010", box.Text);
+                Press(box, Keys.Return);
+                Assert.True(committed);
+            }
+        }
+
+        [Fact]
+        public void ParameterLed_ChangesOnlyFromCode()
+        {
+            var led = new ParameterLED(ParameterLED.ColorType.Red);
+            Assert.False(led.SetChecked(true, eEventSource.Mouse));
+            Assert.False(led.SwitchValue);
+            led.SwitchValue = true;
+            Assert.True(led.Checked);
+            Assert.NotNull(led.CheckBoxImageChecked);
+        }
+
+        [Fact]
+        public void SearchTextBox_FiltersTheTree()
+        {
+            var tree = new AdvTree();
+            tree.Nodes.Add(new Node("Temperatur"));
+            tree.Nodes.Add(new Node("Spannung"));
+            var search = new SearchTextBox { AdvTree = tree };
+            var text = (TextBoxItem)search.SubItems[1];
+            var button = (ButtonItem)search.SubItems[0];
+            button.RaiseClick();
+            text.Text = "temp";
+            Assert.True(tree.Nodes[0].Visible);
+            Assert.False(tree.Nodes[1].Visible);
+            button.RaiseClick();                            // unchecked: filter off
+            Assert.True(tree.Nodes[1].Visible);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.IO;
+using DevComponents.AdvTree;
+using PelteNix;
+using PelteNix.ODXData;
+using UIControls;
+using Xunit;
+
+namespace UI.Tests
+{
+    /// <summary>Jobs 5 and 6: the ODX database report and the service detail form.</summary>
+    public class OdxFormTests
+    {
+        private static readonly string OdxFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PelteNixData", "Test.odx");
+
+        [Fact]
+        public void ServiceDetailForm_ShowsDecodedParameters()
+        {
+            using (var sys = new ODXCommSystem(Ui.TempDir(), 65536, 2, 2))
+            {
+                sys.addDatabase("db", OdxFile);
+                var comm = sys.createCommunicator("db", "Heater", "StdRS232:/dev/null");
+                var result = comm.interpreteResponseMsg(new byte[] { 0xD0, 0x05, 70 }, new byte[] { 0x50, 0x05 });
+                using (var form = new ODXServiceDetailForm(result))
+                {
+                    form.Show();
+                    Ui.Pump();
+                    var tree = Ui.Field<AdvTree>(form, "advTree_ODXParameter");
+                    Assert.Equal(6, tree.Columns.Count);
+                    Node temp = null;
+                    foreach (Node n in tree.Nodes) if (n.Text.EndsWith("Temp")) temp = n;
+                    Assert.NotNull(temp);
+                    Assert.Equal("70 (46h)", temp.Cells[1].Text);
+                    Assert.Equal("20", temp.Cells[3].Text);
+                    Assert.True(temp.Nodes.Count > 0);      // the data object property subtree
+                }
+            }
+        }
+    }
+}
