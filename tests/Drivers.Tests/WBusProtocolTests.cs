@@ -44,6 +44,27 @@ namespace Drivers.Tests
         }
 
         [Fact]
+        public void WakesTheHeaterUpBeforeTheFirstRequest()
+        {
+            using (var pty = new PtyPair())
+            using (var ecu = new Ecu(pty.PortB, r => r[0] == 0xF4 ? new byte[] { 0x4F, 0x03, 0xD0, 0x30, 0xAC } : null))
+            using (Odx.NewSystem("Heater", "StdRS232:" + pty.PortA, out ODXCommunicator comm))
+            {
+                Assert.True(comm.activateCommunication(3000));
+                try
+                {
+                    Assert.Null(comm.sendMessage2(new byte[] { 0x50, 0x30 }, false).Error);
+                    lock (ecu.Requests)
+                    {
+                        Assert.Equal(new byte[] { 0xF0 }, ecu.Requests[0]);
+                        Assert.Equal(new byte[] { 0xF4, 0x03, 0x50, 0x30, 0x97 }, ecu.Requests[1]);
+                    }
+                }
+                finally { comm.deactivateCommunication(); }
+            }
+        }
+
+        [Fact]
         public void WBusFrame_RejectsWrongChecksumLengthAndAddress()
         {
             var f = new SimpleKLine_PFrame();
