@@ -6,7 +6,6 @@ namespace Business.Entities
     public enum Baudrate
     {
         BR_19200 = 19200,
-        BR_10400 = 10400,
         BR2400 = 2400,
         b2400 = BR2400,
         Baudrate_2400 = BR2400

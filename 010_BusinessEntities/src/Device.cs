@@ -8,6 +8,5 @@ namespace Business.Entities
     [Serializable]
     public class Device
     {
-        public string Name { get; set; }
     }
 }

@@ -5,7 +5,6 @@ namespace Business.Entities
     /// </summary>
     public enum LoggingCategory
     {
-        Info,
         Warning,
         ERROR,
         JobHandler,
