@@ -28,5 +28,20 @@ namespace DataAccess.FileIO
             File.AppendAllText(fileName, string.Format("{0:yyyy-MM-dd HH:mm:ss.fff}\t{1}\t{2}{3}",
                 logEntry.Timestamp, logEntry.ProtocolType, logEntry, Environment.NewLine));
         }
+
+        /// <summary>
+        /// Reads the local database (the recorded sessions) written by WriteLocalDatabaseFile.
+        /// </summary>
+        public Business.Entities.Datenbank.LocalDB ReadLocalDatabaseFile(string fileName)
+        {
+            using (FileStream stream = File.OpenRead(fileName))
+                return (Business.Entities.Datenbank.LocalDB)new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(stream);
+        }
+
+        public void WriteLocalDatabaseFile(string fileName, Business.Entities.Datenbank.LocalDB localDB)
+        {
+            using (FileStream stream = File.Create(fileName))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, localDB);
+        }
     }
 }

@@ -12,5 +12,9 @@ namespace DataAccess.FileIO
         void WriteFile(string fileName, FileFormat fileFormat, List<FileContentTransferObject> content);
 
         void WriteProcolFile(string fileName, LogEntry logEntry);
+
+        Business.Entities.Datenbank.LocalDB ReadLocalDatabaseFile(string fileName);
+
+        void WriteLocalDatabaseFile(string fileName, Business.Entities.Datenbank.LocalDB localDB);
     }
 }

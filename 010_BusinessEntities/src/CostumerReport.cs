@@ -14,6 +14,17 @@ namespace Business.Entities
             ListOfErrors = new List<Error>();
             ListOfParameter = new List<Parameter>();
         }
+
+        /// <summary>
+        /// A customer report (true) or a customer service report (false).
+        /// </summary>
+        public CostumerReport(bool isCustomerReport)
+            : this()
+        {
+            IsCustomerReport = isCustomerReport;
+        }
+
+        public bool IsCustomerReport { get; set; }
               
         public DateTime DateTime { get; set; }
         public string Description { get; set; }
@@ -65,6 +76,7 @@ namespace Business.Entities
                 Parameters = new List<Parameter>();
             }
             public string Name { get; set; }
+            public string Info { get; set; }
             public string Value { get; set; }
             public List<Parameter> Parameters { get; set; }
         }

@@ -29,6 +29,8 @@ namespace Business.Entities
             : this()
         {
             ShortName = ServiceShortName = ServiceName = serviceName;
+            // a service named by its ODX short name: the bus layer (009) sends it through the database and interprets the reply
+            Interpretation = ServiceInterpretation.Reply;
         }
 
         /// <summary>

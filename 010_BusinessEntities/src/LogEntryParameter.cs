@@ -336,6 +336,11 @@ namespace Business.Entities
 		/// </summary>
 		public string Category { get; set; }
 
+		/// <summary>
+		/// Marks such as CustomerReport (the parameter goes into the customer report).
+		/// </summary>
+		public ParameterProperties Properties { get; set; }
+
 		string _sUnitOfMeasurement = string.Empty;
 
 		/// <summary>

@@ -91,5 +91,41 @@ namespace Business.Entities
             if (LogEntryParameterCategoryList.Remove(category))
                 category.OnIsRemoved(category);
         }
+
+        // The error memory read from the device and the parameters marked for the customer report
+        // (the services' report, 014, reads them).
+        private readonly List<ErrorEntry> errorEntries = new List<ErrorEntry>();
+
+        public List<LogEntryParameter> GetParametersByProperty(ParameterProperties property)
+        {
+            lock (_parameters)
+                return _parameters.Values.Where(p => (p.Properties & property) == property).ToList();
+        }
+
+        /// <summary>
+        /// Adds an error entry; false when one with the same code is already held.
+        /// </summary>
+        public bool AddErrorEntry(ErrorEntry entry)
+        {
+            lock (errorEntries)
+            {
+                if (errorEntries.Exists(e => e.ErrorCode == entry.ErrorCode))
+                    return false;
+                errorEntries.Add(entry);
+                return true;
+            }
+        }
+
+        public List<ErrorEntry> GetErrors()
+        {
+            lock (errorEntries)
+                return new List<ErrorEntry>(errorEntries);
+        }
+
+        public void RemoveAllErrorEntries()
+        {
+            lock (errorEntries)
+                errorEntries.Clear();
+        }
     }
 }
