@@ -7,6 +7,9 @@
  * own state, a table of values by id:
  *   [cmd, id]            read:  answers [cmd|0x80, id, value...], or [0x7F, cmd, id] when id is unknown
  *   [cmd, id, value...]  write: stores the value under id, answers [cmd|0x80, id]
+ * KWP2000 telegrams (format byte 0x80|length, target, source, data, additive checksum) are answered
+ * in that form, positive answers with SID+0x40 (ISO 14230). A pause of more than 25 ms between two
+ * bytes ends an incomplete telegram, as on the K-Line.
  * LIN frames (break byte 0x00, sync 0x55, PID) are understood too: a diagnostic request frame (PID 0x3C:
  * NAD, single-frame length, data, classic checksum) is answered in the next slave response frame
  * (PID 0x7D), positive answers there with SID+0x40 as LIN diagnostics has it.
@@ -34,7 +37,7 @@ namespace Stubs.Peer
             Directory.CreateDirectory(dir);
             string a = Path.Combine(dir, "A"), b = Path.Combine(dir, "B");
             socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + a + " pty,raw,echo=0,link=" + b)
-            { UseShellExecute = false });
+            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true });
             for (int i = 0; i < 100 && !(File.Exists(a) && File.Exists(b)); i++)
                 Thread.Sleep(50);
             PortA = ResolveLink(a);
@@ -73,8 +76,8 @@ namespace Stubs.Peer
         /// <summary>delay before an answer (ms)</summary>
         public int AnswerDelay { get; set; }
 
-        /// <summary>false: the line gives no echo (a broken K-Line)</summary>
-        public bool Echo { get; set; }
+        /// <summary>false: the line is broken, nothing reaches the device and there is no echo</summary>
+        public bool Connected { get; set; }
 
         public KLinePeer(string port, byte address)
         {
@@ -82,7 +85,7 @@ namespace Stubs.Peer
             State = new Dictionary<byte, byte[]>();
             Received = new List<byte[]>();
             AnswerDelay = 10;
-            Echo = true;
+            Connected = true;
             line = new FileStream(port, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
             thread = new Thread(run) { IsBackground = true, Name = "KLinePeer" };
             thread.Start();
@@ -92,19 +95,20 @@ namespace Stubs.Peer
         {
             List<byte> telegram = new List<byte>();
             byte[] buf = new byte[256];
+            DateTime lastByte = DateTime.MinValue;
             while (running)
             {
                 int n;
                 try { n = line.Read(buf, 0, buf.Length); }
                 catch (Exception) { return; }
-                if (n <= 0) { Thread.Sleep(5); continue; }
-                if (Echo)
+                if (n <= 0 || !Connected) { Thread.Sleep(5); continue; }
+                if (DateTime.Now.Subtract(lastByte).TotalMilliseconds > 25)
+                    telegram.Clear();
+                lastByte = DateTime.Now;
+                lock (line)
                 {
-                    lock (line)
-                    {
-                        line.Write(buf, 0, n); // K-Line echo
-                        line.Flush();
-                    }
+                    line.Write(buf, 0, n); // K-Line echo
+                    line.Flush();
                 }
                 for (int i = 0; i < n; i++)
                 {
@@ -113,6 +117,14 @@ namespace Stubs.Peer
                     {
                         if (handleLin(telegram))
                             telegram.Clear();
+                    }
+                    else if ((telegram[0] & 0xC0) == 0x80)
+                    {
+                        if (telegram.Count == (telegram[0] & 0x3F) + 4)
+                        {
+                            handleKwp(telegram.ToArray());
+                            telegram.Clear();
+                        }
                     }
                     else if (telegram.Count >= 2 && telegram[0] != 0x00 && telegram.Count == telegram[1] + 2)
                     {
@@ -135,6 +147,30 @@ namespace Stubs.Peer
             byte[] answer = this.answer(data);
             Thread.Sleep(AnswerDelay);
             Send((byte)(t[0] >> 4), answer);
+        }
+
+        private void handleKwp(byte[] t)
+        {
+            byte sum = 0;
+            for (int i = 0; i < t.Length - 1; i++) sum += t[i];
+            if (sum != t[t.Length - 1] || t[1] != address)
+                return;
+            byte[] data = new byte[t.Length - 4];
+            Array.Copy(t, 3, data, 0, data.Length);
+            lock (Received) Received.Add(data);
+            byte[] a = answer(data, 0x40);
+            byte[] r = new byte[a.Length + 4];
+            r[0] = (byte)(0x80 | a.Length);
+            r[1] = t[2];
+            r[2] = address;
+            Array.Copy(a, 0, r, 3, a.Length);
+            for (int i = 0; i < r.Length - 1; i++) r[r.Length - 1] += r[i];
+            Thread.Sleep(AnswerDelay);
+            lock (line)
+            {
+                line.Write(r, 0, r.Length);
+                line.Flush();
+            }
         }
 
         private byte[] linAnswer;

@@ -33,6 +33,7 @@ namespace PelteNix.Tests
                 // W-BUS-like framing: one header byte (source<<4|target), 8E1
                 Comm.setProtComParamWorkValue("AddressFormat", SimpleKLine_PFrame.AddressFormat.ONE_BYTE);
                 Comm.setProtComParamWorkValue("Parity", 'E');
+                Comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 50); // the pty has no baud timing
             }
 
             public void Dispose()
@@ -103,14 +104,15 @@ namespace PelteNix.Tests
         }
 
         [Fact]
-        public void Link_FailsWhenTheLineGivesNoEcho()
+        public void Link_FailsWhenTheLineIsBroken()
         {
             using (Bus bus = new Bus())
             {
-                bus.Peer.Echo = false;
+                bus.Peer.Connected = false; // no echo, no answer
                 Assert.True(bus.Comm.activateCommunication(3000));
                 ODXExecuteResult r = bus.Comm.createCommService("ReadTemp").execute();
-                Assert.NotNull(r.Error);
+                Assert.Equal(ODXErrorCategory.SENDING, r.Error.ErrorCategory);
+                Assert.Contains("Echo", r.Error.Message);
                 Assert.Null(r.ReceivedValues);
             }
         }
@@ -226,6 +228,7 @@ namespace PelteNix.Tests
                     sys.addDatabase("db", OdxTests.OdxFile);
                     ODXCommunicator comm = sys.createCommunicator("db", "Heater", "StdRS232:" + pair.PortA);
                     comm.setProtComParamWorkValue("AddressFormat", SimpleKLine_PFrame.AddressFormat.ONE_BYTE);
+                    comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 50);
                     Assert.True(comm.activateCommunication(3000));
 
                     ODXExecuteResult r = comm.sendMessage_COM(new COMByteArray("50 05"), false);
@@ -273,6 +276,32 @@ namespace PelteNix.Tests
                 job.CheckForUselessParams = true;
                 Assert.NotNull(job.execute().Error);
                 Assert.ThrowsAny<Exception>(() => comm.createCommJob("NoSuchJob"));
+            }
+        }
+        [Theory]
+        [InlineData(Kwp2000_Protocol.Kwp2k_InitMode.FASTINIT)]
+        [InlineData(Kwp2000_Protocol.Kwp2k_InitMode.NOINIT)]
+        public void Kwp2000_TalksToThePeer(Kwp2000_Protocol.Kwp2k_InitMode initMode)
+        {
+            using (PtyPair pair = new PtyPair())
+            using (KLinePeer peer = new KLinePeer(pair.PortB, 4))
+            using (ODXCommSystem sys = new ODXCommSystem(OdxTests.NewLogDir(), 65536, 2, 2, 2))
+            {
+                peer.State[5] = new byte[] { 70 };
+                ODXCommunicator comm = ProtocolTests.WithRootProtocol(sys, "Kwp2000", "StdRS232:" + pair.PortA);
+                comm.setProtComParamWorkValue("InitMode", initMode);
+                comm.setProtComParamWorkValue("StartCommRequest", new byte[] { 0x81, 0x04, 0x0F, 0x81, 0x15 });
+                comm.setProtComParamWorkValue("WaitAfterWakeUp", 50);
+                comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 50);
+                Assert.True(comm.activateCommunication(3000));
+                Thread.Sleep(800);
+                Assert.Equal(true, comm.getProtComParamInfo("InitDiagSessionOK").WorkValue);
+
+                ODXExecuteResult r = comm.sendMessage(new byte[] { 0x50, 0x05 }, false);
+                Assert.Null(r.Error);
+                Assert.Equal(new byte[] { 0x90, 0x05, 70 }, r.ReceivedMsg);
+                Assert.Equal(new byte[] { 0x82, 0x04, 0x0F, 0x50, 0x05, 0xEA }, r.SentPDU);
+                Assert.Equal(initMode == Kwp2000_Protocol.Kwp2k_InitMode.FASTINIT, peer.Received.Any(t => t.SequenceEqual(new byte[] { 0x81 })));
             }
         }
     }
