@@ -14,7 +14,7 @@ set +e
 rc=0
 : > /tmp/xunit.$$.log
 for a in $asms; do
-  xvfb-run -a mono "$runner" $a -noshadow -parallel none -nologo 2>&1 | tee -a /tmp/xunit.$$.log
+  timeout -k 10 1200 xvfb-run -a mono "$runner" $a -noshadow -parallel none -nologo 2>&1 | tee -a /tmp/xunit.$$.log
   r=${PIPESTATUS[0]}; [ $r -ne 0 ] && rc=$r
 done
 set -e
