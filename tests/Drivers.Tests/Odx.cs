@@ -14,6 +14,8 @@ namespace Drivers.Tests
             ODXCommSystem sys = new ODXCommSystem(logDir, 65536, 2, 2, 2);
             sys.addDatabase("db", Path.Combine(Path.GetDirectoryName(typeof(Odx).Assembly.Location), "DriversData", "Protocols.odx"));
             comm = sys.createCommunicator("db", layer, deviceCode);
+            if (deviceCode.StartsWith("StdRS232"))
+                comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 50); // the pty has no baud timing
             return sys;
         }
     }
