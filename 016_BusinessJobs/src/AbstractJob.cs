@@ -106,17 +106,18 @@ namespace Business.Jobs
         }
 
         /// <summary>
-        /// Queues the entry only if the handler knows its short name; COMMUNICATION_START and
-        /// ACC_SAVEDATA bypass that check. Any other unknown service is dropped silently.
+        /// Queues the entry only if the handler knows its short name; COMMUNICATION_START,
+        /// ACC_SAVEDATA and a free telegram (JOB_KILL_CLIENT_COM) bypass that check. Any other
+        /// unknown service is dropped silently. The answer finds this job by its GUID.
         /// </summary>
         protected void AddLogEntryToServiceList(LogEntry logEntry , JobID jobID )
         {
             if (this.mJobHandler.ServiceList != null)
             {
-                if(this.mJobHandler.DiagServiceAvailible(logEntry.ShortName) || jobID == JobID.COMMUNICATION_START || jobID == JobID.ACC_SAVEDATA)
+                if(this.mJobHandler.DiagServiceAvailible(logEntry.ShortName) || jobID == JobID.COMMUNICATION_START || jobID == JobID.ACC_SAVEDATA || jobID == JobID.JOB_KILL_CLIENT_COM)
                 {
                     logEntry.JobID = jobID;
-                    this.ServiceList.AddService(logEntry);
+                    this.ServiceList.AddService(logEntry, JobGUID);
                 }
             }
             else
@@ -184,8 +185,8 @@ namespace Business.Jobs
         {
             if (logEntry == null)
                 throw new NullReferenceException("Kein LogEntry übergeben");
-            // Only protocol errors, protocol information, responses and receptions do anything;
-            // requests, error responses and sends are ignored here.
+            // Only protocol errors, protocol information, responses, receptions and negative answers
+            // do anything; requests, error responses and sends are ignored here.
             switch (logEntry.ProtocolType)
             {
                 case ProtocolServiceType.PROTOCOL_ERROR:
@@ -203,6 +204,7 @@ namespace Business.Jobs
                     break;
                 case ProtocolServiceType.RESPONSE:
                 case ProtocolServiceType.RECEIVE:
+                case ProtocolServiceType.NegativeResponse:
                     this.ServiceList.ResetRepeatCount();
                     PerformAction(logEntry,true);
                     break;

@@ -772,6 +772,8 @@ namespace DataAccess.ASAMCommunication.Service
             requestLogEntry.ReferenceLogEntry.SendIntervall = requestLogEntry.SendIntervall;
             requestLogEntry.ReferenceLogEntry.JobGUID = requestLogEntry.JobGUID;
             requestLogEntry.ReferenceLogEntry.JobID = requestLogEntry.JobID;
+            // the answer refers to its request, whose parameters the jobs read again
+            requestLogEntry.ReferenceLogEntry.ReferenceLogEntry = requestLogEntry;
 
             if (doResponse)
             {
@@ -864,7 +866,7 @@ namespace DataAccess.ASAMCommunication.Service
                     result.ReceivedDefinition.Type == RequestResponseType.NEGATIVERESPONSE)
                 // is reply
                 {
-                    logEntry.ProtocolType = ProtocolServiceType.Reply;
+                    logEntry.ProtocolType = result.ReceivedDefinition.Type == RequestResponseType.NEGATIVERESPONSE ? ProtocolServiceType.NegativeResponse : ProtocolServiceType.Reply;
                 }
                 else // is request
                 {
