@@ -44,23 +44,28 @@ namespace Services.Tests
             public readonly ASAMCommunication Asam;
             public readonly List<LogEntry> Received = new List<LogEntry>();
 
-            /// <summary>the database from the file, or (layer given) from two streams with the heater's layer renamed</summary>
-            public Bus(string layer = null)
+            public readonly List<PelteNix.ODXData.ODXDatabase.DbReadResult> DatabaseErrors = new List<PelteNix.ODXData.ODXDatabase.DbReadResult>();
+
+            /// <summary>the database from the file, or (edit given) from two streams, the ODX text edited</summary>
+            public Bus(Func<string, string> edit = null)
             {
                 Peer = new KLinePeer(Pair.PortB, 4);
                 Peer.State[5] = new byte[] { 70 };
+                // the settings the program loads at start
+                GlobalDataProvider.Instance.UserSettings = new UserSettings();
                 // the comm system logs into the current directory: one of its own for each
                 Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "asam" + Guid.NewGuid().ToString("N"))).FullName;
                 Asam = new ASAMCommunication(Handler);
                 Asam.DiagnosticServiceReceived += (s, e) => { lock (Received) Received.Add(e.DiagnosticService); };
-                if (layer == null)
+                Asam.ODXDatabaseErrors += (s, e) => DatabaseErrors.Add(e.Value);
+                if (edit == null)
                 {
                     Asam.OpenODXDatabase(OdxFile, "StdRS232:" + Pair.PortA);
                     Asam.ChangeDiagnosticLayer("Heater");
                 }
                 else
                 {
-                    string odx = File.ReadAllText(OdxFile).Replace("<SHORT-NAME>Heater</SHORT-NAME>", "<SHORT-NAME>" + layer + "</SHORT-NAME>");
+                    string odx = edit(File.ReadAllText(OdxFile));
                     Asam.OpenODXDatabase("streamed", "StdRS232:" + Pair.PortA, new MemoryStream(System.Text.Encoding.UTF8.GetBytes(odx)),
                                          File.OpenRead(Path.Combine(Path.GetDirectoryName(OdxFile), "TestSpec.odx-c")));
                 }
@@ -156,6 +161,78 @@ namespace Services.Tests
                 bus.Asam.DeactivateCommunication();
                 Assert.Equal(PlayerState.STOPPED, bus.Asam.CurrentPlayerState);
                 Assert.False(bus.Asam.IsCommunicatorActive);
+            }
+        }
+
+        [Fact]
+        public void JobRequests_ChangeBaudrateAndLayer_AndCommunicationErrorsReachTheStatusBar()
+        {
+            using (Bus bus = new Bus(odx => odx.Replace("<SHORT-NAME>Heater</SHORT-NAME>", "<SHORT-NAME>WBUS_4</SHORT-NAME>")))
+            {
+                ProbeJob job = (ProbeJob)bus.Handler.AddJob(new ProbeJob());
+                Assert.Equal("SimpleKLine", bus.Asam.CurrentDiagLayerName);
+                job.Layer(4);
+                Assert.Equal("WBUS_4", bus.Asam.CurrentDiagLayerName);
+                Assert.True(bus.Handler.DiagServiceAvailible("ReadTemp"));
+
+                // not a USB adapter: the K-Line driver takes the new speed
+                job.Baud(Baudrate.BR_19200);
+                Assert.Equal(19200, ((KLine_Driver)bus.Asam.Communicator.Protocol.Driver).Baudrate);
+
+                // the retries of a telegram run out: the handler stops and the text goes to the status bar
+                string status = null;
+                bus.Asam.StatusBarTextChanged += (s, e) => status = e.Value;
+                bus.Asam.ActivateCommunication();
+                LogEntry lost = new LogEntry("ReadTemp") { ReferenceLogEntry = new LogEntry("ReadTemp") { ServiceMsg = new byte[] { 0x50, 0x05 } } };
+                for (int i = 0; i <= GlobalDataProvider.Instance.UserSettings.GlobalSettings.RetryCounter; i++)
+                    bus.Handler.ServiceList.RepeatLastService(lost);
+                Assert.Equal("50 05", status);
+                Assert.Equal(PlayerState.STOPPED, bus.Asam.CurrentPlayerState);
+            }
+        }
+
+        [Fact]
+        public void Database_InterpretsAndChecksBytes_SwitchesAtRunTime_AndFeedsTheMonitor()
+        {
+            using (Bus bus = new Bus())
+            {
+                Assert.Equal("PR_ReadTemp", bus.Asam.InterpretService(new byte[] { 0xD0, 0x05, 70 }).RequestResponse.ShortName);
+                Assert.True(bus.Asam.IsRequest(new byte[] { 0x50, 0x05 }));
+                Assert.False(bus.Asam.IsRequest(new byte[] { 0xD0, 0x05, 70 }));
+                string error;
+                Assert.True(bus.Asam.IsOdxConformant(new byte[] { 0x50, 0x05 }, out error));
+                Assert.False(bus.Asam.IsOdxConformant(new byte[] { 0x99, 0x01 }, out error));
+                Assert.NotEmpty(error);
+                Assert.Equal("20", bus.Asam.InterpreteResponseMsg("ReadTemp", new byte[] { 0xD0, 0x05, 70 }).Single(p => p.ShortName.EndsWith("Temp")).ShortNameValue);
+                // coded 250 lies outside the database's constraint
+                Assert.Equal(PelteNix.ODXData.ODXConstraints.Validity.NOT_VALID,
+                    bus.Asam.InterpreteResponseMsg("ReadTemp", new byte[] { 0xD0, 0x05, 250 }).Single(p => p.ShortName.EndsWith("Temp")).OdxValidity);
+                Assert.False(bus.Asam.HasODXDatabaseErrors);
+
+                // the monitor gets the traffic while it listens
+                List<TrafficInfo> traffic = new List<TrafficInfo>();
+                TelegramDataProvider.Instance.TrafficInfoReceived += (s, e) => { lock (traffic) traffic.Add(e.TrafficInfo); };
+                bus.Asam.TrafficChanged += (s, e) => { };
+                bus.Asam.ActivateCommunication();
+                bus.Asam.SendAndReceiveService(new LogEntry("raw") { ServiceMsg = new byte[] { 0x50, 0x05 }, SourceType = DiagnosticDevice.FLASH_ADAPTER, DeviceType = DiagnosticDevice.HEATER });
+                lock (traffic) Assert.Contains(traffic, t => t.Type == TrafficType.TRAFFIC_IN);
+
+                // another adapter while the link is up: the link comes up again on it
+                using (PtyPair other = new PtyPair())
+                using (KLinePeer otherPeer = new KLinePeer(other.PortB, 4))
+                {
+                    bus.Asam.ChangeDeviceCode("StdRS232:" + other.PortA);
+                    Assert.Equal("StdRS232:" + other.PortA, bus.Asam.CurrentDeviceCode);
+                    Assert.True(bus.Asam.IsCommunicatorActive);
+                    bus.Asam.DeactivateCommunication();
+                }
+            }
+
+            // a faulty database: its errors are reported even with no one listening for the database itself
+            using (Bus bus = new Bus(odx => odx.Replace("ID-REF=\"RQ_ReadEntries\"", "ID-REF=\"RQ_Missing\"")))
+            {
+                Assert.True(bus.Asam.HasODXDatabaseErrors);
+                Assert.Contains("Heater.ReadEntries", bus.DatabaseErrors.Single().UnavailableServices);
             }
         }
     }

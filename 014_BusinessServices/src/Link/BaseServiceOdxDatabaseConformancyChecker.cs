@@ -153,13 +153,14 @@ namespace Business.Services.Link
 
         public void ConformanceDirty(object sender, PropertyChangedEventArgsEnum e)
         {
-            // Only a change of PresentableServiceName starts a check; notices for any other
-            // property are ignored.
+            // Only a change of PresentableServiceName, or the DirtyConformanceState the entities
+            // raise, starts a check; notices for any other property are ignored.
             switch (e.PropertyEnumName)
             {
                 // only handle PresentableServiceName changes - these indicate conformance dirty state according to convention
 
                 case PropertyNames.PresentableServiceName:
+                case PropertyNames.DirtyConformanceState:
                     // DiagnosticService is tested before BaseService, and a Parameter is checked
                     // through its ParentService.
                     if (e.PropertyObject is DiagnosticService)
