@@ -252,7 +252,7 @@ namespace UIControls
             set
             {
                 _diagnosticServiceName = value;
-                OnPropertyChanged(PropertyNames.diagnosticServicename);
+                OnPropertyChanged(PropertyNames.diagnosticServiceName);
             }
         }
 
@@ -268,7 +268,7 @@ namespace UIControls
             set
             {
                 _serviceName = value;
-                OnPropertyChanged(PropertyNames.servicename);
+                OnPropertyChanged(PropertyNames.serviceName);
             }
         }
 
@@ -284,7 +284,7 @@ namespace UIControls
             set
             {
                 _parameterName = value;
-                OnPropertyChanged(PropertyNames.parametername);
+                OnPropertyChanged(PropertyNames.parameterName);
             }
         }
 
@@ -300,7 +300,7 @@ namespace UIControls
             set
             {
                 _enabledDatabyteTextBoxes = value;
-                OnPropertyChanged(PropertyNames.enabledDatabytetextboxes);
+                OnPropertyChanged(PropertyNames.EnabledDatabyteTextBoxes);
             }
         }
 
@@ -316,7 +316,7 @@ namespace UIControls
             set
             {
                 _enabledServiceNameTextBox = value;
-                OnPropertyChanged(PropertyNames.enabledservicenametextbox);
+                OnPropertyChanged(PropertyNames.EnabledServiceNametTextBox);
             }
         }
 
@@ -332,7 +332,7 @@ namespace UIControls
             set
             {
                 _enabledDiagnosticServiceNameTextBox = value;
-                OnPropertyChanged(PropertyNames.enableddiagnosticservicenametextbox);
+                OnPropertyChanged(PropertyNames.EnabledDiagnosticServiceNameTextBox);
             }
         }
 

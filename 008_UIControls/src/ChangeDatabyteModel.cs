@@ -39,7 +39,7 @@ namespace UIControls
             {
                 _newDatabyte = value;
                 // Only this one notification is raised, whichever display property was set.
-                this.OnPropertyChanged(PropertyNames.NewDatabyte);
+                this.OnPropertyChanged(PropertyNames.NewValuesForDatabyteText);
             }
         }
 
@@ -218,7 +218,7 @@ namespace UIControls
             set
             {
                 _enabledDatabyteTextBoxes = value;
-                OnPropertyChanged(PropertyNames.EnabledDatabyteTextBoxes);
+                OnPropertyChanged(PropertyNames.EnableDatabyteTestBoxes);
             }
         }
     }

@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using PelteNix.ODXData.ODXDatabase;
+using static PelteNix.ODXData.ODXDatabase;
 
 namespace UIControls
 {

@@ -9,7 +9,7 @@ namespace UIControls
     using DevComponents.AdvTree;
     using DevComponents.DotNetBar;
 
-    using PelteNix.ODXData.ODXConstraints;
+    using static PelteNix.ODXData.ODXConstraints;
 
     using Business.Entities;
 

@@ -17,7 +17,6 @@ using Business.Entities;
 using Business.Jobs;
 using Business.MultiLanguage;
 using DataAccess.Dongle;
-using DataAccess.Interfaces;
 using DevComponents.DotNetBar;
 using DevComponents.Editors;
 using System.Diagnostics.CodeAnalysis;

@@ -13,7 +13,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using PelteNix.ODXData.ODXDatabase;
+using static PelteNix.ODXData.ODXDatabase;
 
 
 namespace UIControls

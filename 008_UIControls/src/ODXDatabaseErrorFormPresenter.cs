@@ -1,6 +1,6 @@
 using System;
 using Business.Entities;
-using PelteNix.ODXData.ODXDatabase;
+using static PelteNix.ODXData.ODXDatabase;
 
 namespace UIControls
 {

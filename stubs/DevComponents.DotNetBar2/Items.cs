@@ -60,7 +60,7 @@ namespace DevComponents.DotNetBar
         public bool Stretch { get; set; }
         public bool BeginGroup { get; set; }
         public eItemAlignment ItemAlignment { get; set; }
-        public bool Displayed => this.control != null && this.control.Visible;
+        public bool Displayed { get; set; }
         public SubItemsCollection SubItems { get; }
         public Control HostControl => this.control;
 

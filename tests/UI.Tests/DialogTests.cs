@@ -47,5 +47,57 @@ namespace UI.Tests
                 form.Close();
             }
         }
+    
+        [Fact]
+        public void ProgressForm_StepsFromAWorkerCancelsAndClosesAtTheEnd()
+        {
+            using (var form = new ProgressForm())
+            {
+                int cancels = 0;
+                form.CancelButtonClicked += (s, e) => cancels++;
+                form.Show();
+                form.MaxValue = 3;
+                Ui.Field<ButtonX>(form, "buttonXCancel").PerformClick();
+                Assert.Equal(1, cancels);
+                var bar = Ui.Field<ProgressBarX>(form, "progressBarX1");
+                var worker = new System.Threading.Thread(() => { form.Message = "Lese"; form.Step = 1; form.Value = 1; form.PerformStep(); });
+                worker.Start();
+                worker.Join();
+                Ui.Pump();
+                Assert.Equal(2, bar.Value);
+                Assert.Equal("Lese", Ui.Field<LabelX>(form, "labelXMessage").Text);
+                worker = new System.Threading.Thread(() => form.Value = 3);
+                worker.Start();
+                worker.Join();
+                Ui.Pump();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.False(form.Visible);
+            }
+        }
+
+        [Fact]
+        public void ProcessorSelection_ListsBanksOfTheChosenProcessor()
+        {
+            using (var form = new Form())
+            {
+                var selection = new UIControls.source.View.UserControls.ProcessorSelection();
+                form.Controls.Add(selection);
+                form.Show();
+                int done = 0;
+                selection.SelectionDone += (s, e) => done++;
+                selection.LoadProcessorInfo(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "UIData", "Processors.xml"));
+                selection.SetSelectedProcessor("C167");
+                Assert.True(done > 0);
+                selection.SetSelectedEndaddress("01FFFF");
+                Assert.Equal("C167", selection.GetSelectedProcessor());
+                Assert.Equal("000000", selection.GetSelectedStartaddress());
+                Assert.Equal("1", selection.GetSelectedEndBank());
+                using (var gauge = new UIControls.source.View.Dialogs.TestGauge())
+                {
+                    gauge.Show();
+                    Assert.NotNull(Ui.Field<ButtonX>(gauge, "buttonX1").BackgroundImage);
+                }
+            }
+        }
     }
 }

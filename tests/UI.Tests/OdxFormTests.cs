@@ -36,5 +36,32 @@ namespace UI.Tests
                 }
             }
         }
+    
+        [Fact]
+        public void DatabaseErrorForm_ReportsCountsSelectsAllAndCopies()
+        {
+            // the database without its comparam spec file: protocol and base variant cannot be read
+            string odx = Path.Combine(Ui.TempDir(), "Faulty.odx");
+            File.Copy(OdxFile, odx);
+            using (var sys = new ODXCommSystem(Ui.TempDir(), 65536, 2, 2))
+            {
+                ODXDatabase.DbReadResult report = sys.addDatabase("db", odx).ReadResult;
+                int total = report.Errors.Count + report.Warnings.Count + report.UnavailableLayers.Count + report.UnavailableServices.Count;
+                Assert.True(total > 0);
+                using (var form = new ODXDatabaseErrorForm(report))
+                {
+                    form.Show();
+                    Ui.Pump();
+                    Assert.Equal("Gesamt: " + total, Ui.Field<DevComponents.DotNetBar.LabelItem>(form, "labelItemAll").Text);
+                    var tree = Ui.Field<AdvTree>(form, "advTreeODXDatabaseErrors");
+                    Ui.Field<DevComponents.DotNetBar.ButtonItem>(form, "buttonItemSelectAll").RaiseClick();
+                    Assert.Equal(total, tree.SelectedNodes.Count);
+                    Ui.Field<DevComponents.DotNetBar.ButtonItem>(form, "buttonItemCopy").RaiseClick();
+                    string copied = Ui.Field<string>(form, "copiedNodes");
+                    Assert.Equal(total, System.Text.RegularExpressions.Regex.Matches(copied, "^\\d+\\t(ERRORS|WARNINGS|UNAVAILIBLE\\w+)\\t", System.Text.RegularExpressions.RegexOptions.Multiline).Count);
+                    Assert.Contains("\t" + tree.Nodes[0].Text + "\t", copied);
+                }
+            }
+        }
     }
 }

@@ -18,6 +18,13 @@ namespace UI.Tests
             throw new MissingFieldException(owner.GetType().Name, name);
         }
 
+        /// <summary>The user settings the application loads at its start (defaults here).</summary>
+        internal static void Settings()
+        {
+            if (Business.Entities.GlobalDataProvider.Instance.UserSettings == null)
+                Business.Entities.GlobalDataProvider.Instance.UserSettings = new Business.Entities.UserSettings();
+        }
+
         internal static void Pump()
         {
             for (int i = 0; i < 5; i++) Application.DoEvents();

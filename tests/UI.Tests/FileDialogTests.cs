@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using UIControls;
+using Xunit;
+
+namespace UI.Tests
+{
+    /// <summary>Job 9: each dialog kind opens with its filters and hands the chosen path back by event.</summary>
+    public class FileDialogTests
+    {
+        /// <summary>Shows the dialog; while it is open, types the name into it and presses its OK button.</summary>
+        private static DialogResultEventArgs Choose(FileDialogType type, string name, out CommonDialog dialog)
+        {
+            var thread = new FileDialogThread(type);
+            DialogResultEventArgs result = null;
+            CommonDialog shown = null;
+            thread.DialogResultReceived += (s, e) => result = e;
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                timer.Stop();
+                shown = new[] { "sfd", "ofd", "fbd" }.Select(p => (CommonDialog)typeof(FileDialogThread).GetProperty(p, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(thread)).First(d => d != null);
+                // Mono's file dialog: its name box and its Open/Save button
+                var box = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shown);
+                box.Text = name;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shown)).PerformClick();
+            };
+            timer.Start();
+            thread.Show();
+            dialog = shown;
+            return result;
+        }
+
+        [Fact]
+        public void OpenParameterfile_HandsTheChosenFileBack()
+        {
+            string dir = Ui.TempDir();
+            string file = Path.Combine(dir, "heater.cfg");
+            File.WriteAllText(file, "x");
+            CommonDialog dialog;
+            var e = Choose(FileDialogType.OpenParameterfile, file, out dialog);
+            Assert.Equal(FileDialogType.OpenParameterfile, e.DialogType);
+            Assert.Equal(DialogResult.OK, e.DialogResult);
+            Assert.Equal(file, e.FileName);
+            Assert.Contains("*.cfg", ((FileDialog)dialog).Filter);
+        }
+
+        [Fact]
+        public void SaveBusLogFile_HandsTheNewNameBack()
+        {
+            string file = Path.Combine(Ui.TempDir(), "trace.bus");
+            CommonDialog dialog;
+            var e = Choose(FileDialogType.SaveBusLogFile, file, out dialog);
+            Assert.Equal(DialogResult.OK, e.DialogResult);
+            Assert.Equal(file, e.FileName);
+            Assert.Contains("*.bus", ((FileDialog)dialog).Filter);
+        }
+    }
+}
