@@ -11,8 +11,6 @@ namespace UIControls
 	using System;
 	using System.Collections.Generic;
 	using System.Windows.Forms;
-	using Business.Communication;
-	using Business.Communication.Communicational;
 	using Business.Entities;
 	using Business.Services;
 

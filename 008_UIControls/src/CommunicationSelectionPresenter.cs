@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using PelteNix.Drivers.WUSB_Driver;
+using PelteNix.Drivers;
 using Business.Entities;
 using Business.Entities.USB;
 using Business.Services;

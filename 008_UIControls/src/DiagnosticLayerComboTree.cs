@@ -179,19 +179,19 @@ namespace UIControls
                 var node = new Node(layer.ShortName) { Name = layer.ShortName };
                 switch (layer.LayerType)
                 {
-                    case DiagLayerType.ECUBase:
+                    case DiagLayerType.BASEVARIANT:
                         node.Image = global::UIControls.Properties.Resources.ODXECUBase_16;
                         break;
-                    case DiagLayerType.ECUBaseShared:
+                    case DiagLayerType.ECUSHAREDDATA:
                         node.Image = global::UIControls.Properties.Resources.ODXShared_16;
                         break;
-                    case DiagLayerType.ECUBaseVariants:
+                    case DiagLayerType.ECUVARIANT:
                         node.Image = global::UIControls.Properties.Resources.ODXECUBaseVariants_16;
                         break;
-                    case DiagLayerType.FunctionalGroup:
+                    case DiagLayerType.FUNCTIONALGROUP:
                         node.Image = global::UIControls.Properties.Resources.ODXFunction_16;
                         break;
-                    case DiagLayerType.Protocols:
+                    case DiagLayerType.PROTOCOL:
                         node.Image = global::UIControls.Properties.Resources.ODXProtocol_16;
                         break;
 
@@ -210,19 +210,19 @@ namespace UIControls
 
                 switch (layer.LayerType)
                 {
-                    case DiagLayerType.ECUBase:
+                    case DiagLayerType.BASEVARIANT:
                         node.Image = global::UIControls.Properties.Resources.ODXECUBase_16;
                         break;
-                    case DiagLayerType.ECUBaseShared:
+                    case DiagLayerType.ECUSHAREDDATA:
                         node.Image = global::UIControls.Properties.Resources.ODXShared_16;
                         break;
-                    case DiagLayerType.ECUBaseVariants:
+                    case DiagLayerType.ECUVARIANT:
                         node.Image = global::UIControls.Properties.Resources.ODXECUBaseVariants_16;
                         break;
-                    case DiagLayerType.FunctionalGroup:
+                    case DiagLayerType.FUNCTIONALGROUP:
                         node.Image = global::UIControls.Properties.Resources.ODXFunction_16;
                         break;
-                    case DiagLayerType.Protocols:
+                    case DiagLayerType.PROTOCOL:
                         node.Image = global::UIControls.Properties.Resources.ODXProtocol_16;
                         break;
 

@@ -9,7 +9,7 @@ namespace UIControls
     using System.Linq;
     using System.Threading;
 
-    using PelteNix.ODXData.ODXConstraints;
+    using static PelteNix.ODXData.ODXConstraints;
 
     using Business.Entities;
 

@@ -62,7 +62,7 @@ namespace UIControls
     {
       if (this.isMonitoring)
       {
-        _view.AddTrafficInfo(e.TrafficInfo.TrafficInfo);
+        _view.AddTrafficInfo(e.TrafficInfo);
       }
     }
 
