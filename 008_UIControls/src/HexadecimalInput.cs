@@ -99,7 +99,9 @@ namespace UIControls
                     count = 0;
                 }
             }
-            base.Text = parsed;
+            // Mono raises TextChanged again for the same text.
+            if (base.Text != parsed)
+                base.Text = parsed;
 
             // Rewriting the text resets the caret, so it is put back at the end for further
             // typing.

@@ -99,5 +99,21 @@ namespace UI.Tests
                 }
             }
         }
+    
+        [Fact]
+        public void PrinterForm_ListsInstalledPrintersAndKeepsCopies()
+        {
+            using (var form = new PrinterForm())
+            {
+                form.Show();
+                Ui.Pump();
+                Assert.Equal(System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count, Ui.Field<ComboBoxEx>(form, "comboBoxInstalledPrinter").Items.Count);
+                Ui.Field<DevComponents.Editors.IntegerInput>(form, "integerInput1").Value = 3;
+                Assert.Equal(3, form.PrinterSettings.Copies);
+                var list = new PrinterList();
+                list.UpdatePrinterList();
+                Assert.Equal(System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count, list.Nodes.Count);
+            }
+        }
     }
 }

@@ -86,5 +86,48 @@ namespace UI.Tests
             button.RaiseClick();                            // unchecked: filter off
             Assert.True(tree.Nodes[1].Visible);
         }
+    
+        [Fact]
+        public void HexadecimalInput_GroupsDigitsAndGivesBytes()
+        {
+            var box = new HexadecimalInput(eBytesInPair.e2Bytes) { Text = "1a2fg3" };
+            Assert.Equal("1A 2F 3", box.Text);
+            Assert.Equal("1A 2F 03", box.RawText);
+            Assert.Equal(new byte[] { 0x1A, 0x2F, 0x03 }, box.ByteText);
+        }
+
+        [Fact]
+        public void DeviceStateButton_FollowsItsParameter()
+        {
+            var parameter = new Business.Entities.LogEntryParameter { CodedValue = 0 };
+            var button = new DeviceStateButton(ref parameter);
+            Assert.False(button.State);
+            parameter.CodedValue = 1;                      // a new reading: coded value, then its text
+            parameter.ShortNameValue = "1";
+            Assert.True(button.State);
+            parameter.CodedValue = 0;
+            parameter.ShortNameValue = "0";
+            Assert.False(button.State);
+        }
+
+        [Fact]
+        public void NodeFilter_ByTextWithSubNodesAndByCheckState()
+        {
+            var tree = new AdvTree();
+            var group = new Node("Status");
+            group.Nodes.Add(new Node("Spannung") { CheckBoxVisible = true, Checked = true });
+            group.Nodes.Add(new Node("Temperatur") { CheckBoxVisible = true });
+            tree.Nodes.Add(group);
+            tree.Nodes.Add(new Node("Fehler"));
+            NodeFilter.Filter("spann", tree, true);
+            Assert.True(group.Visible);
+            Assert.True(group.Nodes[0].Visible);
+            Assert.False(group.Nodes[1].Visible);
+            Assert.False(tree.Nodes[1].Visible);
+            NodeFilter.AllNodesVisible(tree);
+            NodeFilter.Filter(true, tree);                  // only checked ones
+            Assert.True(group.Nodes[0].Visible);
+            Assert.False(group.Nodes[1].Visible);
+        }
     }
 }
