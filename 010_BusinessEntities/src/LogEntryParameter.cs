@@ -35,7 +35,9 @@ namespace Business.Entities
 			Physiacal = PHYSICAL,
 			Coded = CODED,
 			Raw = RAW,
-			ByteArray = CODED_BYTE_ARRAY
+			ByteArray = CODED_BYTE_ARRAY,
+			// names used by the W-BUS jobs (013, 018)
+			Single = CODED, Decimal = PHYSICAL, Text = PHYSICAL
 		}
 
 		/// <summary>

@@ -12,7 +12,7 @@ namespace Business.Entities
         Tx, TX = Tx, SEND, REQUEST, Request = REQUEST, Req_CRC_Error, Req_Parity_Error, Req_Timeout_Ok,
         Rx, RX = Rx, RECEIVE, Reply, RESPONSE = Reply, Response = Reply, ANSWER = Reply, Res_Ok, Data, HexData,
         Positive, POSRESP,
-        ResponseReceivedPositive, P_ACK,
+        P_ACK,
         Negative, NegativeResponse, NEGRESP, ERROR_RESPONSE, EXCEPTIONRESPONSE, Nack, NACK = Nack, NAK, POSNACK, P_NAK,
         IDS_NRC35, IDS_NRC36,
         Info, INFO = Info, ExpInfo, ExpInfoError, JobMessage, SystemInformation, TesterInfo, TesterPresent,
@@ -20,9 +20,10 @@ namespace Business.Entities
         PROTOCOL_ERROR, PROTOCOL_INFORMATION, Error, ERR, SessionTimeout, TimeOut, TIMEOUT = TimeOut,
         BlockmodeStart, BlockmodeEnd, EOL_Read, Flash_Erase, Flash_erased, Flash_BlankCheck,
         FlashBlankCheck_OK, Powerbox, PowerboxByIndentifier, PowerboxByIndentifierAndValue,
-        ContactPowerbox, WBUS, WBus = WBUS,
-        // the W-BUS jobs name a positive answer in these ways, and the bus layer's negative answer
+        ContactPowerbox,
+        // the W-BUS jobs name a positive answer in these ways (WBUS: an answer on the W-BUS), and the bus layer's negative answer
         // (NegativeResponse) in these
+        WBUS = Reply, WBus = WBUS, ResponseReceivedPositive = Reply,
         PositiveReply = Reply, PositiveResponse = Reply, positiveResponse = Reply, PosRes = Reply, IDS_S42 = Reply,
         NegativeReply = NegativeResponse, negativeResponse = NegativeResponse, NEGATIVE_RESPONSE = NegativeResponse,
         NEG = NegativeResponse, IDS_NRC33 = NegativeResponse

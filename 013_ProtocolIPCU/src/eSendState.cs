@@ -5,6 +5,10 @@ namespace Protocol.IPCU
         Default = 0,
         Wakeup = 1,
         PWM = 2,
-        LIN = 3
+        LIN = 3,
+        ReadSettings = 4,
+        DefaultSetting = Default,
+        WritePWMSetting = PWM,
+        WriteLINSetting = LIN
     }
 }

@@ -239,7 +239,7 @@ namespace Protocol.WBUS
     {
     }
 
-    public virtual void StoreData(LogEntryParameter dataParameter, bool singleByte)
+    public virtual void StoreData(LogEntryParameter dataParameter, bool singleByte = false)
     {
       if (singleByte)
       {

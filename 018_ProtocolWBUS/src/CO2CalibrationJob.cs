@@ -121,7 +121,7 @@ namespace Protocol.WBUS
 
                 if (parameter.ShortNameValue == Translate.GetRes(() => Resource_ODX_Database.VALUE_CO2_erforderlicher_Zustand_noch_nicht_erreicht))
                 {
-                    string test = Translate.TranslateRes(() => Resource_ODX_Translation.VALUE_CO2_erforderlicher_Zustand_noch_nicht_erreicht);
+                    string test = Translate.TranslateRes(() => Resource_ODX_Database.VALUE_CO2_erforderlicher_Zustand_noch_nicht_erreicht);
                     string test2 = Translate.TranslateRes(() => Resource_ODX_Database.VALUE_CO2_erforderlicher_Zustand_noch_nicht_erreicht);
 
                     OnCO2WarmCalibrationDeviceState(false);

@@ -268,6 +268,8 @@ namespace Protocol.WBUS
         /// <param name="logEntry"></param>
         private void CheckDeviceCodes(LogEntry logEntry)
         {
+            // the coding flags are told apart by their IDs, which the answer does not carry
+            logEntry.Parameters.ForEach(para => para.ID = dataProvider.Instance.GetParameterID(para.ShortName));
             logEntry.Parameters.ForEach(para => dataProvider.Instance.ChangeOrAddParameter(para));
             logEntry.Parameters.ForEach(para =>
             {

@@ -76,7 +76,7 @@ namespace Protocol.WBUS
     /// <param name="identifierType">Type of the identifier.</param>
     /// <param name="cyclic">if set to <c>true</c> [cyclic].</param>
     /// <param name="parameters"></param>
-    public void SendIdentifier(IdentifierType identifierType, bool cyclic, List<string> parameters = null)
+    public void SendIdentifier(IdentifierType identifierType, bool cyclic = false, List<string> parameters = null)
     {
       _identifierJob.GetIdentifier(identifierType, cyclic, parameters);
     }

@@ -26,9 +26,9 @@ namespace Protocol.WBUS
             : base(id)
         {
             var dict = new Dictionary<string, Action<LogEntry>>();
-            dict.Add(Resource_ODX_Database.SERVICE_Reset.Translate(), this.CheckReset);
-            dict.Add(Resource_ODX_Database.SERVICE_WBusVersion_lesen.Translate(), CheckWbusVersion);
-            dict.Add(Resource_ODX_Database.SERVICE_Heizgeraet_Kennung_lesen.Translate(), this.CheckDeviceName);
+            dict.Add(Translate.GetRes(() => Resource_ODX_Database.SERVICE_Reset), this.CheckReset);
+            dict.Add(Translate.GetRes(() => Resource_ODX_Database.SERVICE_WBusVersion_lesen), CheckWbusVersion);
+            dict.Add(Translate.GetRes(() => Resource_ODX_Database.SERVICE_Heizgeraet_Kennung_lesen), this.CheckDeviceName);
             this.Actions = dict;
         }
 

@@ -4,6 +4,7 @@ namespace Protocol.WBUS
     using Business.Jobs;
     using Business.MultiLanguage;
     using PelteNix;
+    using Tools = PelteNix.Tools;
     using Protocol.WBUS.Properties;
     using System;
     using System.Collections.Generic;

@@ -35,7 +35,7 @@ namespace Protocol.WBUS
             : base(id)
         {
             Dictionary<string, Action<LogEntry>> dict = new Dictionary<string, Action<LogEntry>>();
-            dict.Add(Resource_ODX_Database.SERVICE_Spannung_einmessen.Translate(), this.CheckCalibrateVoltage);
+            dict.Add(Translate.GetRes(() => Resource_ODX_Database.SERVICE_Spannung_einmessen), this.CheckCalibrateVoltage);
             this.Actions = dict;
         }
 

@@ -201,10 +201,6 @@ namespace Protocol.WBUS
                         listResult = new HeaterTestRun(id);
                         break;
 
-                    case JobID.DeviceChronos:
-                        listResult = new DeviceCronus(id);
-                        break;
-
                     default:
                         return base.AddJob(id);
                 }

@@ -5,7 +5,6 @@ namespace Protocol.WBUS
     using System.Collections.Generic;
     using System.Linq;
     using Business.Entities;
-    using DataAccess.FileIO;
     #endregion
 
     /// <summary>
@@ -38,7 +37,8 @@ namespace Protocol.WBUS
         /// </summary>
         public WBusParameterDataProvider()
         {
-            if (ParameterDataProvider.THIS == null)
+            // a plain provider made by a job before may hold THIS; the W-BUS one takes over
+            if (!(ParameterDataProvider.THIS is WBusParameterDataProvider))
             {
                 ParameterDataProvider.THIS = this;
             }
@@ -160,6 +160,34 @@ namespace Protocol.WBUS
             {
                 this.ComponentTestAdded(this, new ComponentTestEventArgs(component));
             }
+        }
+        #endregion
+
+        #region EOL data set, errors and identifiers
+        private readonly Dictionary<IdentifierType, List<string>> activeIdentifiers = new Dictionary<IdentifierType, List<string>>();
+
+        /// <summary>
+        /// The EOL data set of the connected heater (size and checksum range as it reported them).
+        /// </summary>
+        public DataSetConfigurationEOL DatasetConfigurationEOL { get; private set; } = new DataSetConfigurationEOL(BlockmodeType.BTM);
+
+        public ErrorEntry GetError(string errorCode)
+        {
+            return this.GetErrors().Find(e => e.ErrorCode == errorCode);
+        }
+
+        /// <summary>
+        /// Short names of the identifiers the heater offers of that type, as it last reported them.
+        /// </summary>
+        public List<string> GetActiveIdentifier(IdentifierType identifierType)
+        {
+            List<string> names;
+            return this.activeIdentifiers.TryGetValue(identifierType, out names) ? names : null;
+        }
+
+        public void SetActiveIdentifier(IdentifierType identifierType, List<string> names)
+        {
+            this.activeIdentifiers[identifierType] = names;
         }
         #endregion
 

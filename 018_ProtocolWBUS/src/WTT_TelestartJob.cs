@@ -60,7 +60,7 @@ namespace Protocol.WBUS
             AddLogEntryToServiceList(((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode51.HardSoftwareVersion());
             ((DeviceWBus35)SubWBusJob).SendCostumerIdentnumber();
             ((DeviceWBus35)SubWBusJob).SendDeviceIdentNumber();
-            ((DeviceWBus35)SubWBusJob).SendDeviceDate();
+            ((DeviceWBus35)SubWBusJob).SendDeviceDate(false);
             AddLogEntryToServiceList(((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode51.Devicenumber());
             ReadSystemLevel();
 

@@ -73,6 +73,9 @@ namespace Stubs.Peer
         /// <summary>telegrams received (data bytes), in order</summary>
         public List<byte[]> Received { get; private set; }
 
+        /// <summary>makes the answer to a telegram's data in place of the table (a device of its own)</summary>
+        public Func<byte[], byte[]> Answerer { get; set; }
+
         /// <summary>delay before an answer (ms)</summary>
         public int AnswerDelay { get; set; }
 
@@ -144,7 +147,7 @@ namespace Stubs.Peer
             byte[] data = new byte[t.Length - 3];
             Array.Copy(t, 2, data, 0, data.Length);
             lock (Received) Received.Add(data);
-            byte[] answer = this.answer(data);
+            byte[] answer = Answerer != null ? Answerer(data) : this.answer(data);
             Thread.Sleep(AnswerDelay);
             Send((byte)(t[0] >> 4), answer);
         }

@@ -842,6 +842,7 @@ namespace DataAccess.ASAMCommunication.Service
             LogEntry logEntry = new LogEntry
                                     {
                                         ServiceShortName = serviceShortName,
+                                        DeviceType = TargetDeviceType,
                                         Parameters = ConvertODXParameterListToLogEntryParameterList(result.ReceivedValues),
                                         ServicePDU = result.ReceivedPDU,
                                         ServiceMsg = result.ReceivedMsg

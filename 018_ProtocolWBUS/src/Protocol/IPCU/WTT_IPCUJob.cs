@@ -4,11 +4,9 @@ using System.Linq;
 
 using Business.Entities;
 using Business.Jobs;
-using Business.Jobs.Interfaces;
 using Protocol.WBUS;
 using Protocol.WBUS.Properties;
 using Business.MultiLanguage;
-using Protocol.WBUS.Interface;
 
 namespace Protocol.IPCU
 {

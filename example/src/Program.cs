@@ -1,0 +1,110 @@
+/*
+ * Example host for the W-BUS jobs, doing what the main application (not part of the project) does:
+ * sets up Translate with the resource managers, the application globals, the W-BUS job handler and
+ * the bus layer on a device code, starts communication, runs the W-BUS session (version, layer,
+ * init sequence) and reads the heater's identification, printing what the heater answers.
+ *
+ *   Example.exe StdRS232:/dev/ttyUSB0     a heater on a serial K-Line interface
+ *   Example.exe --stand-in                the heater stand-in (stubs/peer) on a pseudo-terminal pair
+ */
+using System;
+using System.Linq;
+using System.Threading;
+using Business.Entities;
+using Business.MultiLanguage;
+using Business.MultiLanguage.Properties;
+using DataAccess.ASAMCommunication.Service;
+using Protocol.WBUS;
+using Protocol.WBUS.Properties;
+using Stubs.Peer;
+
+namespace Example
+{
+    internal static class Program
+    {
+        private static readonly ManualResetEvent identified = new ManualResetEvent(false);
+
+        private static int Main(string[] args)
+        {
+            PtyPair pty = null;
+            WBusHeater heater = null;
+            string deviceCode;
+            if (args.Length == 0 || args[0] == "--stand-in")
+            {
+                pty = new PtyPair();
+                heater = new WBusHeater(pty.PortB, new TimingDataList().Find(t => t.Name == DiagnosticDevice.CENTRONIC_CC).Address);
+                deviceCode = "StdRS232:" + pty.PortA;
+            }
+            else
+            {
+                deviceCode = args[0];
+            }
+
+            Translate.SetResource(Resource_ODX_Database.ResourceManager);
+            Translate.SetAltResource(Resource_ODX_Translation.ResourceManager);
+            Translate.SetCommonResource(Resource_CommonTranslation.ResourceManager);
+            Translate.BuildDictionaries("de-DE");
+            GlobalDataProvider global = GlobalDataProvider.Instance;
+            if (global.UserSettings == null)
+                global.UserSettings = new UserSettings();
+
+            var handler = new WBusJobHandler();
+            var communication = new ASAMCommunication(handler) { eProtocolType = ProtocolType.WBus };
+            TelegramDataProvider.Instance.LogEntryReceived += PrintAnswer;
+            Console.WriteLine("ODX database {0}, device code {1}", global.UserSettings.CommunicationSettings.DatabasePath, deviceCode);
+            communication.OpenODXDatabase(global.UserSettings.CommunicationSettings.DatabasePath, deviceCode);
+            communication.SetTransmissionTimingData(DiagnosticDevice.CENTRONIC_CC);
+            communication.ActivateCommunication();
+
+            var session = (WTT_WBUSJob)TelegramDataProvider.Instance.AddJob(JobID.WTT_WBUS);
+            var initialised = new ManualResetEvent(false);
+            bool wrongVersion = false;
+            session.WrongWBUSVersionReceived += (s, e) => { wrongVersion = true; initialised.Set(); };
+            session.InitComplete += (s, e) => initialised.Set();
+            session.Execute();
+            if (!initialised.WaitOne(60000) || wrongVersion)
+            {
+                Console.WriteLine(wrongVersion ? "W-BUS version under 4.0: no session" : "no answer from the heater");
+                Stop(communication, pty, heater);
+                return 1;
+            }
+            Console.WriteLine("W-BUS {0}: session open on layer {1}", session.WBusVersion, communication.CurrentDiagLayerName);
+
+            var device = (DeviceWBus40)session.SubWBusJob;
+            device.SendDeviceName();
+            device.SendCostumerIdentnumber();
+            device.SendDeviceIdentNumber();
+            device.SendDevicenumber(false);
+            device.SendDeviceDate(false);
+            device.SendHardSoftwareVersion();
+            device.SendEOLIdentnumber();
+            device.SendSoftwareIdentnumber();
+            device.SendDeviceState();
+            identified.WaitOne(30000);
+
+            Console.WriteLine("Components: {0}", string.Join(", ", new WBusParameterDataProvider().Instance.GetComponentTests().Select(c => c.ShortName)));
+            Stop(communication, pty, heater);
+            return 0;
+        }
+
+        private static void PrintAnswer(object sender, LogEntryEventArgs e)
+        {
+            LogEntry entry = e.Value;
+            if (entry.ProtocolType == ProtocolServiceType.Data || entry.Parameters.Count == 0)
+                return;
+            Console.WriteLine("{0}: {1}", entry.ServiceShortName, string.Join("; ", entry.Parameters.Select(p => p.ShortName + " = " + p.ShortNameValue)));
+            if (entry.ServiceShortName == Translate.GetRes(() => Resource_ODX_Database.SERVICE_Funktionszustand_lesen))
+                identified.Set();
+        }
+
+        private static void Stop(ASAMCommunication communication, PtyPair pty, WBusHeater heater)
+        {
+            communication.DeactivateCommunication();
+            communication.Dispose();
+            if (heater != null)
+                heater.Dispose();
+            if (pty != null)
+                pty.Dispose();
+        }
+    }
+}

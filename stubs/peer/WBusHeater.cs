@@ -1,0 +1,135 @@
+/*
+ * Stand-in for the heater on the W-BUS (a device). It sits on the K-Line peer (KLinePeer.cs, which
+ * echoes and frames the telegrams) at its W-BUS address and answers the W-BUS requests of
+ * ODXDatenbank/WBus.odx-d from its own state: the W-BUS version, the identification, the coding,
+ * the operating data and settings, the voltage thresholds, the CO2 setting, the error memory and an
+ * EEPROM. Requests are [mode, sub...]; answers are [mode|0x80, sub..., data], or [0x7F, mode, code]
+ * for a request it does not know.
+ */
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+
+namespace Stubs.Peer
+{
+    public sealed class WBusHeater : IDisposable
+    {
+        private readonly KLinePeer peer;
+
+        public byte VersionMajor = 4, VersionMinor = 0;
+        public string DeviceName = "THERMO40";
+        public uint IdentNumber = 9012345;
+        public string CustomerIdentNumber = "1322700000";
+        public byte[] SerialNumber = { 0x12, 0x34, 0x56, 0x78, 0x90 };
+        public byte TestBench = 7;
+        public byte[] ManufactureDate = { 15, 6, 20 };
+        /// <summary>HW week/year, SW ROM day/week/year, SW EEPROM day/week/year, ROM major/minor, EEPROM major/minor</summary>
+        public byte[] Versions = { 23, 19, 4, 10, 20, 5, 11, 20, 2, 1, 1, 3 };
+        public uint EolIdentNumber = 9012399;
+        public byte[] EolIndex = { 1, 2 };
+        public byte DeviceState = 4;
+        public uint SoftwareIdentNumber = 9010001;
+        /// <summary>burner motor, metering pump, glow plug, circulation pump, vehicle fan relay, yellow LED: 1 fitted</summary>
+        public byte[] Coding = { 1, 1, 1, 1, 0, 1 };
+        public int CoolantTemperature = 20;
+        public ushort VoltageMilliVolt = 12600;
+        public byte HeatingPower = 0;
+        public byte OnTime = 30, SetTemperature = 21;
+        public ushort[] UnderVoltage = { 10500, 9000, 11500 };
+        public ushort[] OverVoltage = { 16000, 15000, 17000 };
+        public byte VoltageTimeWindow = 20;
+        public byte[] CO2 = { 100, 80, 120 };
+        public List<byte> Errors = new List<byte> { 0x32 };
+        public byte[] Eeprom = Enumerable.Range(0, 128).Select(i => (byte)i).ToArray();
+
+        public WBusHeater(string port, byte address)
+        {
+            peer = new KLinePeer(port, address) { Answerer = Answer };
+        }
+
+        /// <summary>telegrams received (data bytes), in order</summary>
+        public List<byte[]> Received { get { return peer.Received; } }
+
+        public byte[] Answer(byte[] request)
+        {
+            byte mode = request[0];
+            byte sub = request.Length > 1 ? request[1] : (byte)0;
+            List<byte> data = null;
+            lock (this)
+            {
+                switch (mode)
+                {
+                    case 0x51: data = Identification(sub); break;
+                    case 0x50: data = sub == 0x30 ? new List<byte> { 0x01, 0x02, 0x03 } : sub == 0x31 ? Bytes((byte)(CoolantTemperature + 50), VoltageMilliVolt, HeatingPower) : null; break;
+                    case 0x38: return Concat(new byte[] { 0xB8 }, Bytes((byte)Eeprom.Length, (ushort)(Eeprom.Length - 1), (ushort)0, (ushort)(Eeprom.Length - 2), (ushort)Eeprom.Length));
+                    case 0x53: data = sub == 0x01 ? Bytes(UnderVoltage[0], UnderVoltage[1], UnderVoltage[2], VoltageTimeWindow, OverVoltage[0], OverVoltage[1], OverVoltage[2], VoltageTimeWindow) : null; break;
+                    case 0x57: data = sub == 0x01 ? CO2.ToList() : null; break;
+                    case 0x56:
+                        if (sub == 0x01) data = new List<byte> { (byte)Errors.Count };
+                        else if (sub == 0x03) { Errors.Clear(); data = new List<byte>(); }
+                        break;
+                    case 0x32:
+                    case 0x33:
+                        if (request.Length < 3) break;
+                        int address = (request[1] << 8) | request[2];
+                        if (address >= Eeprom.Length) break;
+                        if (mode == 0x33 && request.Length > 3) Eeprom[address] = request[3];
+                        return new byte[] { (byte)(mode | 0x80), request[1], request[2], Eeprom[address] };
+                }
+            }
+            if (data == null)
+                return new byte[] { 0x7F, mode, 0x33 };
+            return Concat(new[] { (byte)(mode | 0x80), sub }, data.ToArray());
+        }
+
+        private List<byte> Identification(byte sub)
+        {
+            switch (sub)
+            {
+                case 0x01: return Bytes(IdentNumber);
+                case 0x02: return Versions.ToList();
+                case 0x03: return Bytes(EolIdentNumber, EolIndex[0], EolIndex[1]);
+                case 0x05: return Ascii(CustomerIdentNumber, 10);
+                case 0x07: return new List<byte> { DeviceState };
+                case 0x08: return Bytes(SoftwareIdentNumber);
+                case 0x0A: return new List<byte> { VersionMajor, VersionMinor };
+                case 0x0B: return Ascii(DeviceName, 8);
+                case 0x0C: return SerialNumber.Concat(new[] { TestBench }).ToList();
+                case 0x0D: return ManufactureDate.ToList();
+                case 0x0E: return Coding.ToList();
+                case 0x30: return new List<byte> { 0x01, 0x02 };
+                case 0x31: return new List<byte> { OnTime, SetTemperature };
+                default: return null;
+            }
+        }
+
+        /// <summary>bytes, ushorts and uints big-endian, in order</summary>
+        private static List<byte> Bytes(params object[] values)
+        {
+            var result = new List<byte>();
+            foreach (object v in values)
+            {
+                if (v is byte) result.Add((byte)v);
+                else if (v is ushort) { result.Add((byte)((ushort)v >> 8)); result.Add((byte)(ushort)v); }
+                else { uint u = (uint)v; result.AddRange(new[] { (byte)(u >> 24), (byte)(u >> 16), (byte)(u >> 8), (byte)u }); }
+            }
+            return result;
+        }
+
+        private static List<byte> Ascii(string text, int length)
+        {
+            return Encoding.ASCII.GetBytes(text.PadRight(length).Substring(0, length)).ToList();
+        }
+
+        private static byte[] Concat(byte[] a, IEnumerable<byte> b)
+        {
+            return a.Concat(b).ToArray();
+        }
+
+        public void Dispose()
+        {
+            peer.Dispose();
+        }
+    }
+}

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Business.Entities;
+using Business.MultiLanguage;
+using Business.MultiLanguage.Properties;
+using DataAccess.ASAMCommunication.Service;
+using Protocol.IPCU;
+using Protocol.WBUS;
+using Protocol.WBUS.Properties;
+using Stubs.Peer;
+using Xunit;
+
+namespace WBus.Tests
+{
+    /// <summary>
+    /// The W-BUS jobs as the host joins them: job handler, bus layer, ODX database, serial driver,
+    /// and the heater stand-in on a pseudo-terminal pair. One for all tests, as in the program (the
+    /// bus layer's ODX system holds its log files).
+    /// </summary>
+    public sealed class Session : IDisposable
+    {
+        public readonly PtyPair Pty = new PtyPair();
+        public readonly WBusHeater Heater;
+        public readonly WBusJobHandler Handler;
+        public readonly ASAMCommunication Communication;
+        private WTT_WBUSJob session;
+        private bool opened;
+
+        /// <summary>the session first ran against a heater of W-BUS 3.3 and was refused</summary>
+        public bool OldVersionRefused { get; private set; }
+
+        public Session()
+        {
+            Environment.CurrentDirectory = Path.GetTempPath(); // the ODX system's log files
+            Translate.SetResource(Resource_ODX_Database.ResourceManager);
+            Translate.SetAltResource(Resource_ODX_Translation.ResourceManager);
+            Translate.SetCommonResource(Resource_CommonTranslation.ResourceManager);
+            Translate.BuildDictionaries("de-DE");
+            if (GlobalDataProvider.Instance.UserSettings == null)
+                GlobalDataProvider.Instance.UserSettings = new UserSettings();
+            Heater = new WBusHeater(Pty.PortB, new TimingDataList().Find(t => t.Name == DiagnosticDevice.CENTRONIC_CC).Address);
+            Handler = new WBusJobHandler();
+            Communication = new ASAMCommunication(Handler) { eProtocolType = ProtocolType.WBus };
+            Communication.OpenODXDatabase(GlobalDataProvider.Instance.UserSettings.CommunicationSettings.DatabasePath, "StdRS232:" + Pty.PortA);
+            Communication.SetTransmissionTimingData(DiagnosticDevice.CENTRONIC_CC);
+        }
+
+        /// <summary>
+        /// The W-BUS session, open once: first against W-BUS 3.3 (refused), then against 4.0.
+        /// </summary>
+        public WTT_WBUSJob Open()
+        {
+            lock (this)
+            {
+                if (!opened)
+                {
+                    opened = true;
+                    Communication.ActivateCommunication();
+                    Heater.VersionMinor = 3;
+                    Heater.VersionMajor = 3;
+                    WTT_WBUSJob refused = Run(out bool wrong);
+                    OldVersionRefused = wrong;
+                    refused.StopJob();
+                    Heater.VersionMajor = 4;
+                    Heater.VersionMinor = 0;
+                    session = Run(out wrong);
+                }
+                return session;
+            }
+        }
+
+        private WTT_WBUSJob Run(out bool wrongVersion)
+        {
+            var job = (WTT_WBUSJob)TelegramDataProvider.Instance.AddJob(JobID.WTT_WBUS);
+            var done = new ManualResetEvent(false);
+            bool wrong = false;
+            job.WrongWBUSVersionReceived += (s, e) => { wrong = true; done.Set(); };
+            job.InitComplete += (s, e) => done.Set();
+            job.Execute();
+            done.WaitOne(60000);
+            wrongVersion = wrong;
+            return job;
+        }
+
+        public void Dispose()
+        {
+            Communication.DeactivateCommunication();
+            Communication.Dispose();
+            Heater.Dispose();
+            Pty.Dispose();
+        }
+
+        public static bool WaitFor(Func<bool> condition, int ms = 20000)
+        {
+            for (int i = 0; i < ms / 100 && !condition(); i++)
+                Thread.Sleep(100);
+            return condition();
+        }
+    }
+
+    public class WBusTests : IClassFixture<Session>
+    {
+        private readonly Session s;
+
+        public WBusTests(Session session)
+        {
+            s = session;
+        }
+
+        [Fact]
+        public void JobHandler_CreatesJobsById_ReusesLiveJob_AliasReachesSameJob()
+        {
+            var identifier = s.Handler.AddJob(JobID.Identifier);
+            Assert.IsType<IdentifierJob>(identifier);
+            Assert.Same(identifier, s.Handler.AddJob(JobID.Identifier));
+            Assert.Same(identifier, s.Handler.AddJob(JobID.IDENTIFIERJOB));
+            Assert.IsType<SecurityAccessModeJob>(s.Handler.AddJob(JobID.SecurityAccessMode));
+            Assert.IsType<ComponentTestJob>(s.Handler.AddJob(JobID.COMPONENTJOB));
+        }
+
+        [Fact]
+        public void ServiceList_BuildsRequestTelegramsThroughTheOdxDatabase()
+        {
+            LogEntry version = s.Handler.WBUSServiceCollection.mode51.WBusVersion();
+            Assert.Equal(new byte[] { 0x51, 0x0A }, s.Communication.ConvertLogEntryToODXService(version).getRequestMsg());
+            LogEntry eeprom = s.Handler.WBUSServiceCollection.mode32.EEPROMRead(0x0012);
+            Assert.Equal(new byte[] { 0x32, 0x00, 0x12 }, s.Communication.ConvertLogEntryToODXService(eeprom).getRequestMsg());
+        }
+
+        [Fact]
+        public void Session_ReadsVersionChoosesLayerAndCompletesInit_OldVersionIsRefused()
+        {
+            WTT_WBUSJob session = s.Open();
+            Assert.True(s.OldVersionRefused);
+            Assert.True(session.InitializationSucceeded);
+            Assert.Equal(40, session.WBusVersion);
+            Assert.IsType<DeviceWBus40>(session.SubWBusJob);
+            Assert.Equal("WBUS_40", s.Communication.CurrentDiagLayerName);
+            Assert.Equal("4.0", new WBusParameterDataProvider().Instance.GetParameter(ParaName.ParameterCC_WBusVersion).ShortNameValue);
+        }
+
+        [Fact]
+        public void Identification_ReadsTheHeatersIdentityIntoTheDataProvider()
+        {
+            WTT_WBUSJob session = s.Open();
+            var device = (DeviceWBus40)session.SubWBusJob;
+            string name = null;
+            device.DeviceNameChecked += (o, e) => name = e.Value;
+            device.SendDeviceName();
+            device.SendCostumerIdentnumber();
+            device.SendDeviceDate(false);
+            var provider = new WBusParameterDataProvider().Instance;
+            Assert.True(Session.WaitFor(() => name != null && provider.GetParameter(ParaName.WbusHeizgeraetHerstelldatum) != null));
+            Assert.Equal("THERMO40", name.Trim());
+            Assert.Contains("15/6/20", provider.GetParameter(ParaName.WbusHeizgeraetHerstelldatum).ShortNameValue);
+            Assert.Contains(provider.GetComponentTests(), c => c.ShortName == Translate.GetRes(() => Resource_ODX_Database.VALUE_Komponente_Brennermotor));
+        }
+
+        [Fact]
+        public void Identifiers_OperatingDataAreReadAndReported()
+        {
+            WTT_WBUSJob session = s.Open();
+            var device = (DeviceWBus40)session.SubWBusJob;
+            var updates = new List<LogEntry>();
+            device.IdentifierUpdated += (o, e) => { lock (updates) updates.Add(e.Value); };
+            s.Heater.CoolantTemperature = 65;
+            Assert.True(Session.WaitFor(() => { lock (updates) return updates.Any(u => u.Parameters.Any(p => p.ShortName == "Kuehlmitteltemperatur" && p.ShortNameValue == "65")); }));
+        }
+
+        [Fact]
+        public void IpcuTelegrams_AreBuiltWithTheKeysTheHandlerSets()
+        {
+            ServiceListIPCU ipcu = s.Handler.IPCUServiceCollection;
+            Assert.Equal(Translate.GetRes(() => Resource_ODX_Database.SERVICE_WakeUp), ipcu.WakeUp().ShortName);
+            LogEntry pwm = ipcu.WriteIPCUSettings(30, 400, 8f, Function.PWM_Heigh);
+            Assert.Equal(Translate.GetRes(() => Resource_ODX_Database.SERVICE_Einstellungen_PWM_schreiben), pwm.ShortName);
+            Assert.Equal(new[] { "30", "400", Translate.GetRes(() => Resource_ODX_Database.VALUE_PWM_HighSide), "8" }, pwm.Parameters.Select(p => p.ShortNameValue));
+            LogEntry lin = ipcu.WriteLINSettings(12.5f);
+            Assert.Equal(Translate.GetRes(() => Resource_ODX_Database.PAR_GeblaeseSpannung), lin.Parameters.Single().ShortName);
+        }
+    }
+}
