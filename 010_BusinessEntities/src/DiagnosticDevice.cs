@@ -5,9 +5,8 @@ namespace Business.Entities
     /// </summary>
     public enum DiagnosticDevice
     {
-        HEATER,
-        FLASH_ADAPTER,
         CENTRONIC_CC,
+        FLASH_ADAPTER,
         Telestart
     }
 }

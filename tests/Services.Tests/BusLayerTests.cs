@@ -147,7 +147,7 @@ namespace Services.Tests
                 Assert.Equal("20", answer.Parameters.Single(p => p.ShortName.EndsWith("Temp")).ShortNameValue);
 
                 // a raw telegram, sent with the addresses of the devices it names
-                bus.Asam.SendAndReceiveService(new LogEntry("raw") { ServiceMsg = new byte[] { 0x50, 0x05 }, SourceType = DiagnosticDevice.FLASH_ADAPTER, DeviceType = DiagnosticDevice.HEATER });
+                bus.Asam.SendAndReceiveService(new LogEntry("raw") { ServiceMsg = new byte[] { 0x50, 0x05 }, SourceType = DiagnosticDevice.FLASH_ADAPTER, DeviceType = DiagnosticDevice.CENTRONIC_CC });
                 Assert.Equal(new byte[] { 0xD0, 0x05, 70 }, bus.WaitFor(e => e.ShortName == "raw" && e.ProtocolType == ProtocolServiceType.ExpInfo).ServiceMsg);
                 // to a device that is not on the line (Telestart, address 3) nobody answers
                 bus.Asam.SendAndReceiveService(new LogEntry("nobody") { ServiceMsg = new byte[] { 0x50, 0x05 }, SourceType = DiagnosticDevice.FLASH_ADAPTER, DeviceType = DiagnosticDevice.Telestart });
@@ -214,7 +214,7 @@ namespace Services.Tests
                 TelegramDataProvider.Instance.TrafficInfoReceived += (s, e) => { lock (traffic) traffic.Add(e.TrafficInfo); };
                 bus.Asam.TrafficChanged += (s, e) => { };
                 bus.Asam.ActivateCommunication();
-                bus.Asam.SendAndReceiveService(new LogEntry("raw") { ServiceMsg = new byte[] { 0x50, 0x05 }, SourceType = DiagnosticDevice.FLASH_ADAPTER, DeviceType = DiagnosticDevice.HEATER });
+                bus.Asam.SendAndReceiveService(new LogEntry("raw") { ServiceMsg = new byte[] { 0x50, 0x05 }, SourceType = DiagnosticDevice.FLASH_ADAPTER, DeviceType = DiagnosticDevice.CENTRONIC_CC });
                 lock (traffic) Assert.Contains(traffic, t => t.Type == TrafficType.TRAFFIC_IN);
 
                 // another adapter while the link is up: the link comes up again on it

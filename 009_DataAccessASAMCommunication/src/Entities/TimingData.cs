@@ -36,16 +36,15 @@ namespace Business.Entities
 
     /// <summary>
     /// Addresses and timings of every device; the first commit holds no values, these are W-BUS's
-    /// (tester 0xF, heater 0x4) with the K-Line protocol's default timings.
+    /// (tester 0xF, heater controller 0x4) with the K-Line protocol's default timings.
     /// </summary>
     public class TimingDataList : List<TimingData>
     {
         public TimingDataList()
         {
-            Add(new TimingData { Name = DiagnosticDevice.HEATER, Address = 0x4, RetryEndurance = 500, WaitEndurance = 41 });
+            Add(new TimingData { Name = DiagnosticDevice.CENTRONIC_CC, Address = 0x4, RetryEndurance = 500, WaitEndurance = 41 });
             Add(new TimingData { Name = DiagnosticDevice.FLASH_ADAPTER, Address = 0xF, RetryEndurance = 500, WaitEndurance = 41 });
             Add(new TimingData { Name = DiagnosticDevice.Telestart, Address = 0x3, RetryEndurance = 500, WaitEndurance = 41 });
-            Add(new TimingData { Name = DiagnosticDevice.CENTRONIC_CC, Address = 0x2, RetryEndurance = 500, WaitEndurance = 41 });
         }
     }
 }
