@@ -109,10 +109,19 @@ namespace DevComponents.DotNetBar.Controls
         public eDotNetBarStyle Style { get; set; }
     }
 
+    /// <summary>A combo box; set to owner drawing, it draws its items' texts itself, as DotNetBar's does.</summary>
     public class ComboBoxEx : ComboBox
     {
         public eDotNetBarStyle Style { get; set; }
         public string WatermarkText { get; set; }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            e.DrawBackground();
+            if (e.Index >= 0)
+                TextRenderer.DrawText(e.Graphics, this.GetItemText(this.Items[e.Index]), this.Font, e.Bounds, (e.State & DrawItemState.Selected) != 0 ? SystemColors.HighlightText : this.ForeColor, TextFormatFlags.VerticalCenter);
+            base.OnDrawItem(e);
+        }
     }
 
     public class ListViewEx : ListView

@@ -428,7 +428,7 @@ namespace DevComponents.DotNetBar
     /// <summary>A bar that shows its items in a row under an optional title.</summary>
     public class RibbonBar : ContainerControl
     {
-        private readonly FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
+        private readonly FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = true };
 
         public RibbonBar()
         {
