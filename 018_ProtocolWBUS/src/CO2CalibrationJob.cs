@@ -80,12 +80,12 @@ namespace Protocol.WBUS
 
         private void CheckCO2Abort(LogEntry logEntry)
         {
-            if (ProtocolServiceType.Request == logEntry.ProtocolType)
+            if (ProtocolServiceType.PositiveResponse == logEntry.ProtocolType)
             {
                 OnFeedback(Translate.GetRes(() => Resource_CommonTranslation.IDS_CO2_CANCEL_OK));
             }
 
-            else if (ProtocolServiceType.Response == logEntry.ProtocolType)
+            else if (ProtocolServiceType.NegativeResponse == logEntry.ProtocolType)
             {
                 FinishCO2WarmCalibration(true);
                 var parameter = logEntry.Parameters.Find(para => Resource_ODX_Database.PAR_FehlerCode == para.ShortName);
@@ -98,12 +98,12 @@ namespace Protocol.WBUS
 
         private void CheckCO2WarmEnd(LogEntry logEntry)
         {
-            if (ProtocolServiceType.Request == logEntry.ProtocolType)
+            if (ProtocolServiceType.PositiveResponse == logEntry.ProtocolType)
             {
                 OnFeedback(Translate.GetRes(() => Resource_CommonTranslation.IDS_CO2_FINISH_OK));
             }
 
-            else if (ProtocolServiceType.Response == logEntry.ProtocolType)
+            else if (ProtocolServiceType.NegativeResponse == logEntry.ProtocolType)
             {
                 var parameter = logEntry.Parameters.Find(para => Resource_ODX_Database.PAR_FehlerCode == para.ShortName);
                 if (parameter != null)
@@ -115,7 +115,7 @@ namespace Protocol.WBUS
 
         private void CheckCO2WarmStatus(LogEntry logEntry)
         {
-            if (ProtocolServiceType.Request == logEntry.ProtocolType)
+            if (ProtocolServiceType.PositiveResponse == logEntry.ProtocolType)
             {
                 var parameter = logEntry.Parameters.Find(para => para.ShortName == Translate.GetRes(() => Resource_ODX_Database.PAR_Status));
 
@@ -143,7 +143,7 @@ namespace Protocol.WBUS
                 }
             }
 
-            else if (ProtocolServiceType.Response == logEntry.ProtocolType)
+            else if (ProtocolServiceType.NegativeResponse == logEntry.ProtocolType)
             {
                 var parameter = logEntry.Parameters.Find(para => Resource_ODX_Database.PAR_FehlerCode == para.ShortName);
                 if (parameter != null)
@@ -172,7 +172,7 @@ namespace Protocol.WBUS
 
         private void CheckCO2WarmStart(LogEntry logEntry)
         {
-            if (ProtocolServiceType.Request == logEntry.ProtocolType)
+            if (ProtocolServiceType.PositiveResponse == logEntry.ProtocolType)
             {
                 OnFeedback(Translate.GetRes(() => Resource_CommonTranslation.IDS_CO2WARM_STARTED));
                 OnCO2WarmCalibrationStarted();
@@ -201,13 +201,13 @@ namespace Protocol.WBUS
 
         private void CheckCO2WarmCalibration(LogEntry logEntry)
         {
-            if (ProtocolServiceType.Request == logEntry.ProtocolType)
+            if (ProtocolServiceType.PositiveResponse == logEntry.ProtocolType)
             {
                 OnReadyForCalibration();
                 OnFeedback(Translate.GetRes(() => Resource_CommonTranslation.IDS_CO2VALUES_CHANGED));
             }
 
-            else if (ProtocolServiceType.Response == logEntry.ProtocolType)
+            else if (ProtocolServiceType.NegativeResponse == logEntry.ProtocolType)
             {
                 var parameter = logEntry.Parameters.Find(para => Resource_ODX_Database.PAR_FehlerCode == para.ShortName);
                 if (parameter != null)
@@ -224,13 +224,13 @@ namespace Protocol.WBUS
 
         private void CheckCO2ColdCalibration(LogEntry logEntry)
         {
-            if (ProtocolServiceType.Request == logEntry.ProtocolType)
+            if (ProtocolServiceType.PositiveResponse == logEntry.ProtocolType)
             {
                 OnReadyForCalibration();
                 OnFeedback(Translate.GetRes(() => Resource_CommonTranslation.IDS_CO2VALUES_CHANGED));
             }
 
-            else if (ProtocolServiceType.Response == logEntry.ProtocolType)
+            else if (ProtocolServiceType.NegativeResponse == logEntry.ProtocolType)
             {
                 var parameter = logEntry.Parameters.Find(para => Resource_ODX_Database.PAR_FehlerCode == para.ShortName);
                 if (parameter != null)
@@ -247,7 +247,7 @@ namespace Protocol.WBUS
 
         private void CheckCO2Read(LogEntry logEntry)
         {
-            if (ProtocolServiceType.Request == logEntry.ProtocolType)
+            if (ProtocolServiceType.PositiveResponse == logEntry.ProtocolType)
             {
                 var parameter = logEntry.Parameters.Find(para => para.ShortName == Translate.GetRes(() => Resource_ODX_Database.PAR_CO2_Grenzwert_oben));
 
@@ -272,7 +272,7 @@ namespace Protocol.WBUS
 
                OnCO2FactorReceived();
             }
-            else if (ProtocolServiceType.Response == logEntry.ProtocolType)
+            else if (ProtocolServiceType.NegativeResponse == logEntry.ProtocolType)
             {
                 var parameter = logEntry.Parameters.Find(para => para.ShortName == Translate.GetRes(() => Resource_ODX_Database.PAR_FehlerCode));
                 if (parameter != null)

@@ -65,7 +65,6 @@ namespace Protocol.WBUS
         {
             InitializationSucceeded = false;
             this.ID = id;
-            dataProvider = new WBusParameterDataProvider();
         }
 
         public override bool IsPlayerCompatible(string service)
@@ -76,6 +75,7 @@ namespace Protocol.WBUS
         public DeviceWBus()
         {
             WBusVersion = 0;
+            dataProvider = new WBusParameterDataProvider();
 
             var actions = new Dictionary<string, Action<LogEntry>>();
             actions.Add(Translate.GetRes<string>(() => Properties.Resource_ODX_Database.SERVICE_WBusVersion_lesen), CheckWbusVersion);

@@ -3,7 +3,8 @@
  * echoes and frames the telegrams) at its W-BUS address and answers the W-BUS requests of
  * ODXDatenbank/WBus.odx-d from its own state: the W-BUS version, the identification, the coding,
  * the operating data and settings, the voltage thresholds, the CO2 setting, the error memory and an
- * EEPROM. Requests are [mode, sub...]; answers are [mode|0x80, sub..., data], or [0x7F, mode, code]
+ * EEPROM; it is switched on and off, kept alive, locked and unlocked, and runs the routines (test run,
+ * fuel line) and calibrations (CO2, supply voltage, glow plug) that the operating jobs send. Requests are [mode, sub...]; answers are [mode|0x80, sub..., data], or [0x7F, mode, code]
  * for a request it does not know.
  */
 using System;
@@ -41,7 +42,7 @@ namespace Stubs.Peer
         public byte VoltageTimeWindow = 20;
         public byte[] CO2 = { 100, 80, 120 };
         public List<byte> Errors = new List<byte> { 0x32 };
-        public byte[] Eeprom = Enumerable.Range(0, 128).Select(i => (byte)i).ToArray();
+        public byte[] Eeprom = Enumerable.Range(0, 160).Select(i => (byte)i).ToArray();
 
         public WBusHeater(string port, byte address)
         {
@@ -58,15 +59,18 @@ namespace Stubs.Peer
             List<byte> data = null;
             lock (this)
             {
+                byte[] operated = Operate(request);
+                if (operated != null)
+                    return operated;
                 switch (mode)
                 {
                     case 0x51: data = Identification(sub); break;
                     case 0x50: data = sub == 0x30 ? new List<byte> { 0x01, 0x02, 0x03 } : sub == 0x31 ? Bytes((byte)(CoolantTemperature + 50), VoltageMilliVolt, HeatingPower) : null; break;
                     case 0x38: return Concat(new byte[] { 0xB8 }, Bytes((byte)Eeprom.Length, (ushort)(Eeprom.Length - 1), (ushort)0, (ushort)(Eeprom.Length - 2), (ushort)Eeprom.Length));
-                    case 0x53: data = sub == 0x01 ? Bytes(UnderVoltage[0], UnderVoltage[1], UnderVoltage[2], VoltageTimeWindow, OverVoltage[0], OverVoltage[1], OverVoltage[2], VoltageTimeWindow) : null; break;
+                    case 0x53: data = sub == 0x01 && HasVoltageThresholds ? Bytes(UnderVoltage[0], UnderVoltage[1], UnderVoltage[2], VoltageTimeWindow, OverVoltage[0], OverVoltage[1], OverVoltage[2], VoltageTimeWindow) : null; break;
                     case 0x57: data = sub == 0x01 ? CO2.ToList() : null; break;
                     case 0x56:
-                        if (sub == 0x01) data = new List<byte> { (byte)Errors.Count };
+                        if (sub == 0x01) data = new List<byte> { (byte)Errors.Count }.Concat(Errors.SelectMany(ErrorEntry)).ToList();
                         else if (sub == 0x03) { Errors.Clear(); data = new List<byte>(); }
                         break;
                     case 0x32:
@@ -81,6 +85,120 @@ namespace Stubs.Peer
             if (data == null)
                 return new byte[] { 0x7F, mode, 0x33 };
             return Concat(new[] { (byte)(mode | 0x80), sub }, data.ToArray());
+        }
+
+        // State of the jobs that operate the heater (switching, routines, calibrations).
+        /// <summary>the running order (0x20..0x2A), 0 when off</summary>
+        public byte Order;
+        public byte OrderOnTime, OrderTemperature;
+        public bool Boost, Economy;
+        /// <summary>a locked heater refuses every switch-on order until it is unlocked</summary>
+        public bool Locked;
+        public bool HasVoltageThresholds = true;
+        /// <summary>the heater reports the current, stored and causing state of an error (settings)</summary>
+        public byte[] ErrorStatesReported = { 1, 1, 0 };
+        public bool TestRunning;
+        public byte FillPipeSeconds;
+        public ushort GlowPlugMilliOhm = 900;
+        public int GlowPlugOffset, VoltageOffset;
+        /// <summary>warm CO2 calibration: -1 not running, else 0 not yet ready, 1 ready, 2 aborted</summary>
+        public int CO2WarmState = -1;
+
+        private IEnumerable<byte> ErrorEntry(byte code)
+        {
+            return new byte[] { code, ErrorStatesReported[0], ErrorStatesReported[1], ErrorStatesReported[2], 1 };
+        }
+
+        /// <summary>the answers to the orders, routines and calibrations; null for any other request</summary>
+        private byte[] Operate(byte[] request)
+        {
+            byte mode = request[0];
+            byte sub = request.Length > 1 ? request[1] : (byte)0;
+            byte[] ok = { (byte)(mode | 0x80) };
+            byte[] okSub = { (byte)(mode | 0x80), sub };
+            if (mode == 0x10)
+            {
+                Order = 0;
+                return ok;
+            }
+            if (mode >= 0x20 && mode <= 0x2A)
+            {
+                if (Locked)
+                    return new byte[] { 0x7F, mode, 0x22 };
+                if (mode == 0x25 || mode == 0x26)
+                {
+                    if (mode == 0x25) Boost = sub == 1; else Economy = sub == 1;
+                    return ok;
+                }
+                Order = mode;
+                OrderOnTime = mode == 0x2A ? request[2] : sub;
+                OrderTemperature = mode == 0x27 ? request[2] : mode == 0x2A ? request[3] : (byte)0;
+                return ok;
+            }
+            if (mode == 0x44)
+            {
+                byte result = (byte)(Order == sub ? 0 : 1);
+                if (result == 0 && request[2] == 0) { Order = 0; result = 2; }
+                return new byte[] { 0xC4, sub, result };
+            }
+            if (mode == 0x43)
+            {
+                if (request[1] == 0) { TestRunning = false; FillPipeSeconds = 0; }
+                return ok;
+            }
+            if (mode == 0x42)
+            {
+                switch (sub)
+                {
+                    case 0x01: TestRunning = true; return okSub;
+                    case 0x03: FillPipeSeconds = request[3]; return new byte[] { 0xC2, 0x03, FillPipeSeconds };
+                    case 0x0A:
+                        GlowPlugOffset = ((request[2] << 8) | request[3]) - GlowPlugMilliOhm;
+                        return Concat(okSub, Bytes((ushort)GlowPlugOffset));
+                    case 0x0B:
+                        VoltageOffset = ((request[2] << 8) | request[3]) - VoltageMilliVolt;
+                        VoltageMilliVolt = (ushort)(VoltageMilliVolt + VoltageOffset);
+                        return Concat(okSub, Bytes((ushort)VoltageOffset));
+                }
+                return null;
+            }
+            if (mode == 0x54 && (sub == 0x01 || sub == 0x02))
+            {
+                (sub == 0x01 ? UnderVoltage : OverVoltage)[0] = (ushort)((request[2] << 8) | request[3]);
+                VoltageTimeWindow = request[4];
+                return okSub;
+            }
+            if (mode == 0x56 && sub == 0x02)
+            {
+                if (!Errors.Contains(request[2]))
+                    return new byte[] { 0x7F, mode, 0x31 };
+                return Concat(okSub, ErrorEntry(request[2]).Concat(Bytes(DeviceState, (byte)(CoolantTemperature + 50), VoltageMilliVolt)));
+            }
+            if (mode == 0x56 && sub == 0x05)
+            {
+                Locked = false;
+                return okSub;
+            }
+            if (mode == 0x57 && sub >= 0x02 && sub <= 0x07)
+            {
+                switch (sub)
+                {
+                    case 0x02: CO2[0] = request[2]; return Concat(okSub, new[] { CO2[0] });
+                    case 0x03:
+                        if (CO2WarmState != 1) return new byte[] { 0x7F, mode, 0x22 };
+                        CO2[0] = request[2];
+                        return Concat(okSub, new[] { CO2[0] });
+                    case 0x04: CO2WarmState = 0; return okSub;
+                    case 0x05:
+                        if (CO2WarmState < 0) return new byte[] { 0x7F, mode, 0x22 };
+                        byte state = (byte)CO2WarmState;
+                        if (CO2WarmState == 0) CO2WarmState = 1;
+                        return Concat(okSub, new[] { state });
+                    case 0x06: CO2WarmState = -1; return okSub;
+                    default: CO2WarmState = 2; return okSub;
+                }
+            }
+            return null;
         }
 
         private List<byte> Identification(byte sub)
@@ -99,7 +217,7 @@ namespace Stubs.Peer
                 case 0x0D: return ManufactureDate.ToList();
                 case 0x0E: return Coding.ToList();
                 case 0x30: return new List<byte> { 0x01, 0x02 };
-                case 0x31: return new List<byte> { OnTime, SetTemperature };
+                case 0x31: return new List<byte> { OnTime, SetTemperature }.Concat(ErrorStatesReported).ToList();
                 default: return null;
             }
         }

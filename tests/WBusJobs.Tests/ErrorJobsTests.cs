@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using Business.Entities;
+using Protocol.WBUS;
+using Xunit;
+
+namespace WBusJobs.Tests
+{
+    public class ErrorJobsTests
+    {
+        [Fact]
+        public void ReadsClearsAndUnlocks()
+        {
+            var h = Heater.Instance;
+            h.Device.Errors = new List<byte> { 0x32 };
+            var job = h.Job<ErrorJobs>(JobID.ErrorJobs);
+            ErrorEntry extended = null;
+            var removed = new List<string>();
+            var unlocked = new List<string>();
+            job.ExtendedErrorInformationLoaded += (s, e) => extended = e.Value;
+            job.ErrorRemoved += (s, e) => removed.Add(e.Value);
+            job.HeaterUnlocked += (s, e) => unlocked.Add(e.Value);
+            var provider = new WBusParameterDataProvider().Instance;
+            job.IdentifierJob.GetIdentifier(IdentifierType.Tester, false);
+            job.ReadErrors(false);
+            Assert.True(Heater.WaitFor(() => extended != null));
+            Assert.Equal("32h", extended.ErrorCode);
+            job.RemoveError();
+            Assert.True(Heater.WaitFor(() => removed.Contains("TRUE")));
+            Assert.Empty(provider.GetErrors());
+            h.Device.Locked = true;
+            job.HeaterInterlock();
+            Assert.True(Heater.WaitFor(() => unlocked.Contains("TRUE")));
+            Assert.False(h.Device.Locked);
+        }
+    }
+}
