@@ -17,6 +17,22 @@ namespace UIControls
 
         protected abstract void CreateColumnHeader();
 
+        /// <summary>
+        /// Hands a parameter to the view: shown when the view takes it, and again on each change of its
+        /// display (enabled, display modes).
+        /// </summary>
+        public void AddParameter(LogEntryParameter parameter)
+        {
+            parameter.ParameterViewChanged += (sender, e) => ShowParameter(e.Value);
+            ShowParameter(parameter);
+        }
+
+        private void ShowParameter(LogEntryParameter parameter)
+        {
+            if (CheckParameter(parameter))
+                UpdateParameterView(parameter);
+        }
+
         protected void UpdateUI(MethodInvoker methodInvoker)
         {
             if (InvokeRequired)

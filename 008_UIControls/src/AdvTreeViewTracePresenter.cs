@@ -118,24 +118,24 @@ namespace UIControls
             // the model raises must be an exact PropertyNames member.
             switch ((PropertyNames)Enum.Parse(typeof(PropertyNames), e.PropertyName))
             {
-                case PropertyNames.showTimestamp:
+                case PropertyNames.ShowTimestamp:
                     view.ShowTimestamp = model.ShowTimestamp;
                     // Each display flag is both shown in the view and stored in the user settings,
                     // so the choice is restored next time.
                     GlobalDataProvider.Instance.UserSettings.ProtocolWindowSettings.ShowTimestamp
                         = model.ShowTimestamp;
                     break;
-                case PropertyNames.showTimeDiff:
+                case PropertyNames.ShowTimeDiff:
                     view.ShowTimeDiff = model.ShowTimeDiff;
                     GlobalDataProvider.Instance.UserSettings.ProtocolWindowSettings.ShowTimeDiff
                         = model.ShowTimeDiff;
                     break;
-                case PropertyNames.showTimeAbsolute:
+                case PropertyNames.ShowTimeAbsolute:
                     view.ShowTimeAbsolute = model.ShowTimeAbsolute;
                     GlobalDataProvider.Instance.UserSettings.ProtocolWindowSettings.ShowTimeAbsolute
                         = model.ShowTimeAbsolute;
                     break;
-                case PropertyNames.showServiceName:
+                case PropertyNames.ShowServiceName:
                     view.ShowServiceName = model.ShowServiceName;
                     GlobalDataProvider.Instance.UserSettings.ProtocolWindowSettings.ShowServiceName
                         = model.ShowServiceName;

@@ -434,10 +434,9 @@ namespace UIControls
             // only on a manual refresh or on re-enabling.
             ManagementScope managementScope = new ManagementScope(@"root\CIMV2");
 
-            managementScope.Options.EnablePrivileges = true;
-
             try
             {
+                managementScope.Options.EnablePrivileges = true;
                 var wqlEventQuery = new WqlEventQuery
                 {
                     EventClassName = "__InstanceCreationEvent",
@@ -463,9 +462,9 @@ namespace UIControls
             // Mirrors the insertion watcher for deletion events. Any exception message is written
             // to the console.
             ManagementScope scope = new ManagementScope(@"root\CIMV2");
-            scope.Options.EnablePrivileges = true;
             try
             {
+                scope.Options.EnablePrivileges = true;
                 var wqlEventQuery = new WqlEventQuery();
                 wqlEventQuery.EventClassName = "__InstanceDeletionEvent";
                 wqlEventQuery.WithinInterval = new TimeSpan(0, 0, 3);

@@ -190,9 +190,9 @@ namespace UIControls
       ManagementScope managementScope;
 
       managementScope = new ManagementScope("root\\CIMV2");
-      managementScope.Options.EnablePrivileges = true;
       try
       {
+        managementScope.Options.EnablePrivileges = true;
         insertQuery = new WqlEventQuery();
         insertQuery.EventClassName = "__InstanceCreationEvent";
         insertQuery.WithinInterval = new TimeSpan(0, 0,3);
@@ -217,9 +217,9 @@ namespace UIControls
       ManagementScope managementScope;
 
       managementScope = new ManagementScope("root\\CIMV2");
-      managementScope.Options.EnablePrivileges = true;
       try
       {
+        managementScope.Options.EnablePrivileges = true;
         removeQuery = new WqlEventQuery();
         removeQuery.EventClassName = "__InstanceDeletionEvent";
         removeQuery.WithinInterval = new TimeSpan(0, 0, 3);

@@ -36,7 +36,7 @@ namespace UIControls
                 {
                     DiagTreeNodeCollection.Clear();
                 }
-                OnPropertyChanged(PropertyNames.diaglayercontainer);
+                OnPropertyChanged(PropertyNames.DiagLayerContainer);
             }
         }
 
@@ -69,7 +69,7 @@ namespace UIControls
             set
             {
                 _currentDiagnosticLayer = value;
-                OnPropertyChanged(PropertyNames.currentdiagnosticlayer);
+                OnPropertyChanged(PropertyNames.CurrentDiagnosticLayer);
             }
         }
       

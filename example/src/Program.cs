@@ -6,13 +6,16 @@
  *
  *   Example.exe StdRS232:/dev/ttyUSB0     a heater on a serial K-Line interface
  *   Example.exe --stand-in                the heater stand-in (stubs/peer) on a pseudo-terminal pair
+ *   Example.exe --stand-in --views        and then opens the live views (Views.cs) on the running session
  */
 using System;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Business.Entities;
 using Business.MultiLanguage;
 using Business.MultiLanguage.Properties;
+using Business.Services.Service;
 using DataAccess.ASAMCommunication.Service;
 using Protocol.WBUS;
 using Protocol.WBUS.Properties;
@@ -49,7 +52,23 @@ namespace Example
                 global.UserSettings = new UserSettings();
 
             var handler = new WBusJobHandler();
-            var communication = new ASAMCommunication(handler) { eProtocolType = ProtocolType.WBus };
+            var services = new ASAMDatabaseServices(handler);
+            var communication = (ASAMCommunication)services.AsamConnection;
+            communication.eProtocolType = ProtocolType.WBus;
+            if (!args.Contains("--views"))
+                return Run(communication, deviceCode, pty, heater, null);
+            // the views on the main thread, the session beside them until the window closes
+            int at = Array.IndexOf(args, "--views");
+            var views = new Views(services, at + 1 < args.Length ? args[at + 1] : null);
+            int result = 1;
+            views.Shown += (s, e) => new Thread(() => result = Run(communication, deviceCode, pty, heater, views)) { IsBackground = true }.Start();
+            Application.Run(views);
+            return result;
+        }
+
+        private static int Run(ASAMCommunication communication, string deviceCode, PtyPair pty, WBusHeater heater, Views views)
+        {
+            GlobalDataProvider global = GlobalDataProvider.Instance;
             TelegramDataProvider.Instance.LogEntryReceived += PrintAnswer;
             Console.WriteLine("ODX database {0}, device code {1}", global.UserSettings.CommunicationSettings.DatabasePath, deviceCode);
             communication.OpenODXDatabase(global.UserSettings.CommunicationSettings.DatabasePath, deviceCode);
@@ -83,6 +102,12 @@ namespace Example
             identified.WaitOne(30000);
 
             Console.WriteLine("Components: {0}", string.Join(", ", new WBusParameterDataProvider().Instance.GetComponentTests().Select(c => c.ShortName)));
+            if (views != null)
+            {
+                views.Device = device;
+                views.ShowRecording();
+                views.WindowClosed.WaitOne();
+            }
             Stop(communication, pty, heater);
             return 0;
         }

@@ -144,7 +144,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         public new void Add(GridColumn column)
         {
             base.Add(column);
-            this.view.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = column.HeaderText, Name = column.Name, SortMode = DataGridViewColumnSortMode.NotSortable });
+            this.view.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = column.HeaderText, Name = column.Name, Width = 140, SortMode = DataGridViewColumnSortMode.NotSortable });
         }
     }
 
@@ -158,7 +158,7 @@ namespace DevComponents.DotNetBar.SuperGrid
         private readonly DataGridView view = new DataGridView
         {
             Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells,
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect,
         };
 
         public SuperGridControl()

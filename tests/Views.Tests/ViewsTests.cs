@@ -1,0 +1,169 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Business.Entities;
+using Business.MultiLanguage;
+using Business.MultiLanguage.Properties;
+using Business.Services.Service;
+using DataAccess.ASAMCommunication.Service;
+using DevComponents.AdvTree;
+using DevComponents.DotNetBar.SuperGrid;
+using Example;
+using Protocol.WBUS;
+using Protocol.WBUS.Properties;
+using Stubs.Peer;
+using UIControls;
+using Xunit;
+
+namespace Views.Tests
+{
+    /// <summary>
+    /// The example's views on a running W-BUS session against the heater stand-in, on the test
+    /// thread: bus layer through ASAMDatabaseServices, session, identification, then the recording.
+    /// </summary>
+    public sealed class Running : IDisposable
+    {
+        public readonly PtyPair Pty = new PtyPair();
+        public readonly WBusHeater Heater;
+        public readonly ASAMDatabaseServices Services;
+        public readonly Example.Views Views;
+
+        public Running()
+        {
+            Environment.CurrentDirectory = Path.GetTempPath();
+            Translate.SetResource(Resource_ODX_Database.ResourceManager);
+            Translate.SetAltResource(Resource_ODX_Translation.ResourceManager);
+            Translate.SetCommonResource(Resource_CommonTranslation.ResourceManager);
+            Translate.BuildDictionaries("de-DE");
+            if (GlobalDataProvider.Instance.UserSettings == null)
+                GlobalDataProvider.Instance.UserSettings = new UserSettings();
+            Heater = new WBusHeater(Pty.PortB, new TimingDataList().Find(t => t.Name == DiagnosticDevice.CENTRONIC_CC).Address);
+            Services = new ASAMDatabaseServices(new WBusJobHandler());
+            var communication = (ASAMCommunication)Services.AsamConnection;
+            communication.eProtocolType = ProtocolType.WBus;
+            Views = new Example.Views(Services);
+            Views.Show();
+            communication.OpenODXDatabase(GlobalDataProvider.Instance.UserSettings.CommunicationSettings.DatabasePath, "StdRS232:" + Pty.PortA);
+            communication.SetTransmissionTimingData(DiagnosticDevice.CENTRONIC_CC);
+            communication.ActivateCommunication();
+            var session = (WTT_WBUSJob)TelegramDataProvider.Instance.AddJob(JobID.WTT_WBUS);
+            bool open = false;
+            session.InitComplete += (s, e) => open = true;
+            session.Execute();
+            Pump(() => open, 60000);
+            Views.Device = (DeviceWBus40)session.SubWBusJob;
+            Views.Device.SendDeviceName();
+            Views.Device.SendDeviceState();
+            Pump(() => Recorded("Funktionszustand_lesen"), 30000);
+            Views.ShowRecording();
+            Pump(() => false, 300);
+        }
+
+        public static bool Recorded(string service)
+        {
+            lock (TelegramDataProvider.Instance.Nodelist)
+                return TelegramDataProvider.Instance.Nodelist.Any(e => e.ServiceShortName == service && e.Parameters.Count > 0);
+        }
+
+        /// <summary>runs the window's messages until the condition holds or the time is up</summary>
+        public static bool Pump(Func<bool> until, int ms)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(ms);
+            while (!until() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+
+            return until();
+        }
+
+        public void Dispose()
+        {
+            Views.Close();
+            Services.DeactivateCommunication();
+            Services.Dispose();
+            Heater.Dispose();
+            Pty.Dispose();
+        }
+    }
+
+    public class ViewsTests : IClassFixture<Running>
+    {
+        private readonly Running run;
+
+        public ViewsTests(Running run) { this.run = run; }
+
+        [Fact]
+        public void MonitorShowsTrafficRowsAndPauses()
+        {
+            var monitor = new MonitorForm(run.Services);
+            monitor.Show();
+            var grid = (SuperGridControl)monitor.Controls.Find("superGridControl_Traffic", true).Single();
+            Assert.True(Running.Pump(() => grid.PrimaryGrid.VirtualRowCount > 2, 10000));
+            GridRow row = grid.PrimaryGrid.VirtualRows[grid.PrimaryGrid.VirtualRowCount - 1];
+            Assert.NotNull(row.Cells[3].Value);
+            var pause = monitor.Controls.Find("ribbonBar1", true).Single();
+            ((DevComponents.DotNetBar.RibbonBar)pause).Items.Cast<DevComponents.DotNetBar.ButtonItem>().First(i => i.Name == "buttonItemPlay").RaiseClick();
+            Running.Pump(() => false, 300);
+            int paused = grid.PrimaryGrid.VirtualRowCount;
+            Running.Pump(() => false, 1500);
+            Assert.Equal(paused, grid.PrimaryGrid.VirtualRowCount);
+            monitor.Close();
+        }
+
+        [Fact]
+        public void TraceShowsTelegramsFiltersAndKeepsShowFlags()
+        {
+            TraceView trace = run.Views.Trace;
+            Assert.Contains(trace.Nodes.Cast<Node>(), n => n.Cells[2].Text == "Funktionszustand_lesen");
+            AdvTreeViewTracePresenter presenter = trace.Presenter;
+            var gated = new LogEntry { ProtocolType = ProtocolServiceType.ECUCommunication, ServiceShortName = "x" };
+            string key;
+            Assert.False(presenter.CheckLogEntry(ref gated, out key));
+            LogEntry request = TelegramDataProvider.Instance.Nodelist.First(e => e.ServiceShortName == "Funktionszustand_lesen" && e.ServicePDU != null);
+            presenter.TelegramFilter = new TelegramFilter { { "xx 03 51 07", new ColorSettings() } };
+            Assert.True(presenter.CheckLogEntry(ref request, out key));
+            Assert.Equal("xx 03 51 07", key);
+            presenter.ShowTimestamp = false;
+            Assert.False(GlobalDataProvider.Instance.UserSettings.ProtocolWindowSettings.ShowTimestamp);
+            presenter.ShowTimestamp = true;
+        }
+
+        [Fact]
+        public void ProtocolTreeLoadsMinutesAndTelegramsOnExpand()
+        {
+            var tenMinutes = (LogEntryNodeSummeryTenMinute)run.Views.Protocol.Nodes[0];
+            Assert.True(tenMinutes.Count > 0);
+            tenMinutes.Expand();
+            var minute = tenMinutes.Nodes.Cast<LogEntryNodeSummeryMinute>().First(m => m.Count > 0 || TelegramDataProvider.Instance.GetLogEntriesByMinute(m.DateTime).Count > 0);
+            minute.Expand();
+            Assert.Contains(minute.Nodes.Cast<Node>(), n => n is LogEntryNode);
+            tenMinutes.Collapse();
+            Assert.Equal(0, tenMinutes.Nodes.Count);
+        }
+
+        [Fact]
+        public void IdentifiersInTwoGroupsAndParametersByService()
+        {
+            Node[] groups = run.Views.Identifiers.Nodes.Cast<Node>().ToArray();
+            Assert.Contains(groups, g => g.Name == "Identifikationsdaten und Einstellungen" && g.Nodes.Count > 0);
+            Assert.Contains(groups, g => g.Name == "Status und Betriebsdaten" && g.Nodes.Count > 0);
+            AdvTreeViewParameter parameters = run.Views.Parameters;
+            Assert.Contains(parameters.Nodes.Cast<Node>(), c => c.Text.StartsWith("Heizgeraet_Kennung_lesen"));
+            parameters.SetDongleState(false);
+            Assert.False(parameters.Columns[3].Visible);
+        }
+
+
+        [Fact]
+        public void LayerChooserHoldsTheDatabaseLayers()
+        {
+            var combo = run.Views.Layers.Controls.OfType<DevComponents.DotNetBar.Controls.ComboTree>().Single();
+            Assert.True(run.Views.Layers.Enabled);
+            Assert.NotEmpty(combo.Nodes.Find(run.Services.CurrentDiagLayerName, true));
+        }
+    }
+}
