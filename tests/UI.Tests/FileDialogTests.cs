@@ -14,6 +14,7 @@ namespace UI.Tests
         /// <summary>Shows the dialog; while it is open, types the name into it and presses its OK button.</summary>
         private static DialogResultEventArgs Choose(FileDialogType type, string name, out CommonDialog dialog)
         {
+            Ui.Settings();
             var thread = new FileDialogThread(type);
             DialogResultEventArgs result = null;
             CommonDialog shown = null;
@@ -23,13 +24,21 @@ namespace UI.Tests
             {
                 timer.Stop();
                 shown = new[] { "sfd", "ofd", "fbd" }.Select(p => (CommonDialog)typeof(FileDialogThread).GetProperty(p, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(thread)).First(d => d != null);
+                if (name == null)
+                {
+                    // cancelled: the file dialogs' Cancel button, or the folder browser's
+                    var cancel = shown is FileDialog ? (Button)typeof(FileDialog).GetField("cancelButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shown)
+                        : (Button)Application.OpenForms.Cast<Form>().Last().CancelButton;
+                    cancel.PerformClick();
+                    return;
+                }
                 // Mono's file dialog: its name box and its Open/Save button
                 var box = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shown);
                 box.Text = name;
                 ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shown)).PerformClick();
             };
             timer.Start();
-            thread.Show();
+            try { thread.Show(); } finally { timer.Dispose(); }
             dialog = shown;
             return result;
         }
@@ -57,6 +66,19 @@ namespace UI.Tests
             Assert.Equal(DialogResult.OK, e.DialogResult);
             Assert.Equal(file, e.FileName);
             Assert.Contains("*.bus", ((FileDialog)dialog).Filter);
+        }
+    
+        [Fact]
+        public void EveryKind_OpensItsDialogAndReportsTheCancel()
+        {
+            foreach (FileDialogType type in Enum.GetValues(typeof(FileDialogType)))
+            {
+                CommonDialog dialog;
+                var e = Choose(type, null, out dialog);
+                Assert.Equal(type, e.DialogType);
+                Assert.Equal(DialogResult.Cancel, e.DialogResult);
+                Assert.True(dialog is FolderBrowserDialog || ((FileDialog)dialog).Filter.Length > 0, type.ToString());
+            }
         }
     }
 }
