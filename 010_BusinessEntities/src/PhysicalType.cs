@@ -8,6 +8,7 @@ namespace Business.Entities
         Numeric,
         BYTEFIELD,
         Hex,
-        HexArray
+        // a byte field of the database is read as a hex array
+        HexArray = BYTEFIELD
     }
 }

@@ -11,21 +11,23 @@ namespace Business.Entities
         None,
         Tx, TX = Tx, SEND, REQUEST, Request = REQUEST, Req_CRC_Error, Req_Parity_Error, Req_Timeout_Ok,
         Rx, RX = Rx, RECEIVE, Reply, RESPONSE = Reply, Response = Reply, ANSWER = Reply, Res_Ok, Data, HexData,
-        Positive, POSRESP,
+        POSRESP,
         P_ACK,
-        Negative, NegativeResponse, NEGRESP, ERROR_RESPONSE, EXCEPTIONRESPONSE, Nack, NACK = Nack, NAK, POSNACK, P_NAK,
+        Negative, NegativeResponse, NEGRESP, ERROR_RESPONSE, EXCEPTIONRESPONSE, Nack, NACK = Nack, NAK, POSNACK,
         IDS_NRC35, IDS_NRC36,
         Info, INFO = Info, ExpInfo, ExpInfoError, JobMessage, SystemInformation, TesterInfo, TesterPresent,
         AlarmInfo, ValveActionInfo, ChangeInfo, ChangedState, STCHG = ChangedState, DBProtocol, ECUCommunication,
-        PROTOCOL_ERROR, PROTOCOL_INFORMATION, Error, ERR, SessionTimeout, TimeOut, TIMEOUT = TimeOut,
-        BlockmodeStart, BlockmodeEnd, EOL_Read, Flash_Erase, Flash_erased, Flash_BlankCheck,
-        FlashBlankCheck_OK, Powerbox, PowerboxByIndentifier, PowerboxByIndentifierAndValue,
+        PROTOCOL_ERROR, PROTOCOL_INFORMATION, SessionTimeout, TimeOut, TIMEOUT = TimeOut,
+        Flash_erased, FlashBlankCheck_OK, Powerbox, PowerboxByIndentifier, PowerboxByIndentifierAndValue,
         ContactPowerbox,
         // the W-BUS jobs name a positive answer in these ways (WBUS: an answer on the W-BUS), and the bus layer's negative answer
         // (NegativeResponse) in these
         WBUS = Reply, WBus = WBUS, ResponseReceivedPositive = Reply,
         PositiveReply = Reply, PositiveResponse = Reply, positiveResponse = Reply, PosRes = Reply, IDS_S42 = Reply,
         NegativeReply = NegativeResponse, negativeResponse = NegativeResponse, NEGATIVE_RESPONSE = NegativeResponse,
-        NEG = NegativeResponse, IDS_NRC33 = NegativeResponse
+        NEG = NegativeResponse, IDS_NRC33 = NegativeResponse,
+        // the block-mode and memory jobs name the positive answer after the service it answers
+        Positive = Reply, BlockmodeStart = Reply, BlockmodeEnd = Reply, EOL_Read = Reply, Flash_Erase = Reply,
+        Flash_BlankCheck = Reply, Error = NegativeResponse, ERR = NegativeResponse, P_NAK = NegativeResponse
     }
 }

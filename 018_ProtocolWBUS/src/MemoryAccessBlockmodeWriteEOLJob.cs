@@ -97,7 +97,6 @@ namespace Protocol.WBUS
             switch (logEntry.ProtocolType)
             {
                 case ProtocolServiceType.BlockmodeStart:
-                case ProtocolServiceType.Positive:
                     blockModeRunning = true;
                     OnBaudrateChanged(DatasetConfiguration.Baudrate, IsOldBlockmode);
                     WriteBlock();
@@ -107,7 +106,6 @@ namespace Protocol.WBUS
                     Finish();
                     break;
                 case ProtocolServiceType.Error:
-                case ProtocolServiceType.ERR:
                 case ProtocolServiceType.TimeOut:
                     OnStartBlockmodeFailed();
                     Finish();
@@ -134,7 +132,6 @@ namespace Protocol.WBUS
                     }
                     break;
                 case ProtocolServiceType.Error:
-                case ProtocolServiceType.ERR:
                 case ProtocolServiceType.TimeOut:
                     OnFeedback(Translate.GetRes(() => Resource_CommonTranslation.IDS_READ_ERROR));
                     AddLogEntryToServiceList(((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode48.EndBlockMode());

@@ -100,7 +100,6 @@ namespace Protocol.WBUS
                 case ProtocolServiceType.Negative:
                 case ProtocolServiceType.NegativeResponse:
                 case ProtocolServiceType.NAK:
-                case ProtocolServiceType.Error:
                     return false;
                 default:
                     return true;

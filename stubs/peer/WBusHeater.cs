@@ -4,7 +4,9 @@
  * ODXDatenbank/WBus.odx-d from its own state: the W-BUS version, the identification, the coding,
  * the operating data and settings, the voltage thresholds, the CO2 setting, the error memory and an
  * EEPROM; it is switched on and off, kept alive, locked and unlocked, and runs the routines (test run,
- * fuel line) and calibrations (CO2, supply voltage, glow plug) that the operating jobs send. Requests are [mode, sub...]; answers are [mode|0x80, sub..., data], or [0x7F, mode, code]
+ * fuel line) and calibrations (CO2, supply voltage, glow plug) that the operating jobs send, and
+ * keeps its EEPROM, RAM and flash in the memory access block mode, so that what is written reads
+ * back. Requests are [mode, sub...]; answers are [mode|0x80, sub..., data], or [0x7F, mode, code]
  * for a request it does not know.
  */
 using System;
@@ -73,6 +75,7 @@ namespace Stubs.Peer
                         if (sub == 0x01) data = new List<byte> { (byte)Errors.Count }.Concat(Errors.SelectMany(ErrorEntry)).ToList();
                         else if (sub == 0x03) { Errors.Clear(); data = new List<byte>(); }
                         break;
+                    case 0x48: return MemoryAccess(request);
                     case 0x32:
                     case 0x33:
                         if (request.Length < 3) break;
@@ -243,6 +246,66 @@ namespace Stubs.Peer
         private static byte[] Concat(byte[] a, IEnumerable<byte> b)
         {
             return a.Concat(b).ToArray();
+        }
+
+        // the memory access block mode (mode 48) over the EEPROM (EOL data), the RAM and the flash:
+        // [0x48, sub, address, length, data] is answered [0xC8, sub, address, data]
+        public byte[] Ram = new byte[0x400];
+        public byte[] Flash = Enumerable.Repeat((byte)0xFF, 0x1000).ToArray();
+        public uint FlashStart = 0x8000;
+        /// <summary>the memory access block mode is on (with its baud rate)</summary>
+        public bool InBlockMode;
+        public ushort BlockModeBaudrate;
+
+        private byte[] MemoryAccess(byte[] request)
+        {
+            byte sub = request[1];
+            var answer = new List<byte> { 0xC8, sub };
+            if (sub == 0x01)
+            {
+                InBlockMode = true;
+                BlockModeBaudrate = (ushort)((request[2] << 8) | request[3]);
+                return answer.ToArray();
+            }
+            if (!InBlockMode)
+                return new byte[] { 0x7F, 0x48, 0x33 };
+            if (sub == 0x0A)
+                return answer.ToArray();
+            if (sub == 0x0F)
+            {
+                InBlockMode = false;
+                return answer.ToArray();
+            }
+            bool eeprom = sub == 0x02 || sub == 0x03;
+            int width = eeprom ? 2 : 4;
+            uint address = 0;
+            for (int i = 0; i < width; i++)
+                address = (address << 8) | request[2 + i];
+            byte[] memory = eeprom ? Eeprom : sub == 0x04 || sub == 0x05 ? Ram : Flash;
+            long offset = memory == Flash ? (long)address - FlashStart : address;
+            int at = 2 + width;
+            if (sub == 0x08 || sub == 0x09)
+            {
+                long end = (long)((request[at] << 24) | (request[at + 1] << 16) | (request[at + 2] << 8) | request[at + 3]) - FlashStart;
+                if (offset < 0 || end >= Flash.Length || end < offset)
+                    return new byte[] { 0x7F, 0x48, 0x31 };
+                if (sub == 0x08)
+                {
+                    for (long i = offset; i <= end; i++) Flash[i] = 0xFF;
+                    return answer.ToArray();
+                }
+                answer.Add((byte)(Enumerable.Range((int)offset, (int)(end - offset + 1)).All(i => Flash[i] == 0xFF) ? 0 : 1));
+                return answer.ToArray();
+            }
+            int length = request[at];
+            if (offset < 0 || offset + length > memory.Length)
+                return new byte[] { 0x7F, 0x48, 0x31 };
+            answer.AddRange(request.Skip(2).Take(width));
+            if (sub == 0x02 || sub == 0x04 || sub == 0x06)
+                answer.AddRange(memory.Skip((int)offset).Take(length));
+            else
+                Array.Copy(request, at + 1, memory, offset, Math.Min(length, request.Length - at - 1));
+            return answer.ToArray();
         }
 
         public void Dispose()

@@ -1,0 +1,53 @@
+using System.Collections.Generic;
+using System.Linq;
+using Business.Entities;
+using Protocol.WBUS;
+using Xunit;
+
+namespace WBusData.Tests
+{
+    public class BlockmodeTests : IClassFixture<Session>
+    {
+        private readonly Session s;
+
+        public BlockmodeTests(Session session)
+        {
+            s = session;
+        }
+
+        private static CommunicationUserSettings Settings
+        {
+            get { return GlobalDataProvider.Instance.UserSettings.CommunicationSettings; }
+        }
+
+        [Fact]
+        public void EOL_MemoryAccessBlockmode_WritesAndReadsBackTheDataSet()
+        {
+            Settings.IsMAB = true;
+            byte[] data = Enumerable.Range(0, 40).Select(i => (byte)(0xA0 ^ i)).ToArray();
+
+            IWriteEOL write = BlockmodeJobs.GetWriteEOLJob();
+            var writeJob = (BlockMode)write;
+            ((DataSetConfigurationEOL)writeJob.DatasetConfiguration).AddData(new List<FileContentTransferObject> { new FileContentTransferObject { Address = 0x10, Data = data } }, 0xFF);
+            bool? written = null;
+            write.DatasetWriteFinished += (o, e) => written = e.Value;
+            write.Execute();
+            Assert.True(Session.WaitFor(() => written.HasValue));
+            Assert.True(written.Value);
+            Assert.Equal(data, s.Heater.Eeprom.Skip(0x10).Take(40));
+            Assert.False(s.Heater.InBlockMode);
+
+            IReadEOL read = BlockmodeJobs.GetReadEOLJob();
+            var readJob = (BlockMode)read;
+            ((DataSetConfigurationEOL)readJob.DatasetConfiguration).EOLSize = 64;
+            int steps = 0;
+            readJob.StepProgressed += (o, e) => steps++;
+            List<FileContentTransferObject> dataset = null;
+            read.DatasetReadFinished += (o, e) => dataset = e.Value;
+            read.Execute();
+            Assert.True(Session.WaitFor(() => dataset != null));
+            Assert.Equal(s.Heater.Eeprom.Take(64), dataset.OrderBy(d => d.Address).SelectMany(d => d.Data));
+            Assert.Equal(4, steps);
+        }
+    }
+}
