@@ -9,6 +9,7 @@ namespace Protocol.WBUS
     public class MemoryAccessBlockmodeReadRAMJob : BlockMode
     {
         public MemoryAccessBlockmodeReadRAMJob(JobID id)
+            : this(null, false)
         {
             ID = id;
         }

@@ -9,6 +9,7 @@ namespace Protocol.WBUS
     public class MemoryAccessBlockmodeWriteRAMJob : BlockMode
     {
         public MemoryAccessBlockmodeWriteRAMJob(JobID id)
+            : this(null, false)
         {
             ID = id;
         }

@@ -49,5 +49,21 @@ namespace WBusData.Tests
             Assert.Equal(s.Heater.Eeprom.Take(64), dataset.OrderBy(d => d.Address).SelectMany(d => d.Data));
             Assert.Equal(4, steps);
         }
+
+        [Fact]
+        public void RAM_MemoryAccessBlockmode_ReadsABlockInTheLoader()
+        {
+            for (int i = 0; i < 24; i++)
+                s.Heater.Ram[0x118 + i] = (byte)(0x30 + i);
+            var read = (MemoryAccessBlockmodeReadRAMJob)s.Handler.AddJob(JobID.MemoryAccessBlockmodeReadRAM);
+            read.AlreadyInBootloaderMode = true;
+            read.DatasetConfiguration = new DataSetConfiguration(BlockmodeType.MAB) { StartAddress = 0x118, CurrentAddress = 0x118, EndAddress = 0x12F };
+            List<FileContentTransferObject> dataset = null;
+            read.DatasetReadFinished += (o, e) => dataset = e.Value;
+            read.Execute();
+            Assert.True(Session.WaitFor(() => dataset != null));
+            Assert.Equal(s.Heater.Ram.Skip(0x118).Take(24), dataset.OrderBy(d => d.Address).SelectMany(d => d.Data));
+            Assert.False(s.Heater.InBlockMode);
+        }
     }
 }
