@@ -18,6 +18,7 @@ namespace Protocol.WBUS
         private const uint maxBlankCheckRetries = 10;
 
         public MemoryAccessBlockmodeEraseFlashJob(JobID id)
+            : this(null, false)
         {
             ID = id;
         }

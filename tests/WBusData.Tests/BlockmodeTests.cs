@@ -65,5 +65,21 @@ namespace WBusData.Tests
             Assert.Equal(s.Heater.Ram.Skip(0x118).Take(24), dataset.OrderBy(d => d.Address).SelectMany(d => d.Data));
             Assert.False(s.Heater.InBlockMode);
         }
+
+        [Fact]
+        public void Flash_MemoryAccessBlockmode_ErasesAndBlankChecksARangeInTheLoader()
+        {
+            for (int i = 0; i < 0x40; i++)
+                s.Heater.Flash[0x100 + i] = (byte)i;
+            var erase = (MemoryAccessBlockmodeEraseFlashJob)s.Handler.AddJob(JobID.MemoryAccessBlockmodeEraseFlash);
+            erase.AlreadyInBootloaderMode = true;
+            erase.DatasetConfiguration = new DataSetConfigurationFlash(BlockmodeType.MAB, null) { StartAddress = s.Heater.FlashStart + 0x100, EndAddress = s.Heater.FlashStart + 0x13F };
+            bool? erased = null;
+            erase.EraseFinished += (o, e) => erased = e.Value;
+            erase.Execute();
+            Assert.True(Session.WaitFor(() => erased.HasValue));
+            Assert.True(erased.Value);
+            Assert.All(s.Heater.Flash.Skip(0x100).Take(0x40), b => Assert.Equal(0xFF, b));
+        }
     }
 }
