@@ -16,7 +16,7 @@ using System.Text;
 
 namespace Stubs.Peer
 {
-    public sealed class WBusHeater : IDisposable
+    public sealed partial class WBusHeater : IDisposable
     {
         private readonly KLinePeer peer;
 
