@@ -33,7 +33,7 @@ namespace Example
         public readonly AdvTree Protocol = new AdvTree();
         public readonly AdvTreeViewIdentifier Identifiers = new AdvTreeViewIdentifier();
         public readonly AdvTreeViewParameter Parameters = new AdvTreeViewParameter();
-        public readonly AdvTreeViewLED Leds = new AdvTreeViewLED { Dock = DockStyle.Top, Height = 40 };
+        public readonly AdvTreeViewLED Leds = new AdvTreeViewLED { Dock = DockStyle.Top, Height = 66 };
         public readonly AdvTree Overview = new AdvTree { Dock = DockStyle.Fill };
         public readonly LogEntryParameter_OverviewTEXTNode DeviceState = new LogEntryParameter_OverviewTEXTNode("Gerätezustand");
         public readonly CommSelection CommSelection = new CommSelection { Dock = DockStyle.Top };

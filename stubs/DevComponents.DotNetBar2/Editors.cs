@@ -155,6 +155,20 @@ namespace DevComponents.DotNetBar.Controls
             this.FlatAppearance.BorderSize = 0;
             this.Image = img;
             this.ImageAlign = ContentAlignment.MiddleCenter;
+            this.Invalidate();
+        }
+
+        /// <summary>With images, the image of the state stands as the check box, below the text or before it.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (this.Image == null) { base.OnPaint(e); return; }
+            var r = this.ClientRectangle;
+            bool below = this.CheckBoxPosition == eCheckBoxPosition.Bottom;
+            var box = below ? new Rectangle(r.Left + (r.Width - this.Image.Width) / 2, r.Bottom - this.Image.Height, this.Image.Width, this.Image.Height)
+                : new Rectangle(r.Left, r.Top + (r.Height - this.Image.Height) / 2, this.Image.Width, this.Image.Height);
+            e.Graphics.DrawImage(this.Image, box);
+            var text = below ? new Rectangle(r.Left, r.Top, r.Width, r.Height - box.Height) : new Rectangle(box.Right, r.Top, r.Width - box.Width, r.Height);
+            TextRenderer.DrawText(e.Graphics, this.Text, this.Font, text, this.ForeColor, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
         }
     }
 

@@ -90,7 +90,7 @@ namespace Views.Tests
         }
     }
 
-    public class ViewsTests : IClassFixture<Running>
+    public partial class ViewsTests : IClassFixture<Running>
     {
         private readonly Running run;
 
