@@ -1,56 +1,25 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using Business.Entities;
 using Business.MultiLanguage;
-using Business.MultiLanguage.Properties;
-using DataAccess.ASAMCommunication.Service;
 using Protocol.IPCU;
 using Protocol.WBUS;
 using Protocol.WBUS.Properties;
-using Stubs.Peer;
+using Tests;
 using Xunit;
 
 namespace WBus.Tests
 {
-    /// <summary>
-    /// The W-BUS jobs as the host joins them: job handler, bus layer, ODX database, serial driver,
-    /// and the heater stand-in on a pseudo-terminal pair. One for all tests, as in the program (the
-    /// bus layer's ODX system holds its log files).
-    /// </summary>
-    public sealed class Session : IDisposable
+    /// <summary>The host's set-up, with the W-BUS session opened once: first against W-BUS 3.3 (refused), then against 4.0.</summary>
+    public sealed class Session : WBusHost
     {
-        public readonly PtyPair Pty = new PtyPair();
-        public readonly WBusHeater Heater;
-        public readonly WBusJobHandler Handler;
-        public readonly ASAMCommunication Communication;
         private WTT_WBUSJob session;
         private bool opened;
 
         /// <summary>the session first ran against a heater of W-BUS 3.3 and was refused</summary>
         public bool OldVersionRefused { get; private set; }
 
-        public Session()
-        {
-            Environment.CurrentDirectory = Path.GetTempPath(); // the ODX system's log files
-            Translate.SetResource(Resource_ODX_Database.ResourceManager);
-            Translate.SetAltResource(Resource_ODX_Translation.ResourceManager);
-            Translate.SetCommonResource(Resource_CommonTranslation.ResourceManager);
-            Translate.BuildDictionaries("de-DE");
-            if (GlobalDataProvider.Instance.UserSettings == null)
-                GlobalDataProvider.Instance.UserSettings = new UserSettings();
-            Heater = new WBusHeater(Pty.PortB, new TimingDataList().Find(t => t.Name == DiagnosticDevice.CENTRONIC_CC).Address);
-            Handler = new WBusJobHandler();
-            Communication = new ASAMCommunication(Handler) { eProtocolType = ProtocolType.WBus };
-            Communication.OpenODXDatabase(GlobalDataProvider.Instance.UserSettings.CommunicationSettings.DatabasePath, "StdRS232:" + Pty.PortA);
-            Communication.SetTransmissionTimingData(DiagnosticDevice.CENTRONIC_CC);
-        }
-
-        /// <summary>
-        /// The W-BUS session, open once: first against W-BUS 3.3 (refused), then against 4.0.
-        /// </summary>
         public WTT_WBUSJob Open()
         {
             lock (this)
@@ -61,43 +30,15 @@ namespace WBus.Tests
                     Communication.ActivateCommunication();
                     Heater.VersionMinor = 3;
                     Heater.VersionMajor = 3;
-                    WTT_WBUSJob refused = Run(out bool wrong);
+                    WTT_WBUSJob refused = RunSession(out bool wrong);
                     OldVersionRefused = wrong;
                     refused.StopJob();
                     Heater.VersionMajor = 4;
                     Heater.VersionMinor = 0;
-                    session = Run(out wrong);
+                    session = RunSession(out wrong);
                 }
                 return session;
             }
-        }
-
-        private WTT_WBUSJob Run(out bool wrongVersion)
-        {
-            var job = (WTT_WBUSJob)TelegramDataProvider.Instance.AddJob(JobID.WTT_WBUS);
-            var done = new ManualResetEvent(false);
-            bool wrong = false;
-            job.WrongWBUSVersionReceived += (s, e) => { wrong = true; done.Set(); };
-            job.InitComplete += (s, e) => done.Set();
-            job.Execute();
-            done.WaitOne(60000);
-            wrongVersion = wrong;
-            return job;
-        }
-
-        public void Dispose()
-        {
-            Communication.DeactivateCommunication();
-            Communication.Dispose();
-            Heater.Dispose();
-            Pty.Dispose();
-        }
-
-        public static bool WaitFor(Func<bool> condition, int ms = 20000)
-        {
-            for (int i = 0; i < ms / 100 && !condition(); i++)
-                Thread.Sleep(100);
-            return condition();
         }
     }
 

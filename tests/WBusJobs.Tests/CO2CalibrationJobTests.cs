@@ -23,7 +23,7 @@ namespace WBusJobs.Tests
             job.WriteCO2CalibrationFactor(90);
             job.ReadCO2Calibration();
             Assert.True(Heater.WaitFor(() => factors == 1 && ready == 1));
-            Assert.Equal(90, h.Device.CO2[0]);
+            Assert.Equal(90, h.Heater.CO2[0]);
             job.StartCO2WarmCalibration();
             job.ReadCO2CalibrationStatus();
             Assert.True(Heater.WaitFor(() => started == 1 && deviceReady == false));
@@ -31,8 +31,8 @@ namespace WBusJobs.Tests
             Assert.True(Heater.WaitFor(() => deviceReady == true));
             job.WriteCO2WarmCalibrationFactor(95);
             job.FinishCO2WarmCalibration(true);
-            Assert.True(Heater.WaitFor(() => ready == 2 && h.Device.CO2WarmState == -1));
-            Assert.Equal(95, h.Device.CO2[0]);
+            Assert.True(Heater.WaitFor(() => ready == 2 && h.Heater.CO2WarmState == -1));
+            Assert.Equal(95, h.Heater.CO2[0]);
             job.StartCO2WarmCalibration();
             job.AbortCO2Calibration();
             job.ReadCO2CalibrationStatus();
@@ -40,7 +40,7 @@ namespace WBusJobs.Tests
             // a warm factor while the heater is not ready is refused
             job.WriteCO2WarmCalibrationFactor(99);
             Assert.True(Heater.WaitFor(() => notReady != null));
-            Assert.Equal(95, h.Device.CO2[0]);
+            Assert.Equal(95, h.Heater.CO2[0]);
         }
     }
 }

@@ -11,7 +11,7 @@ namespace WBusJobs.Tests
         public void ReadsClearsAndUnlocks()
         {
             var h = Heater.Instance;
-            h.Device.Errors = new List<byte> { 0x32 };
+            h.Heater.Errors = new List<byte> { 0x32 };
             var job = h.Job<ErrorJobs>(JobID.ErrorJobs);
             ErrorEntry extended = null;
             var removed = new List<string>();
@@ -27,10 +27,10 @@ namespace WBusJobs.Tests
             job.RemoveError();
             Assert.True(Heater.WaitFor(() => removed.Contains("TRUE")));
             Assert.Empty(provider.GetErrors());
-            h.Device.Locked = true;
+            h.Heater.Locked = true;
             job.HeaterInterlock();
             Assert.True(Heater.WaitFor(() => unlocked.Contains("TRUE")));
-            Assert.False(h.Device.Locked);
+            Assert.False(h.Heater.Locked);
         }
     }
 }

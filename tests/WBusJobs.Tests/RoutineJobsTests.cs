@@ -17,9 +17,9 @@ namespace WBusJobs.Tests
             var feedback = new List<string>();
             job.Feedback += (s, e) => { lock (feedback) feedback.Add(e.Value); };
             job.FillPipe(20);
-            Assert.True(Heater.WaitFor(() => h.Device.FillPipeSeconds == 20 && feedback.Contains(Translate.GetRes(() => Resource_CommonTranslation.IDS_FILLPIPE_OK))));
+            Assert.True(Heater.WaitFor(() => h.Heater.FillPipeSeconds == 20 && feedback.Contains(Translate.GetRes(() => Resource_CommonTranslation.IDS_FILLPIPE_OK))));
             job.CancelFillPipe();
-            Assert.True(Heater.WaitFor(() => h.Device.FillPipeSeconds == 0 && feedback.Contains(Translate.GetRes(() => Resource_CommonTranslation.IDS_FILLPIPE_STOP))));
+            Assert.True(Heater.WaitFor(() => h.Heater.FillPipeSeconds == 0 && feedback.Contains(Translate.GetRes(() => Resource_CommonTranslation.IDS_FILLPIPE_STOP))));
         }
 
         [Fact]
@@ -32,7 +32,7 @@ namespace WBusJobs.Tests
             job.Feedback += (s, e) => { lock (feedback) feedback.Add(e.Value); };
             job.RunHeatingTest(5);
             Assert.True(Heater.WaitFor(() => feedback.Contains(Translate.GetRes(() => Resource_CommonTranslation.IDS_SAM_NOTAVAILIBLE))));
-            Assert.False(h.Device.TestRunning);
+            Assert.False(h.Heater.TestRunning);
             job = h.Job<HeaterTestRun>(JobID.HeaterTestRun);
             job.TestStopped += (s, e) => stopped = e.Value;
             job.StopHeatingTest();
@@ -46,7 +46,7 @@ namespace WBusJobs.Tests
             var h = Heater.Instance;
             double voltageOffset = double.NaN;
             int glowplugOffset = -1;
-            h.Device.VoltageMilliVolt = 12600;
+            h.Heater.VoltageMilliVolt = 12600;
             h.Job<VoltageCalibrationJob>(JobID.VoltageCalibration).OffsetReceived += (s, e) => voltageOffset = e.Value;
             h.Job<GlowplugCalibrationJob>(JobID.GlowplugCalibration).OffsetReceived += (s, e) => glowplugOffset = e.Value;
             h.Job<VoltageCalibrationJob>(JobID.VoltageCalibration).CalibrateVoltage(13);
@@ -54,7 +54,7 @@ namespace WBusJobs.Tests
             Assert.True(Heater.WaitFor(() => !double.IsNaN(voltageOffset) && glowplugOffset >= 0));
             Assert.Equal(0.4, voltageOffset, 3);
             Assert.Equal(150, glowplugOffset);
-            Assert.Equal(13000, h.Device.VoltageMilliVolt);
+            Assert.Equal(13000, h.Heater.VoltageMilliVolt);
         }
     }
 }

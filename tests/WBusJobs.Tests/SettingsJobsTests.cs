@@ -19,17 +19,17 @@ namespace WBusJobs.Tests
             int supported = 0, notSupported = 0;
             job.VoltageThresholdSupported += (s, e) => supported++;
             job.VoltageThresholdNotSupported += (s, e) => notSupported++;
-            h.Device.HasVoltageThresholds = true;
+            h.Heater.HasVoltageThresholds = true;
             device.SendVoltageCalibration();
             Assert.True(Heater.WaitFor(() => supported == 1));
             job.CalibrateVoltageThresholdUp(16.5, 30);
             Assert.True(Heater.WaitFor(() => supported == 2));
-            Assert.Equal(16500, h.Device.OverVoltage[0]);
-            Assert.Equal(30, h.Device.VoltageTimeWindow);
-            h.Device.HasVoltageThresholds = false;
+            Assert.Equal(16500, h.Heater.OverVoltage[0]);
+            Assert.Equal(30, h.Heater.VoltageTimeWindow);
+            h.Heater.HasVoltageThresholds = false;
             device.SendVoltageCalibration();
             Assert.True(Heater.WaitFor(() => notSupported == 1));
-            h.Device.HasVoltageThresholds = true;
+            h.Heater.HasVoltageThresholds = true;
         }
 
         [Fact]
@@ -40,22 +40,22 @@ namespace WBusJobs.Tests
             var job = h.Job<EEPROMReadWriteJob>(JobID.EEPROMReadWrite);
             var values = new List<int>();
             job.ValueReceived += (s, e) => { lock (values) values.Add(e.Value); };
-            int checksumCell = h.Device.Eeprom.Length - 1;
-            h.Device.Eeprom[0x10] = 0x10;
-            h.Device.Eeprom[checksumCell] = 0x80;
+            int checksumCell = h.Heater.Eeprom.Length - 1;
+            h.Heater.Eeprom[0x10] = 0x10;
+            h.Heater.Eeprom[checksumCell] = 0x80;
             job.CellRead(0x10);
             Assert.True(Heater.WaitFor(() => values.Contains(0x10)));
             job.CellWrite(0x10, 0x25);
             Assert.True(Heater.WaitFor(() => values.Contains(0x25)));
-            Assert.Equal(0x25, h.Device.Eeprom[0x10]);
-            Assert.Equal(0x95, h.Device.Eeprom[checksumCell]);
+            Assert.Equal(0x25, h.Heater.Eeprom[0x10]);
+            Assert.Equal(0x95, h.Heater.Eeprom[checksumCell]);
         }
 
         [Fact]
         public void Telestart_ReadsAndWritesTheSystemLevel()
         {
             var h = Heater.Instance;
-            h.Device.Eeprom[0x92] = 3;
+            h.Heater.Eeprom[0x92] = 3;
             var job = h.Job<WTT_TelestartJob>(JobID.WTT_Telestart);
             int read = -1, written = -1;
             job.SystemLevelRead += (s, e) => read = e.Value;
@@ -64,7 +64,7 @@ namespace WBusJobs.Tests
             Assert.True(Heater.WaitFor(() => read == 2));
             job.WriteSystemLevel(4);
             Assert.True(Heater.WaitFor(() => written == 4));
-            Assert.Equal(5, h.Device.Eeprom[0x92]);
+            Assert.Equal(5, h.Heater.Eeprom[0x92]);
         }
 
         [Fact]
