@@ -26,6 +26,17 @@ namespace Tests
 
         public WBusHost()
         {
+            SetUp();
+            Heater = new WBusHeater(Pty.PortB, new TimingDataList().Find(t => t.Name == DiagnosticDevice.CENTRONIC_CC).Address);
+            Handler = new WBusJobHandler();
+            Communication = new ASAMCommunication(Handler) { eProtocolType = ProtocolType.WBus };
+            Communication.OpenODXDatabase(GlobalDataProvider.Instance.UserSettings.CommunicationSettings.DatabasePath, "StdRS232:" + Pty.PortA);
+            Communication.SetTransmissionTimingData(DiagnosticDevice.CENTRONIC_CC);
+        }
+
+        /// <summary>the translations and the global settings, as the program sets them up first</summary>
+        public static void SetUp()
+        {
             Environment.CurrentDirectory = Path.GetTempPath(); // the ODX system's log files
             Translate.SetResource(Resource_ODX_Database.ResourceManager);
             Translate.SetAltResource(Resource_ODX_Translation.ResourceManager);
@@ -33,11 +44,6 @@ namespace Tests
             Translate.BuildDictionaries("de-DE");
             if (GlobalDataProvider.Instance.UserSettings == null)
                 GlobalDataProvider.Instance.UserSettings = new UserSettings();
-            Heater = new WBusHeater(Pty.PortB, new TimingDataList().Find(t => t.Name == DiagnosticDevice.CENTRONIC_CC).Address);
-            Handler = new WBusJobHandler();
-            Communication = new ASAMCommunication(Handler) { eProtocolType = ProtocolType.WBus };
-            Communication.OpenODXDatabase(GlobalDataProvider.Instance.UserSettings.CommunicationSettings.DatabasePath, "StdRS232:" + Pty.PortA);
-            Communication.SetTransmissionTimingData(DiagnosticDevice.CENTRONIC_CC);
         }
 
         /// <summary>a W-BUS session job, run until its initialisation completes or the heater's version is refused</summary>

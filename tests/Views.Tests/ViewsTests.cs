@@ -1,19 +1,16 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Business.Entities;
-using Business.MultiLanguage;
-using Business.MultiLanguage.Properties;
 using Business.Services.Service;
 using DataAccess.ASAMCommunication.Service;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar.SuperGrid;
 using Example;
 using Protocol.WBUS;
-using Protocol.WBUS.Properties;
 using Stubs.Peer;
+using Tests;
 using UIControls;
 using Xunit;
 
@@ -32,13 +29,7 @@ namespace Views.Tests
 
         public Running()
         {
-            Environment.CurrentDirectory = Path.GetTempPath();
-            Translate.SetResource(Resource_ODX_Database.ResourceManager);
-            Translate.SetAltResource(Resource_ODX_Translation.ResourceManager);
-            Translate.SetCommonResource(Resource_CommonTranslation.ResourceManager);
-            Translate.BuildDictionaries("de-DE");
-            if (GlobalDataProvider.Instance.UserSettings == null)
-                GlobalDataProvider.Instance.UserSettings = new UserSettings();
+            WBusHost.SetUp();
             Heater = new WBusHeater(Pty.PortB, new TimingDataList().Find(t => t.Name == DiagnosticDevice.CENTRONIC_CC).Address);
             Services = new ASAMDatabaseServices(new WBusJobHandler());
             var communication = (ASAMCommunication)Services.AsamConnection;
