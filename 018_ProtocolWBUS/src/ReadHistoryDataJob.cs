@@ -104,7 +104,7 @@ namespace Protocol.WBUS
             {
                 if (ServiceList != null)
                 {
-                    if (_serviceCounter >= 25)
+                    if (_serviceCounter > 25)
                     {
                         ServiceList.StopRecordingBySession(SessionTyp.History);
                         StopJob();

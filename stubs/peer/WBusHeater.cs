@@ -8,6 +8,7 @@
  * keeps its EEPROM, RAM and flash in the memory access block mode, so that what is written reads
  * back. Requests are [mode, sub...]; answers are [mode|0x80, sub..., data], or [0x7F, mode, code]
  * for a request it does not know.
+ * Its history data: WBusHeater.History.cs.
  */
 using System;
 using System.Collections.Generic;
@@ -61,7 +62,7 @@ namespace Stubs.Peer
             List<byte> data = null;
             lock (this)
             {
-                byte[] operated = Operate(request);
+                byte[] operated = Operate(request) ?? HistoryData(request);
                 if (operated != null)
                     return operated;
                 switch (mode)
