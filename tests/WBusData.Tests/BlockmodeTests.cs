@@ -6,7 +6,8 @@ using Xunit;
 
 namespace WBusData.Tests
 {
-    public class BlockmodeTests : IClassFixture<Session>
+    [Collection("Session")]
+    public class BlockmodeTests
     {
         private readonly Session s;
 

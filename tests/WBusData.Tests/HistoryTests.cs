@@ -7,7 +7,8 @@ using Xunit;
 
 namespace WBusData.Tests
 {
-    public class HistoryTests : IClassFixture<Session>
+    [Collection("Session")]
+    public class HistoryTests
     {
         private readonly Session s;
 
@@ -32,8 +33,8 @@ namespace WBusData.Tests
             Assert.Equal(new[] { "20/6/15", "21/1/2" }, records[22].Parameters.Skip(1).Select(p => p.ShortNameValue));
             Assert.Equal("1000", records[9].Parameters.Last().ShortNameValue);
             List<LogEntry> recorded = db.ServicesSessions.GetListOfSession(SessionTyp.History).Single().LogEntrys;
-            Assert.Equal(25, recorded.Count(e => e.ProtocolType == ProtocolServiceType.Reply));
-            Assert.Contains(records[4], recorded);
+            // the last answer stops the session, which may come before that answer is recorded
+            Assert.All(records.Take(24), r => Assert.Contains(r, recorded));
         }
     }
 }
