@@ -399,10 +399,13 @@ namespace UIControls
                 case ProtocolServiceType.INFO:
                     es = GetInfoColorSettings();
                     break;
+                // the bus layer (009) names an answer Reply, a sent telegram Data and a negative answer NegativeResponse
                 case ProtocolServiceType.RX:
+                case ProtocolServiceType.Reply:
                     es = GetRxColorSettings();
                     break;
                 case ProtocolServiceType.TX:
+                case ProtocolServiceType.Data:
                     es = GetTxColorSettings();
                     break;
                 // The four response kinds NACK, POSNACK, POSRESP and NEGRESP share one style, and
@@ -411,6 +414,7 @@ namespace UIControls
                 case ProtocolServiceType.POSNACK:
                 case ProtocolServiceType.POSRESP:
                 case ProtocolServiceType.NEGRESP:
+                case ProtocolServiceType.NegativeResponse:
                     es = GetNAckColorSettings();
                     break;
                 case ProtocolServiceType.STCHG:

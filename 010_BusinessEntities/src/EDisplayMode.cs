@@ -16,7 +16,8 @@ namespace Business.Entities
         OverviewGeneral,
         OverviewText,
         Parameter,
-        Raw,
-        VIEW_IDENTIFIER
+        // the identifier view's nodes and the parameter's identifier flags read its DisplayIdentifier under these names
+        Raw = Identifier,
+        VIEW_IDENTIFIER = Identifier
     }
 }

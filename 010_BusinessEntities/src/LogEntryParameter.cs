@@ -151,7 +151,8 @@ namespace Business.Entities
 		{
 			get
 			{
-				_sName = Translate.TranslateString(this.ID.ToString());
+				// A parameter without ID (NONE: no valid name) is named by its ODX short name.
+				_sName = Translate.TranslateString(this.ID == ParaName.NONE ? this.ShortName : this.ID.ToString());
 				// The translation holds the long name and the shortcut separated by "##", so
 				// "Engine speed ## RPM" gives Name "Engine speed".
 				return _sName == string.Empty
