@@ -37,6 +37,7 @@ namespace Example
                 pty = new PtyPair();
                 heater = new WBusHeater(pty.PortB, new TimingDataList().Find(t => t.Name == DiagnosticDevice.CENTRONIC_CC).Address);
                 deviceCode = "StdRS232:" + pty.PortA;
+                Environment.SetEnvironmentVariable("WUSB_LINE", pty.PortA); // the USB adapter stand-in on the same line
             }
             else
             {

@@ -175,6 +175,11 @@ namespace Example
                     for (DateTime start = recorded.First().Timestamp; start <= recorded.Last().Timestamp; start = start.AddMinutes(10))
                         Protocol.Nodes.Add(new LogEntryNodeSummeryTenMinute(start, start.AddMinutes(10).AddSeconds(-1)));
                 Simulator.UpdateServiceTreeView(SimulatorModel.ListOfDiagnosticServices);
+                CommSelection.RefreshList();
+                // the ribbon chooser switches the session to the adapter it picks: only when it is the view asked for
+                if (only == "interface")
+                    CommunicationSelection.Presenter.RefreshCommunicationPorts(GlobalDataProvider.Instance.UserSettings.CommunicationSettings.SelectedDeviceCodeRS232,
+                        GlobalDataProvider.Instance.UserSettings.CommunicationSettings.SelectedDeviceCodeUSB);
             });
         }
     }

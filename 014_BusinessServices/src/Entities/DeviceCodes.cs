@@ -8,7 +8,7 @@ namespace Business.Entities
         NONE,
         USB,
         RS232,
-        Rs232,
+        Rs232 = RS232,
         Serial,
         ALL
     }

@@ -532,6 +532,12 @@ namespace Business.Services.Service
         /// <param name="deviceCodeString">The device code string.</param>
         public void ChangeDeviceCode(String deviceCodeString)
         {
+            // The interface choosers name the adapter (DeviceCodes): the USB adapter is the WUSB driver,
+            // a serial interface the StdRS232 driver.
+            string[] parts = deviceCodeString.Split(new[] { ':' }, 2);
+            DeviceCodes adapter;
+            if (parts.Length == 2 && Enum.TryParse(parts[0], out adapter) && adapter != DeviceCodes.NONE && adapter != DeviceCodes.ALL)
+                deviceCodeString = (adapter == DeviceCodes.USB ? "WUSB:" : "StdRS232:") + parts[1];
             asamConnection.ChangeDeviceCode(deviceCodeString);
         }
 

@@ -1,0 +1,72 @@
+using System;
+using System.IO.Ports;
+using System.Linq;
+using Business.Entities;
+using DevComponents.AdvTree;
+using DevComponents.DotNetBar.Controls;
+using PelteNix.Drivers;
+using UIControls;
+using Xunit;
+
+namespace Views.Tests
+{
+    /// <summary>
+    /// The interface choosers on the example's running session, with the USB adapter stand-in on the
+    /// heater's line: listing, switching the session's device code, deactivating.
+    /// </summary>
+    public partial class ViewsTests
+    {
+        private static bool AnsweredSince(DateTime time, string service = null)
+        {
+            return Running.Pump(() => TelegramDataProvider.Instance.Nodelist.ToList().Any(e => e.ProtocolType == ProtocolServiceType.Reply && e.Timestamp > time && (service == null || e.ServiceShortName == service)), 20000);
+        }
+
+        [Fact]
+        public void DropDownListsTheUsbAdapterAndComPortsOnlyAsTheDongleGateAllows()
+        {
+            Environment.SetEnvironmentVariable("WUSB_LINE", run.Pty.PortA);
+            CommSelection chooser = run.Views.CommSelection;
+            Node[] Nodes() { chooser.RefreshList(); return chooser.Controls.OfType<ComboTree>().Single().Nodes.Cast<Node>().ToArray(); }
+            try
+            {
+                Assert.Equal(new[] { "USB (SN: 4711)" }, Nodes().Select(n => n.Text));
+                Assert.Equal("USB:4711", chooser.SelectedDeviceString);
+                chooser.UseDongle = false;
+                Assert.Equal(SerialPort.GetPortNames().Length, Nodes().Count(n => !(n.Tag is WUSB_Driver.DeviceConnectionInfo)));
+            }
+            finally
+            {
+                chooser.UseDongle = true;
+                Environment.SetEnvironmentVariable("WUSB_LINE", null);
+            }
+        }
+
+        [Fact]
+        public void RibbonSwitchesTheSessionToTheUsbAdapterAndDeactivates()
+        {
+            Environment.SetEnvironmentVariable("WUSB_LINE", run.Pty.PortA);
+            CommunicationSelection chooser = run.Views.CommunicationSelection;
+            DateTime restored;
+            try
+            {
+                chooser.Presenter.RefreshCommunicationPorts(string.Empty, string.Empty);
+                Assert.True(chooser.SwitchButtonItemUSB);
+                Assert.Equal("WUSB:4711", run.Services.CurrentDeviceCode);
+                Assert.True(AnsweredSince(DateTime.Now), "over USB");
+                chooser.SetSwitchButtonItemUSBValue(false);
+                Assert.Equal(PlayerState.Stop, run.Services.CurrentPlayerState);
+            }
+            finally
+            {
+                // back on the serial line, named as the choosers name it
+                run.Services.ChangeDeviceCode(DeviceCodes.Rs232, run.Pty.PortA);
+                run.Services.ActivateCommunication();
+                restored = DateTime.Now;
+                run.Views.Device.SendDeviceState();
+                Environment.SetEnvironmentVariable("WUSB_LINE", null);
+            }
+            Assert.Equal("StdRS232:" + run.Pty.PortA, run.Services.CurrentDeviceCode);
+            Assert.True(AnsweredSince(restored, "Funktionszustand_lesen"), "over serial");
+        }
+    }
+}
