@@ -63,6 +63,7 @@ namespace Views.Tests
                 run.Services.ActivateCommunication();
                 restored = DateTime.Now;
                 run.Views.Device.SendDeviceState();
+                run.Views.Device.SendIdentifier(IdentifierType.Device, true); // the session's cyclic reading, which the deactivation ended
                 Environment.SetEnvironmentVariable("WUSB_LINE", null);
             }
             Assert.Equal("StdRS232:" + run.Pty.PortA, run.Services.CurrentDeviceCode);

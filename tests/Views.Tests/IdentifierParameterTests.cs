@@ -49,6 +49,7 @@ namespace Views.Tests
             Assert.All(nodes.Where(n => n != node), n => Assert.False(n.Visible));
             view.CommandOnlyActive(false, "");
             Assert.True(nodes.All(n => n.Visible));
+            run.Views.Device.SendIdentifier(IdentifierType.Device, true); // the session's reading of all of them again
         }
 
         [Fact]
