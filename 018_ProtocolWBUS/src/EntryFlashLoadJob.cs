@@ -147,7 +147,7 @@ namespace Protocol.WBUS
             {
                 if (DeviceNameChanged != null)
                 {
-                    DeviceNameChanged(this, new StringEventArgs(logEntry.Parameters.First().Value));
+                    DeviceNameChanged(this, new StringEventArgs(logEntry.Parameters.Find(p => p.ShortName == Translate.GetRes(() => Resource_ODX_Database.PAR_Heizgeraetekennung)).Value));
                 }
                 OnJumpedToLoader();
             }

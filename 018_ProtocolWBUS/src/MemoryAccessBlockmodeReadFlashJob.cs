@@ -10,6 +10,7 @@ namespace Protocol.WBUS
     public class MemoryAccessBlockmodeReadFlashJob : BlockMode
     {
         public MemoryAccessBlockmodeReadFlashJob(JobID id)
+            : this(null, false)
         {
             ID = id;
         }

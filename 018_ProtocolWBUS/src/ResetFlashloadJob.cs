@@ -92,7 +92,7 @@ namespace Protocol.WBUS
             {
                 if (this.DeviceNameChanged != null)
                 {
-                    this.DeviceNameChanged(this, new StringEventArgs(logEntry.Parameters.First().Value));
+                    this.DeviceNameChanged(this, new StringEventArgs(logEntry.Parameters.Find(p => p.ShortName == Translate.GetRes(() => Resource_ODX_Database.PAR_Heizgeraetekennung)).Value));
                 }
 
                 this.OnReseted();

@@ -9,6 +9,7 @@
  * back. Requests are [mode, sub...]; answers are [mode|0x80, sub..., data], or [0x7F, mode, code]
  * for a request it does not know.
  * Its history data: WBusHeater.History.cs.
+ * Its flash loader (jump in, reset, mode 42): WBusHeater.FlashLoader.cs.
  */
 using System;
 using System.Collections.Generic;
@@ -62,7 +63,7 @@ namespace Stubs.Peer
             List<byte> data = null;
             lock (this)
             {
-                byte[] operated = Operate(request) ?? HistoryData(request);
+                byte[] operated = Operate(request) ?? HistoryData(request) ?? FlashLoader(request);
                 if (operated != null)
                     return operated;
                 switch (mode)
@@ -271,7 +272,7 @@ namespace Stubs.Peer
             if (!InBlockMode)
                 return new byte[] { 0x7F, 0x48, 0x33 };
             if (sub == 0x0A)
-                return answer.ToArray();
+                return answer.Concat(new[] { FlashDataState }).ToArray();
             if (sub == 0x0F)
             {
                 InBlockMode = false;
@@ -292,7 +293,7 @@ namespace Stubs.Peer
                     return new byte[] { 0x7F, 0x48, 0x31 };
                 if (sub == 0x08)
                 {
-                    for (long i = offset; i <= end; i++) Flash[i] = 0xFF;
+                    EraseFlash(offset, end);
                     return answer.ToArray();
                 }
                 answer.Add((byte)(Enumerable.Range((int)offset, (int)(end - offset + 1)).All(i => Flash[i] == 0xFF) ? 0 : 1));
@@ -304,6 +305,8 @@ namespace Stubs.Peer
             answer.AddRange(request.Skip(2).Take(width));
             if (sub == 0x02 || sub == 0x04 || sub == 0x06)
                 answer.AddRange(memory.Skip((int)offset).Take(length));
+            else if (memory == Flash)
+                ProgramFlash(offset, request.Skip(at + 1).Take(length).ToArray());
             else
                 Array.Copy(request, at + 1, memory, offset, Math.Min(length, request.Length - at - 1));
             return answer.ToArray();
