@@ -11,11 +11,20 @@ gcc -shared -fPIC -o bin/Debug/libptyline.so stubs/pty/ptyline.c -ldl
 export LD_PRELOAD=$PWD/bin/Debug/libptyline.so
 set +e
 # one process per assembly: Mono crashes when xunit runs a second assembly in a new AppDomain
+# TEST_JOBS=n runs n assemblies at a time (default one)
 rc=0
 : > /tmp/xunit.$$.log
 for a in $asms; do
-  timeout -k 10 1200 xvfb-run -a mono "$runner" $a -noshadow -parallel none -nologo 2>&1 | tee -a /tmp/xunit.$$.log
-  r=${PIPESTATUS[0]}; [ $r -ne 0 ] && rc=$r
+  while [ "$(jobs -rp | wc -l)" -ge "${TEST_JOBS:-1}" ]; do wait -n; done
+  ( timeout -k 10 1200 xvfb-run -a mono "$runner" $a -noshadow -parallel none -nologo > /tmp/xunit.$$.$(basename $a).log 2>&1
+    echo $? > /tmp/xunit.$$.$(basename $a).rc ) &
+  sleep 2
+done
+wait
+for a in $asms; do
+  cat /tmp/xunit.$$.$(basename $a).log | tee -a /tmp/xunit.$$.log
+  r=$(cat /tmp/xunit.$$.$(basename $a).rc); [ "$r" -ne 0 ] && rc=$r
+  rm -f /tmp/xunit.$$.$(basename $a).*
 done
 set -e
 python3 - /tmp/xunit.$$.log <<'PY'
