@@ -1,12 +1,13 @@
 /*
  * Mirrors one LogEntryParameterCategory as a tree node. When the category adds a parameter, a
  * child ParameterViewNode is created for it. When the category removes a parameter, the child
- * whose node name equals that parameter's ID is removed. When the category itself is removed, this
+ * that holds that parameter is removed. When the category itself is removed, this
  * node is removed. The category is held only in the node's DataKey. All tree changes go through
  * UpdateUI, which runs them on the tree's thread and does nothing while the node is not in a tree.
  * Dispose detaches the three category handlers.
  */
 using System;
+using System.Linq;
 using Business.Entities;
 using DevComponents.AdvTree;
 using System.Windows.Forms;
@@ -124,8 +125,8 @@ namespace UIControls
       {
         LogEntryParameter value = e.Value;
 
-        // The base constructor names the new node after the parameter ID, which ParameterRemoved
-        // relies on when searching.
+        // The base constructor keeps the parameter in the node's DataKey, which ParameterRemoved
+        // searches for.
         LogEntryParameter_ParameterViewNode node = new LogEntryParameter_ParameterViewNode(ref value);
 
         MethodInvoker invoker = () =>
@@ -151,9 +152,9 @@ namespace UIControls
         GlobalDataProvider.Instance.AddLogMessage(this, LoggingCategory.Warning, "Parameter ist NULL");
         return;
       }
-      // Searches only the direct children for nodes named by the ID string; only the first match
-      // is removed.
-      Node[] nodelist = Nodes.Find(e.Value.ID.ToString(), false);
+      // Searches only the direct children for the node of that parameter (their names are the ID,
+      // which parameters without one share: NONE); only the first match is removed.
+      Node[] nodelist = Nodes.Cast<Node>().Where(n => n.DataKey == e.Value).ToArray();
       if (nodelist.Length >0)
       {
         MethodInvoker invoker = () =>

@@ -13,7 +13,7 @@ namespace Business.Entities
         History,
         Identifier,
         LED,
-        OverviewGeneral,
+        OverviewGeneral = General, // the parameter view's nodes read the visibility without dongle under this name
         OverviewText,
         Parameter,
         // the identifier view's nodes and the parameter's identifier flags read its DisplayIdentifier under these names

@@ -58,7 +58,8 @@ namespace Example
             ClientSize = new Size(900, 600);
             Trace.Presenter.SetServiceInterface(services);
             Trace.Presenter.ShowCommunication = true;
-            Layers.Presenter.SetServiceInterface(services);
+            if (only == null || only == "layer") // not shown, the chooser's tree would be filled from the session's thread
+                Layers.Presenter.SetServiceInterface(services);
             CommunicationSelection.Presenter.SetServiceInterface(services);
             Overview.Nodes.Add(DeviceState);
             Add("trace", Trace);
@@ -126,6 +127,7 @@ namespace Example
                 var identifier = new DisplayIdentifier { Exists = true };
                 identifier.ActiveChanged += (s, e) => { if (e.Value && Device != null) Device.SendIdentifier(IdentifierType.Device, true, new List<string> { parameter.ShortName }); };
                 parameter.SetDisplayMode(EDisplayMode.Identifier, identifier);
+                identifier.DisplayChanged += (s, e) => parameter.Enabled = identifier.Exists; // an identifier deleted from the views is not shown
                 parameter.SetDisplayMode(EDisplayMode.Parameter, new DisplayParameter { Exists = true, ParameterCategory = entry.ServiceShortName });
                 parameter.SetDisplayMode(EDisplayMode.General, new DisplayGeneral { VisibleWithoutDongle = status });
                 parameter.Enabled = true;

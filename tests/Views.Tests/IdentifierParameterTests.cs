@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -20,6 +21,28 @@ namespace Views.Tests
         {
             return (bool)typeof(Node).GetMethod("SetCellCheck", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(node, new object[] { node.Cells[0], check ? CheckState.Checked : CheckState.Unchecked, eTreeAction.Mouse });
+        }
+
+        /// <summary>runs a control's protected handler, as the window's message does</summary>
+        private static void Raise(Control control, string handler, EventArgs e)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+        }
+
+        /// <summary>drags a node over a row, x pixels right of its start, and drops it there if the tree lets it</summary>
+        private static DragDropEffects Drop(AdvTree tree, Node node, Node target, int x)
+        {
+            Point screen = tree.PointToScreen(new Point(x + tree.AutoScrollPosition.X, target.Bounds.Y + tree.AutoScrollPosition.Y + 5));
+            var drag = new DragEventArgs(new DataObject(node), 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.None);
+            Raise(tree, "OnDragOver", drag);
+            if (drag.Effect != DragDropEffects.None)
+                Raise(tree, "OnDragDrop", drag);
+            return drag.Effect;
+        }
+
+        private LogEntryParameter_ParameterViewCategoryNode Category(string name)
+        {
+            return run.Views.Parameters.Nodes.OfType<LogEntryParameter_ParameterViewCategoryNode>().Single(c => c.LogEntryParamaterCategory.Name == name);
         }
 
         [Fact]
@@ -69,6 +92,55 @@ namespace Views.Tests
                 GlobalDataProvider.Instance.IsApplicationInPlayerMode = false;
                 node.LogEntryParameterObject.IdentifierType = type;
             }
+        }
+
+        [Fact]
+        public void ParameterViewRenamesACategory()
+        {
+            AdvTreeViewParameter view = run.Views.Parameters;
+            var category = Category("Spannungsschwellen_lesen");
+            view.SelectedNode = category;
+            view.RenameSelectedCategory();
+            TextBox box = view.Controls.OfType<TextBox>().Single();
+            box.Text = "Spannung";
+            Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
+            Assert.Equal("Spannung", category.LogEntryParamaterCategory.Name);
+            Assert.Equal("Spannung", category.Text);
+        }
+
+        [Fact]
+        public void ParameterViewDeletesAParameterAndACategory()
+        {
+            AdvTreeViewParameter view = run.Views.Parameters;
+            var category = Category("CO2_Einstellung_lesen");
+            var nodes = category.Nodes.Cast<LogEntryParameter_ParameterViewNode>().ToList();
+            // without a dongle only the parameters visible without one show
+            Assert.True(Category("Status_Betriebsdaten_lesen").Nodes.Cast<Node>().All(n => n.Visible) && nodes.All(n => !n.Visible));
+            LogEntryParameter deleted = nodes[1].LogEntryParameterObject;
+            view.SelectedNode = nodes[1];
+            view.RemoveSelectedItem();
+            Assert.Equal(new[] { nodes[0], nodes[2] }, category.Nodes.Cast<Node>());
+            Assert.False(deleted.Enabled);
+            Assert.DoesNotContain(run.Views.Identifiers.Nodes.Cast<Node>().SelectMany(g => g.Nodes.Cast<LogEntryParameterNode>()), n => n.LogEntryParameterObject == deleted);
+
+            var eol = Category("EolChkSumBereich_auslesen");
+            view.SelectedNode = eol;
+            view.RemoveSelectedItem();
+            Assert.DoesNotContain(eol, view.Nodes.Cast<Node>());
+            Assert.DoesNotContain(eol.LogEntryParamaterCategory, new ParameterDataProvider().Instance.LogEntryParameterCategoryList);
+        }
+
+        [Fact]
+        public void ParameterViewMovesAParameterIntoACategoryAndNoCategory()
+        {
+            AdvTreeViewParameter view = run.Views.Parameters;
+            var source = Category("Identifikationsdaten_Einstellungen_lesen");
+            var target = Category("WBusVersion_lesen");
+            Node moved = source.Nodes[1];
+            Assert.Equal(DragDropEffects.Move, Drop(view, moved, target, 60));
+            Assert.Same(target, moved.Parent);
+            Assert.Equal(DragDropEffects.None, Drop(view, target, source, 60));
+            Assert.Null(target.Parent);
         }
     }
 }
