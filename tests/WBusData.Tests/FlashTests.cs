@@ -127,5 +127,29 @@ namespace WBusData.Tests
             Assert.Equal(data, s.Heater.Ram.Skip(0x200).Take(20));
             Assert.False(s.Heater.InFlashLoader);
         }
+
+        [Fact]
+        public void Flash_MemoryAccessBlockmode_UnderSAMWithoutDongle_TheLoaderIsNotEntered()
+        {
+            var settings = GlobalDataProvider.Instance.UserSettings.CommunicationSettings;
+            s.Heater.InFlashLoader = false;
+            s.Heater.Flash[0x200] = 0x22;
+            MemoryAccessBlockmodeWriteFlashJob write = BlockmodeJobs.GetMemoryAccessBlockmodeWriteFlashJob();
+            write.DatasetConfiguration.ListOfData = new IntelHexParser().Parse(Image).ToList();
+            bool refused = false;
+            write.FlashLoaderNotActivated += (o, e) => refused = true;
+            settings.IsSAM = true;
+            try
+            {
+                write.Execute();
+                Assert.True(Session.WaitFor(() => refused));
+            }
+            finally
+            {
+                settings.IsSAM = false;
+            }
+            Assert.False(s.Heater.InFlashLoader);
+            Assert.Equal(0x22, s.Heater.Flash[0x200]);
+        }
     }
 }
