@@ -12,7 +12,6 @@ namespace Business.Entities
         Tx, TX = Tx, SEND, REQUEST, Request = REQUEST, Req_CRC_Error, Req_Parity_Error, Req_Timeout_Ok,
         Rx, RX = Rx, RECEIVE, Reply, RESPONSE = Reply, Response = Reply, ANSWER = Reply, Res_Ok, Data, HexData,
         POSRESP,
-        P_ACK,
         Negative, NegativeResponse, NEGRESP, ERROR_RESPONSE, EXCEPTIONRESPONSE, Nack, NACK = Nack, NAK, POSNACK,
         IDS_NRC35, IDS_NRC36,
         Info, INFO = Info, ExpInfo, ExpInfoError, JobMessage, SystemInformation, TesterInfo, TesterPresent,
@@ -23,7 +22,7 @@ namespace Business.Entities
         // the W-BUS jobs name a positive answer in these ways (WBUS: an answer on the W-BUS), and the bus layer's negative answer
         // (NegativeResponse) in these
         WBUS = Reply, WBus = WBUS, ResponseReceivedPositive = Reply,
-        PositiveReply = Reply, PositiveResponse = Reply, positiveResponse = Reply, PosRes = Reply, IDS_S42 = Reply,
+        PositiveReply = Reply, P_ACK = Reply, PositiveResponse = Reply, positiveResponse = Reply, PosRes = Reply, IDS_S42 = Reply,
         NegativeReply = NegativeResponse, negativeResponse = NegativeResponse, NEGATIVE_RESPONSE = NegativeResponse,
         NEG = NegativeResponse, IDS_NRC33 = NegativeResponse,
         // the block-mode and memory jobs name the positive answer after the service it answers

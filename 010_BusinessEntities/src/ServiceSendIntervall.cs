@@ -2,9 +2,10 @@
  * How a queued telegram is sent. The send loop asks the queue for Job, Stop, Diagnostic and
  * Cyclic entries in that order; the queue sends Job, Stop and Diagnostic entries once and removes
  * them, and puts every Cyclic entry back at the end. The other spellings the parts use are names
- * for these four: a job's telegrams (Medium, NORMAL, No) go with Job, a replayed trace (PLAYER)
+ * for these four: a job's telegrams (Medium, NORMAL, No, and the IPCU job's Intervall23000, which it
+ * sends again itself after each answer) go with Job, a replayed trace (PLAYER)
  * with Stop, single requests (Single, NONE, EVENT) with Diagnostic, and repeated reads (SloV,
- * STARTUP, Intervall23000) with Cyclic. Direct, Telegramm, UserAction and inSingleRequest mark
+ * STARTUP) with Cyclic. Direct, Telegramm, UserAction and inSingleRequest mark
  * telegrams that are sent or answered outside the queue.
  */
 namespace Business.Entities
@@ -16,6 +17,7 @@ namespace Business.Entities
         Medium = Job,
         NORMAL = Job,
         No = Job,
+        Intervall23000 = Job,
 
         Stop = 1,
         PLAYER = Stop,
@@ -29,7 +31,6 @@ namespace Business.Entities
         Cyclic = 3,
         SloV = Cyclic,
         STARTUP = Cyclic,
-        Intervall23000 = Cyclic,
 
         Direct = 4,
         Telegramm = 5,

@@ -10,6 +10,7 @@
  * for a request it does not know.
  * Its history data: WBusHeater.History.cs.
  * Its flash loader (jump in, reset, mode 42): WBusHeater.FlashLoader.cs.
+ * The IPCU (IpcuDevice.cs) answers at the same address.
  */
 using System;
 using System.Collections.Generic;
@@ -63,7 +64,7 @@ namespace Stubs.Peer
             List<byte> data = null;
             lock (this)
             {
-                byte[] operated = Operate(request) ?? HistoryData(request) ?? FlashLoader(request);
+                byte[] operated = Operate(request) ?? HistoryData(request) ?? FlashLoader(request) ?? Ipcu.Answer(request);
                 if (operated != null)
                     return operated;
                 switch (mode)
