@@ -14,6 +14,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Business.Entities;
 using Business.Services;
+using Business.Services.Link;
 using Business.Services.Service;
 using DevComponents.AdvTree;
 using Protocol.WBUS;
@@ -143,40 +144,21 @@ namespace Example
         }
 
         /// <summary>
-        /// After the session: the recorded telegrams by ten minutes, and the simulator's services made from
-        /// the requests and answers that the bus layer decodes.
+        /// After the session: the recorded telegrams by ten minutes, and the simulator's services made
+        /// from the tester's requests (source address F) as the bus layer decodes them.
         /// </summary>
         public void ShowRecording()
         {
             List<LogEntry> recorded;
             lock (TelegramDataProvider.Instance.Nodelist)
                 recorded = TelegramDataProvider.Instance.Nodelist.ToList();
-            var services = new List<DiagnosticService>();
-            foreach (LogEntry entry in recorded.Where(e => (e.ServicePDU ?? e.ServiceMsg) != null))
-            {
-                string name;
-                Exception error;
-                DiagnosticService service;
-                try
-                {
-                    service = this.services.ConvertAnyODXMessageToDiagnosticService(entry.ServicePDU ?? entry.ServiceMsg, out name, out error);
-                }
-                catch (Exception)
-                {
-                    continue; // a telegram that the database does not describe
-                }
-
-                if (service != null && services.All(s => s.Name != service.Name))
-                    services.Add(service);
-            }
-
-            SimulatorModel.ListOfDiagnosticServices = services;
+            new LogTransformer(recorded, SimulatorModel, new DiagnosticServiceCreatorForODXMessages(services)).Transform(0x0F);
             Invoke((MethodInvoker)delegate
             {
                 if (recorded.Count > 0)
                     for (DateTime start = recorded.First().Timestamp; start <= recorded.Last().Timestamp; start = start.AddMinutes(10))
                         Protocol.Nodes.Add(new LogEntryNodeSummeryTenMinute(start, start.AddMinutes(10).AddSeconds(-1)));
-                Simulator.UpdateServiceTreeView(SimulatorModel.ListOfDiagnosticServices);
+                Simulator.DiagnosticServices = SimulatorModel.ListOfDiagnosticServices;
                 CommSelection.RefreshList();
                 // the ribbon chooser switches the session to the adapter it picks: only when it is the view asked for
                 if (only == "interface")

@@ -317,6 +317,8 @@ namespace DevComponents.Editors
         public event EventHandler LockUpdateChanged;
 
         public double Value { get { return (double)this.number.Value; } set { this.number.Value = (decimal)value; } }
+        /// <summary>The value as text; a text that reads as a number sets the value.</summary>
+        public override string Text { get { return this.number.Text; } set { double v; if (double.TryParse(value, out v)) this.Value = v; } }
         public double MinValue { get { return (double)this.number.Minimum; } set { this.number.Minimum = (decimal)value; } }
         public double MaxValue { get { return (double)this.number.Maximum; } set { this.number.Maximum = (decimal)value; } }
         public double Increment { get { return (double)this.number.Increment; } set { this.number.Increment = (decimal)value; } }
