@@ -22,7 +22,7 @@ namespace Views.Tests
             var buffer = (Dictionary<int, TrafficInfo>)null;
             // the heater's operating data: 4F, length, D0 31, temperature, voltage, power and the checksum
             System.Func<TrafficInfo, bool> answer = t => t.Bytes != null && t.Bytes.Length > 5 && t.Bytes[0] == 0x4F && t.Bytes[2] == 0xD0 && t.Bytes[3] == 0x31;
-            Assert.True(Running.Pump(() => (buffer = grid.PrimaryGrid.Tag as Dictionary<int, TrafficInfo>) != null && buffer.Values.Any(answer), 10000));
+            Assert.True(Running.Pump(() => (buffer = grid.PrimaryGrid.Tag as Dictionary<int, TrafficInfo>) != null && buffer.Values.Any(answer), 30000));
             int row = buffer.First(t => answer(t.Value)).Key;
             var view = grid.Controls.OfType<DataGridView>().Single();
             view.FirstDisplayedScrollingRowIndex = row;

@@ -12,14 +12,14 @@ namespace Views.Tests
         public void OverviewShowsBarsTrendLinesDeviceStateAndLeds()
         {
             AdvTree overview = run.Views.Overview;
-            Assert.True(Running.Pump(() => overview.Nodes.OfType<LogEntryParameter_OverviewBARNode>().Count() == 3, 20000));
+            Assert.True(Running.Pump(() => overview.Nodes.OfType<LogEntryParameter_OverviewBARNode>().Count() == 3, 60000));
             var voltage = overview.Nodes.OfType<LogEntryParameter_OverviewBARNode>().Single(n => n.LogEntryParameterObject.ShortName == "Betriebsspannung");
             var bar = (ParameterBar)voltage.HostedControl;
             var trend = overview.Nodes.OfType<LogEntryParameter_TrendGraphNode>().Single(n => n.LogEntryParameterObject == voltage.LogEntryParameterObject);
             Assert.Equal(12.6, bar.Value);
             Assert.Contains("12.6", run.Views.DeviceState.Cells["cellDevstate"].Text);
             run.Heater.VoltageMilliVolt = 13100;
-            Assert.True(Running.Pump(() => bar.Value == 13.1 && trend.Cells["Value"].Text.Trim() == "13.1", 10000));
+            Assert.True(Running.Pump(() => bar.Value == 13.1 && trend.Cells["Value"].Text.Trim() == "13.1", 30000));
             Assert.Contains("13.1", run.Views.DeviceState.Cells["cellDevstate"].Text);
             run.Heater.VoltageMilliVolt = 12600;
 

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Views.Tests
 {
-    /// <summary>The simulator editor on the services made from the recording: lists, messages, parameters, activation, timeout, byte editor.</summary>
+    /// <summary>The simulator editor on the services made from the recording: lists, messages, parameters, activation, timeout, byte editor, reorder.</summary>
     public partial class ViewsTests
     {
         [Fact]
@@ -52,11 +52,20 @@ namespace Views.Tests
             Click(tree, "OnMouseDoubleClick", subId.Cells[1]);
             page.Controls.Add(chooser);
             Assert.Equal("F4-03-51-08-AE", diagnosticService.ActiveRequestMessageAsShortString);
+
+            // reorder: the SubID dropped on the SID goes before it, and the message follows
+            Point sid = tree.PointToScreen(At(tree, request.Nodes[0].Cells[0]));
+            var drag = new DragEventArgs(new DataObject(subId), 0, sid.X, sid.Y, DragDropEffects.All, DragDropEffects.Move);
+            foreach (string step in new[] { "OnDragOver", "OnDragDrop" })
+                typeof(Control).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { drag });
+            Assert.Equal("F4-03-08-51-AE", diagnosticService.ActiveRequestMessageAsShortString);
         }
+
+        private static Point At(AdvTree tree, Cell cell) => new Point(cell.Bounds.X + tree.AutoScrollPosition.X + 4, cell.Bounds.Y + tree.AutoScrollPosition.Y + 4);
 
         private static void Click(AdvTree tree, string what, Cell cell)
         {
-            var at = new Point(cell.Bounds.X + tree.AutoScrollPosition.X + 4, cell.Bounds.Y + tree.AutoScrollPosition.Y + 4);
+            Point at = At(tree, cell);
             typeof(Control).GetMethod(what, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, what == "OnMouseDown" ? 1 : 2, at.X, at.Y, 0) });
         }
     }
