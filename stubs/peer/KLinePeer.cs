@@ -1,8 +1,9 @@
 /*
  * Stand-in for the device on the K-Line (the control unit at the other end of the diagnosis cable).
  * PtyPair makes a connected pair of pseudo-terminals with socat: the program's serial driver opens
- * one end as its COM port, KLinePeer sits on the other end. The peer echoes every byte it receives,
- * as the single-wire K-Line does, collects telegrams (header byte source<<4|target, length byte =
+ * one end as its COM port, KLinePeer sits on the other end. Every byte it receives is echoed, as the
+ * single-wire K-Line does, by its pseudo-terminal itself (stty echo), so that the echo is in time when
+ * this process is slow or stopped for a moment. The peer collects telegrams (header byte source<<4|target, length byte =
  * number of following bytes, data, XOR checksum) and answers each telegram addressed to it from its
  * own state, a table of values by id:
  *   [cmd, id]            read:  answers [cmd|0x80, id, value...], or [0x7F, cmd, id] when id is unknown
@@ -80,11 +81,23 @@ namespace Stubs.Peer
         public int AnswerDelay { get; set; }
 
         /// <summary>false: the line is broken, nothing reaches the device and there is no echo</summary>
-        public bool Connected { get; set; }
+        public bool Connected
+        {
+            get { return connected; }
+            set
+            {
+                connected = value;
+                Process.Start(new ProcessStartInfo("stty", "-F " + port + (value ? " echo -echoctl" : " -echo")) { UseShellExecute = false }).WaitForExit();
+            }
+        }
+
+        private readonly string port;
+        private volatile bool connected;
 
         public KLinePeer(string port, byte address)
         {
             this.address = address;
+            this.port = port;
             State = new Dictionary<byte, byte[]>();
             Received = new List<byte[]>();
             AnswerDelay = 10;
@@ -108,11 +121,6 @@ namespace Stubs.Peer
                 if (DateTime.Now.Subtract(lastByte).TotalMilliseconds > 25)
                     telegram.Clear();
                 lastByte = DateTime.Now;
-                lock (line)
-                {
-                    line.Write(buf, 0, n); // K-Line echo
-                    line.Flush();
-                }
                 for (int i = 0; i < n; i++)
                 {
                     telegram.Add(buf[i]);
