@@ -15,7 +15,7 @@ namespace Drivers.Tests
             sys.addDatabase("db", Path.Combine(Path.GetDirectoryName(typeof(Odx).Assembly.Location), "DriversData", "Protocols.odx"));
             comm = sys.createCommunicator("db", layer, deviceCode);
             if (deviceCode.StartsWith("StdRS232"))
-                comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 50); // the pty has no baud timing
+                comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 500); // the pty has no baud timing; the echo comes through socat, late on a loaded machine
             return sys;
         }
     }

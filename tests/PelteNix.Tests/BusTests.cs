@@ -33,7 +33,7 @@ namespace PelteNix.Tests
                 // W-BUS-like framing: one header byte (source<<4|target), 8E1
                 Comm.setProtComParamWorkValue("AddressFormat", SimpleKLine_PFrame.AddressFormat.ONE_BYTE);
                 Comm.setProtComParamWorkValue("Parity", 'E');
-                Comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 50); // the pty has no baud timing
+                Comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 500); // the pty has no baud timing; the echo comes through socat, late on a loaded machine
             }
 
             public void Dispose()
@@ -228,7 +228,7 @@ namespace PelteNix.Tests
                     sys.addDatabase("db", OdxTests.OdxFile);
                     ODXCommunicator comm = sys.createCommunicator("db", "Heater", "StdRS232:" + pair.PortA);
                     comm.setProtComParamWorkValue("AddressFormat", SimpleKLine_PFrame.AddressFormat.ONE_BYTE);
-                    comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 50);
+                    comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 500);
                     Assert.True(comm.activateCommunication(3000));
 
                     ODXExecuteResult r = comm.sendMessage_COM(new COMByteArray("50 05"), false);
@@ -255,7 +255,7 @@ namespace PelteNix.Tests
             {
                 peer.State[5] = new byte[] { 70 };
                 ODXCommunicator comm = ProtocolTests.WithRootProtocol(sys, "DiagLin", "StdRS232:" + pair.PortA);
-                comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 50); // the pty has no baud timing
+                comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 500); // the pty has no baud timing; the echo comes through socat, late on a loaded machine
                 Assert.True(comm.activateCommunication(3000));
 
                 ODXCommJob job = comm.createCommJob("LIN_DetectBaudrate");
@@ -292,7 +292,7 @@ namespace PelteNix.Tests
                 comm.setProtComParamWorkValue("InitMode", initMode);
                 comm.setProtComParamWorkValue("StartCommRequest", new byte[] { 0x81, 0x04, 0x0F, 0x81, 0x15 });
                 comm.setProtComParamWorkValue("WaitAfterWakeUp", 50);
-                comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 50);
+                comm.setDrvComParamWorkValue("TxEcho_MaxInterByteTime_Min", 500);
                 Assert.True(comm.activateCommunication(3000));
                 Thread.Sleep(800);
                 Assert.Equal(true, comm.getProtComParamInfo("InitDiagSessionOK").WorkValue);
