@@ -57,12 +57,12 @@ public class UpdaterTests : IDisposable
         return output.Trim();
     }
 
-    // The X window id of a window (or control) whose name is exactly the text, waiting up to 30 s.
+    // The X window id of a shown window (or control) whose name is exactly the text, waiting up to 30 s.
     static string Window(string text)
     {
         for (int i = 0; i < 300; i++, Thread.Sleep(100))
         {
-            var id = Sh("xdotool search --name '^" + text + "$' | head -1");
+            var id = Sh("xdotool search --onlyvisible --name '^" + text + "$' | head -1");
             if (id != "") return id;
         }
         throw new TimeoutException("no window " + text);
@@ -108,7 +108,7 @@ public class UpdaterTests : IDisposable
         Sh("xdotool mousemove --window " + Window("Start") + " 10 10 click 1");
         Assert.True(updater.WaitForExit(10000));
         var log = Path.Combine(install, "MelsatiaThermoTest.log");
-        for (int i = 0; i < 50 && !File.Exists(log); i++) Thread.Sleep(100);
+        for (int i = 0; i < 300 && !(File.Exists(log) && File.ReadAllText(log) != ""); i++) Thread.Sleep(100); // tee makes the file, then writes
         Assert.Equal("MelsatiaThermoTest started", File.ReadAllText(log).Trim());
     }
 
