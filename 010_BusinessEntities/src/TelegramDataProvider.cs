@@ -1,6 +1,6 @@
 /*
  * The trace of the running application: every log entry and traffic record received is kept in
- * Nodelist and announced; info lines are made here. Jobs are requested by ID through JobAdded,
+ * Nodelist (locked on itself while read or written) and announced; info lines are made here. Jobs are requested by ID through JobAdded,
  * whose handler (the communication) puts the job it made or found into the event's Value.
  */
 using System;
@@ -23,7 +23,6 @@ namespace Business.Entities
     public class TelegramDataProvider
     {
         private static TelegramDataProvider _instance;
-        private readonly object _lock = new object();
 
         private TelegramDataProvider()
         {
@@ -62,7 +61,7 @@ namespace Business.Entities
 
         public void Add(LogEntry logEntry)
         {
-            lock (_lock)
+            lock (Nodelist)
                 Nodelist.Add(logEntry);
             if (LogEntryReceived != null)
                 LogEntryReceived(this, new LogEntryEventArgs(logEntry));
@@ -87,7 +86,7 @@ namespace Business.Entities
         public List<LogEntry> GetLogEntriesByMinute(DateTime minute)
         {
             DateTime end = minute.AddMinutes(1);
-            lock (_lock)
+            lock (Nodelist)
                 return Nodelist.Where(l => l.Timestamp >= minute && l.Timestamp < end).ToList();
         }
 
@@ -96,7 +95,7 @@ namespace Business.Entities
         /// </summary>
         public int GetLogEntryCountByTime(DateTime start, DateTime end)
         {
-            lock (_lock)
+            lock (Nodelist)
                 return Nodelist.Count(l => l.Timestamp >= start && l.Timestamp <= end);
         }
     }

@@ -114,7 +114,9 @@ namespace Views.Tests
             var gated = new LogEntry { ProtocolType = ProtocolServiceType.ECUCommunication, ServiceShortName = "x" };
             string key;
             Assert.False(presenter.CheckLogEntry(ref gated, out key));
-            LogEntry request = TelegramDataProvider.Instance.Nodelist.First(e => e.ServiceShortName == "Funktionszustand_lesen" && e.ServicePDU != null);
+            LogEntry request;
+            lock (TelegramDataProvider.Instance.Nodelist)
+                request = TelegramDataProvider.Instance.Nodelist.First(e => e.ServiceShortName == "Funktionszustand_lesen" && e.ServicePDU != null);
             presenter.TelegramFilter = new TelegramFilter { { "xx 03 51 07", new ColorSettings() } };
             Assert.True(presenter.CheckLogEntry(ref request, out key));
             Assert.Equal("xx 03 51 07", key);
