@@ -54,6 +54,7 @@ namespace Business.Entities
         VoltageThreshold,
         WTT_Telestart,
         WTT_WBUS,
+        Updater_WBUS,
         // names the jobs also use for the same job
         CO2Kalibrierung = CO2Calibration,
         SpannungsschwelleninformationKalibrierung = VoltageThreshold,

@@ -177,6 +177,9 @@ namespace Protocol.WBUS
                     case JobID.UpdateHeater:
                         listResult = new WTT_UpdaterJob(id);
                         break;
+                    case JobID.Updater_WBUS:
+                        listResult = new Updater_WBUSJob(id);
+                        break;
                     case JobID.VoltageCalibration:
                         listResult = new VoltageCalibrationJob(id);
                         break;

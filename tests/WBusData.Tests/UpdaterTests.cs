@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using System.Linq;
+using Business.Entities;
+using Protocol.WBUS;
+using Xunit;
+
+namespace WBusData.Tests
+{
+    public class UpdaterTests : IClassFixture<Session>
+    {
+        private readonly Session s;
+
+        public UpdaterTests(Session session)
+        {
+            s = session;
+        }
+
+        private static string Value(ParaName id)
+        {
+            LogEntryParameter parameter = new WBusParameterDataProvider().Instance.GetParameter(id);
+            return parameter == null ? null : parameter.ShortNameValue;
+        }
+
+        [Fact]
+        public void Flasher_ReadsVersionAndDeviceNameCyclically()
+        {
+            s.Heater.VersionMinor = 0;
+            var job = (Flasher_WBUSJob)s.Handler.AddJob(JobID.Flasher_WBUS);
+            var names = new List<string>();
+            var versions = new List<int>();
+            job.DeviceNameChecked += (o, e) => names.Add(e.Value);
+            job.WBUSVersionChecked += (o, e) => versions.Add(e.Value);
+            job.Execute();
+            Assert.True(Session.WaitFor(() => names.Count >= 2 && versions.Count >= 2));
+            job.StopJob();
+            Assert.Equal("THERMO40", names[0].Trim());
+            Assert.Equal(40, versions[0]);
+        }
+
+        [Fact]
+        public void UpdaterWBus_ReadsTheIdentificationOfAVersion41Heater()
+        {
+            s.Heater.VersionMinor = 1;
+            s.Heater.EolIdentNumber = 9054321;
+            s.Heater.SoftwareIdentNumber = 9011111;
+            var job = (Updater_WBUSJob)s.Handler.AddJob(JobID.Updater_WBUS);
+            job.Execute();
+            Assert.True(Session.WaitFor(() => (Value(ParaName.SoftwareIdentnummer) ?? "").Contains("9011111")));
+            Assert.Contains("9054321", Value(ParaName.WbusEOLIdentnummer));
+            job.StopJob();
+        }
+
+        [Fact]
+        public void Updater_RefusesAHeaterBelowWBus41()
+        {
+            s.Heater.VersionMinor = 0;
+            var job = (WTT_UpdaterJob)s.Handler.AddJob(JobID.UpdateHeater);
+            bool wrong = false;
+            job.WrongWBUSVersionReceived += (o, e) => wrong = true;
+            job.Execute();
+            Assert.True(Session.WaitFor(() => wrong));
+            job.StopJob();
+        }
+    }
+}
