@@ -119,7 +119,8 @@ namespace Protocol.WBUS {
 
         /// <summary>
         /// Reads the identifier values: operating data (mode 50) or settings (mode 51); with names
-        /// only those identifiers are taken from the answer.
+        /// only those identifiers are taken from the answer, except for a request by short name,
+        /// whose answer is taken whole.
         /// </summary>
         public void GetIdentifier(IdentifierType identifierType, bool cyclic, List<string> names = null)
         {
@@ -127,7 +128,8 @@ namespace Protocol.WBUS {
             LogEntry logEntry = ServiceType(identifierType) == IdentifierType.Tester ? services.mode51.GetIdentifier() : services.mode50.GetIdentifier();
             if (cyclic)
                 logEntry.SendIntervall = ServiceSendIntervall.Cyclic;
-            requestedIdentifiers[logEntry.ShortName] = names;
+            if (identifierType != IdentifierType.RequestByShortName)
+                requestedIdentifiers[logEntry.ShortName] = names;
             AddLogEntryToServiceList(logEntry);
         }
 
@@ -151,7 +153,7 @@ namespace Protocol.WBUS {
         }
 
         /// <summary>
-        /// Stores the identifier values of an answer in the data provider, each through its
+        /// Stores the identifier values of an answer in the data provider as identifiers, each through its
         /// interpretation where one is set, and raises IdentifierUpdated.
         /// </summary>
         protected void CheckIdentifier(LogEntry logEntry)
@@ -162,6 +164,7 @@ namespace Protocol.WBUS {
             foreach (LogEntryParameter para in logEntry.Parameters.Where(p => names == null || names.Contains(p.ShortName)))
             {
                 para.ID = dataProvider.Instance.GetParameterID(para.ShortName);
+                para.ParameterType = ParameterType.Identifier;
                 Func<List<LogEntryParameter>, IdentifierType, ServiceSendIntervall, List<LogEntryParameter>> interpretation;
                 var values = parameterInterpretations != null && parameterInterpretations.TryGetValue(para.ID, out interpretation)
                     ? interpretation(new List<LogEntryParameter> { para }, para.IdentifierType, logEntry.SendIntervall)

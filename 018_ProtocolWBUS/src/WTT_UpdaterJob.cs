@@ -322,11 +322,13 @@ namespace Protocol.WBUS
 
         void WriteJob_StartBlockModeFailed(object sender, StringEventArgs e)
         {
+            ((BlockMode)sender).JobFinished -= this.WriteJob_JobFinished;
             this.OnUpdateHasFailed();
         }
 
         void WriteJob_StartBlockModeFailed_NAK(object sender, StringEventArgs e)
         {
+            ((BlockMode)sender).JobFinished -= this.WriteJob_JobFinished;
             this.OnUpdateHasFailedNAK(e);
         }
 

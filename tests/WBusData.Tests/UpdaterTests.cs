@@ -6,7 +6,8 @@ using Xunit;
 
 namespace WBusData.Tests
 {
-    public class UpdaterTests : IClassFixture<Session>
+    [Collection("Session")]
+    public class UpdaterTests
     {
         private readonly Session s;
 
@@ -47,6 +48,22 @@ namespace WBusData.Tests
             job.Execute();
             Assert.True(Session.WaitFor(() => (Value(ParaName.SoftwareIdentnummer) ?? "").Contains("9011111")));
             Assert.Contains("9054321", Value(ParaName.WbusEOLIdentnummer));
+            job.StopJob();
+        }
+
+        [Fact]
+        public void Updater_ReadsTheIdentifiersThenWritesTheEOLDataWithoutSAM()
+        {
+            s.Heater.VersionMinor = 1;
+            s.Heater.HardwareFirmware[6] = 9;
+            var job = (WTT_UpdaterJob)s.Handler.AddJob(JobID.UpdateHeater);
+            Dictionary<ParaName, LogEntryParameter> identifiers = null;
+            job.IdentifiersReceived += (o, e) => { if (e.Value.Count > 0) identifiers = e.Value; };
+            job.Execute();
+            Assert.True(Session.WaitFor(() => identifiers != null));
+            Assert.Equal(job.RequiredIdentifiers.OrderBy(i => i), identifiers.Keys.OrderBy(i => i));
+            Assert.Equal("9", identifiers[ParaName.WBT_FirmwareVersion].ShortNameValue);
+            Assert.Equal("124", new WBusParameterDataProvider().Instance.GetParameter(ParaName.WBT_DSPA_AnalogInputName1_HexByte_U_1with0_1V).ShortNameValue);
             job.StopJob();
         }
 
