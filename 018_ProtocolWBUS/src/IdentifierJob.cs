@@ -105,7 +105,7 @@ namespace Protocol.WBUS {
 
         private static IdentifierType ServiceType(IdentifierType identifierType)
         {
-            return identifierType == IdentifierType.Tester || identifierType == IdentifierType.Setting ? IdentifierType.Tester : IdentifierType.Device;
+            return identifierType == IdentifierType.Tester || identifierType == IdentifierType.Setting || identifierType == IdentifierType.RequestByShortName ? IdentifierType.Tester : IdentifierType.Device;
         }
 
         /// <summary>

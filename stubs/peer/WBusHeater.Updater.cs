@@ -1,6 +1,7 @@
 /*
- * Stand-in for the heater on the W-BUS (see WBusHeater.cs): the operating data a W-BUS 4.1 heater
- * reports after its temperature, voltage and power, which the updater reads by short name.
+ * Stand-in for the heater on the W-BUS (see WBusHeater.cs): the identification data and settings a
+ * W-BUS 4.1 heater reports after its on-time, set temperature and error states, which the updater
+ * reads by short name.
  */
 namespace Stubs.Peer
 {

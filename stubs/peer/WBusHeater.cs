@@ -70,7 +70,7 @@ namespace Stubs.Peer
                 switch (mode)
                 {
                     case 0x51: data = Identification(sub); break;
-                    case 0x50: data = sub == 0x30 ? new List<byte> { 0x01, 0x02, 0x03 } : sub == 0x31 ? Bytes((byte)(CoolantTemperature + 50), VoltageMilliVolt, HeatingPower).Concat(InputsOutputs).Concat(HardwareFirmware).ToList() : null; break;
+                    case 0x50: data = sub == 0x30 ? new List<byte> { 0x01, 0x02, 0x03 } : sub == 0x31 ? Bytes((byte)(CoolantTemperature + 50), VoltageMilliVolt, HeatingPower) : null; break;
                     case 0x38: return Concat(new byte[] { 0xB8 }, Bytes((byte)Eeprom.Length, (ushort)(Eeprom.Length - 1), (ushort)0, (ushort)(Eeprom.Length - 2), (ushort)Eeprom.Length));
                     case 0x53: data = sub == 0x01 && HasVoltageThresholds ? Bytes(UnderVoltage[0], UnderVoltage[1], UnderVoltage[2], VoltageTimeWindow, OverVoltage[0], OverVoltage[1], OverVoltage[2], VoltageTimeWindow) : null; break;
                     case 0x57: data = sub == 0x01 ? CO2.ToList() : null; break;
@@ -223,7 +223,7 @@ namespace Stubs.Peer
                 case 0x0D: return ManufactureDate.ToList();
                 case 0x0E: return Coding.ToList();
                 case 0x30: return new List<byte> { 0x01, 0x02 };
-                case 0x31: return new List<byte> { OnTime, SetTemperature }.Concat(ErrorStatesReported).ToList();
+                case 0x31: return new List<byte> { OnTime, SetTemperature }.Concat(ErrorStatesReported).Concat(InputsOutputs).Concat(HardwareFirmware).ToList();
                 default: return null;
             }
         }
