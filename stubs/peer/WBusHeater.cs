@@ -10,6 +10,7 @@
  * for a request it does not know.
  * Its history data: WBusHeater.History.cs.
  * Its flash loader (jump in, reset, mode 42): WBusHeater.FlashLoader.cs.
+ * Block-transfer mode (mode 34) on the same memory: WBusHeater.BlockTransfer.cs.
  * The IPCU (IpcuDevice.cs) answers at the same address.
  */
 using System;
@@ -64,7 +65,7 @@ namespace Stubs.Peer
             List<byte> data = null;
             lock (this)
             {
-                byte[] operated = Operate(request) ?? HistoryData(request) ?? FlashLoader(request) ?? Ipcu.Answer(request);
+                byte[] operated = Operate(request) ?? HistoryData(request) ?? FlashLoader(request) ?? BlockTransfer(request) ?? Ipcu.Answer(request);
                 if (operated != null)
                     return operated;
                 switch (mode)

@@ -1147,6 +1147,10 @@ namespace DataAccess.ASAMCommunication.Service
                         {
                             logPara.PhysicalType = physColl;
                         }
+                        else if (para.DataObjectProperty.DisplayRadix == PelteNix.ODXData.ODXDataObjectProperty.Radix.HEX)
+                        {
+                            logPara.PhysicalType = PhysicalType.Hex;
+                        }
                         logPara.PhysicalTypeIsNumeric = para.DataObjectProperty.PhysicalTypeIsNumeric;
                         logPara.ShortName = para.FullQualifiedName;
 
