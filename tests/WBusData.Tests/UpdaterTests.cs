@@ -64,6 +64,20 @@ namespace WBusData.Tests
             Assert.Equal(job.RequiredIdentifiers.OrderBy(i => i), identifiers.Keys.OrderBy(i => i));
             Assert.Equal("9", identifiers[ParaName.WBT_FirmwareVersion].ShortNameValue);
             Assert.Equal("124", new WBusParameterDataProvider().Instance.GetParameter(ParaName.WBT_DSPA_AnalogInputName1_HexByte_U_1with0_1V).ShortNameValue);
+
+            // the SAM key needs the dongle (absent): the EOL data go in the block-transfer mode
+            byte[] data = { 0xA1, 0xA2, 0xA3 };
+            bool? success = null;
+            job.UpdateSuccess += (o, e) => success = true;
+            job.UpdateHasFailed += (o, e) => success = false;
+            lock (s.Heater.Received)
+                s.Heater.Received.Clear();
+            job.PerformUpdate(new List<FileContentTransferObject> { new FileContentTransferObject { Address = 0x20, Data = data } });
+            Assert.True(Session.WaitFor(() => success.HasValue && !s.Heater.InBlockMode));
+            Assert.True(success.Value);
+            Assert.Equal(data, s.Heater.Eeprom.Skip(0x20).Take(3));
+            lock (s.Heater.Received)
+                Assert.DoesNotContain(s.Heater.Received, r => r[0] == 0x48);
             job.StopJob();
         }
 
