@@ -75,7 +75,8 @@ namespace WBusData.Tests
             read.Execute();
             Assert.True(Session.WaitFor(() => dataset != null));
             Assert.Equal(s.Heater.Flash.Skip(0x100).Take(32), dataset.OrderBy(d => d.Address).SelectMany(d => d.Data));
-            Assert.Contains(s.Heater.Received, r => r[0] == 0x34 && r[1] == 0x07);
+            lock (s.Heater.Received)
+                Assert.Contains(s.Heater.Received, r => r[0] == 0x34 && r[1] == 0x07);
         }
     }
 }
