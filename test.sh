@@ -11,12 +11,12 @@ gcc -shared -fPIC -o bin/Debug/libptyline.so stubs/pty/ptyline.c -ldl
 export LD_PRELOAD=$PWD/bin/Debug/libptyline.so
 set +e
 # one process per assembly: Mono crashes when xunit runs a second assembly in a new AppDomain
-# TEST_JOBS=n runs n assemblies at a time (default one)
+# TEST_JOBS=n runs n assemblies at a time (default one); one that hangs gets SIGQUIT first, so Mono prints its threads
 rc=0
 : > /tmp/xunit.$$.log
 for a in $asms; do
   while [ "$(jobs -rp | wc -l)" -ge "${TEST_JOBS:-1}" ]; do wait -n; done
-  ( timeout -k 10 1200 xvfb-run -a mono "$runner" $a -noshadow -parallel none -nologo > /tmp/xunit.$$.$(basename $a).log 2>&1
+  ( timeout -s QUIT -k 10 1200 xvfb-run -a mono "$runner" $a -noshadow -parallel none -nologo > /tmp/xunit.$$.$(basename $a).log 2>&1
     echo $? > /tmp/xunit.$$.$(basename $a).rc ) &
   sleep 2
 done

@@ -58,6 +58,9 @@ namespace Stubs.Peer
         /// <summary>telegrams received (data bytes), in order</summary>
         public List<byte[]> Received { get { return peer.Received; } }
 
+        /// <summary>delay before an answer (ms)</summary>
+        public int AnswerDelay { get { return peer.AnswerDelay; } set { peer.AnswerDelay = value; } }
+
         public byte[] Answer(byte[] request)
         {
             byte mode = request[0];

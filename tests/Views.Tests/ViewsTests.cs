@@ -31,6 +31,8 @@ namespace Views.Tests
         {
             WBusHost.SetUp();
             Heater = new WBusHeater(Pty.PortB, new TimingDataList().Find(t => t.Name == DiagnosticDevice.CENTRONIC_CC).Address);
+            // answers about as late as on the 2400 baud bus, so the views keep up with the endless polling even on one CPU
+            Heater.AnswerDelay = 50;
             Services = new ASAMDatabaseServices(new WBusJobHandler());
             var communication = (ASAMCommunication)Services.AsamConnection;
             communication.eProtocolType = ProtocolType.WBus;
