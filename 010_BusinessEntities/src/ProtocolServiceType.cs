@@ -10,7 +10,7 @@ namespace Business.Entities
     {
         None,
         Tx, TX = Tx, SEND, REQUEST, Request = REQUEST, Req_CRC_Error, Req_Parity_Error, Req_Timeout_Ok,
-        Rx, RX = Rx, RECEIVE, Reply, RESPONSE = Reply, Response = Reply, ANSWER = Reply, Res_Ok, Data, HexData,
+        Rx, RX = Rx, RECEIVE, Reply, RESPONSE = Reply, Response = Reply, ANSWER = Reply, Res_Ok = Reply, Data, HexData,
         POSRESP,
         Negative, NegativeResponse, NEGRESP, ERROR_RESPONSE, EXCEPTIONRESPONSE, Nack, NACK = Nack, NAK, POSNACK,
         IDS_NRC35, IDS_NRC36,

@@ -641,9 +641,10 @@ namespace Protocol.WBUS
         /// <param name="bReadOnly">if set to <c>true</c> [b read only].</param>
         private void ExtractParametersFromLogEntry(LogEntry logentry, bool bReadOnly)
         {
-            foreach (var entry in logentry.Parameters)
+            foreach (var entry in logentry.Parameters.Where(p => p.ParameterType == ParameterType.DataParameter))
             {
                 entry.ShortName = entry.ShortNameValue;
+                entry.ID = this.dataProvider.Instance.GetParameterID(entry.ShortName);
                 var parameterInfo = this.dataProvider.Instance.ChangeOrAddParameter(entry);
                 if (bReadOnly)
                 {
@@ -700,7 +701,7 @@ namespace Protocol.WBUS
             String writeError = String.Empty;
             foreach (LogEntryParameter param in logentry.Parameters)
             {
-                if (param.ParameterType == ParameterType.CodedValue)
+                if (param.ParameterType == ParameterType.DataParameter)
                 {
                     LogEntryParameter param1 = checkableParameter.FirstOrDefault(p => p.ShortNameValue.Equals(param.ShortNameValue));
                     checkableParameter.Remove(param1);
