@@ -193,7 +193,7 @@ namespace Business.Entities
 		{
 			get
 			{
-				_sName = Translate.TranslateString(this.ID.ToString());
+				_sName = Translate.TranslateString(this.ID == ParaName.NONE && !string.IsNullOrEmpty(this.ShortName) ? this.ShortName : this.ID.ToString());
 				// Empty pieces are dropped, so a blank translation gives an empty array and
 				// returns an empty string.
 				string[] nameArray = _sName.Split(new[] { "##" }, StringSplitOptions.RemoveEmptyEntries);

@@ -26,7 +26,9 @@ namespace Views.Tests
             var leds = run.Views.Leds.Nodes[0].Cells.Cast<Cell>().Select(c => (LogEntryParameter_OverviewLEDCheckBox)c.HostedControl).ToList();
             Assert.Equal(6, leds.Count);
             Assert.False(leds.Single(l => l.LogEntryParameterObject.ShortName == "SGCODE_Fahrzeuggeblaeserelais").Checked);
-            Assert.True(leds.Single(l => l.LogEntryParameterObject.ShortName == "SGCODE_Brennermotor").Checked);
+            var burner = leds.Single(l => l.LogEntryParameterObject.ShortName == "SGCODE_Brennermotor");
+            Assert.True(burner.Checked);
+            Assert.Equal("SGCODE_Brennermotor", burner.Text);
         }
     }
 }
