@@ -2,6 +2,7 @@ namespace Protocol.WBUS
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
 
     using Business.Entities;
     using Business.Jobs;
@@ -16,12 +17,13 @@ namespace Protocol.WBUS
     {
         private readonly WBusParameterDataProvider dataProvider;
         private DeviceComponent runningComponent;
+        private readonly Dictionary<string, string> reportedUnits = new Dictionary<string, string>();
 
         public ComponentTestJob(JobID id)
             : base(id)
         {
             dataProvider = new WBusParameterDataProvider();
-            dataProvider.Instance.ComponentTestAdded += (sender, e) => e.Value.DeviceComponentStarted += DeviceComponentStarted;
+            dataProvider.Instance.ComponentTestAdded += ComponentTestAdded;
             dataProvider.Instance.GetComponentTests().ForEach(c => c.DeviceComponentStarted += DeviceComponentStarted);
 
             Actions = new Dictionary<string, Action<LogEntry>>
@@ -40,11 +42,34 @@ namespace Protocol.WBUS
         }
 
         /// <summary>
-        /// Each answer parameter names a component and gives one of its units.
+        /// Each answer parameter names a component and gives the unit the heater drives it in.
+        /// The answers are read in parallel, so the units are kept for components that the coding adds later.
         /// </summary>
         private void CheckUnitConfiguration(LogEntry logEntry)
         {
-            logEntry.Parameters.ForEach(p => dataProvider.Instance.AddUnitToComponent(p.ShortName, p.ShortNameValue));
+            lock (reportedUnits)
+            {
+                logEntry.Parameters.ForEach(p => reportedUnits[p.ShortName] = p.ShortNameValue);
+                foreach (DeviceComponent component in dataProvider.Instance.GetComponentTests().ToArray())
+                    AddReportedUnit(component);
+            }
+        }
+
+        private void ComponentTestAdded(object sender, ComponentTestEventArgs e)
+        {
+            e.Value.DeviceComponentStarted += DeviceComponentStarted;
+            lock (reportedUnits)
+                AddReportedUnit(e.Value);
+        }
+
+        /// <summary>
+        /// Gives the component the unit the heater reported for it, where it does not have it yet.
+        /// </summary>
+        private void AddReportedUnit(DeviceComponent component)
+        {
+            string unit;
+            if (reportedUnits.TryGetValue(component.ShortName, out unit) && !component.ListOfUnits.Exists(u => u.ShortName == unit))
+                component.AddUnit(new Unit(unit));
         }
 
         private void DeviceComponentStarted(object sender, ComponentTestEventArgs e)
@@ -60,7 +85,7 @@ namespace Protocol.WBUS
         {
             if (runningComponent == null)
                 return;
-            if (logEntry.ProtocolType == ProtocolServiceType.Negative || logEntry.ProtocolType == ProtocolServiceType.NegativeResponse || logEntry.ProtocolType == ProtocolServiceType.NAK)
+            if (logEntry.ProtocolType == ProtocolServiceType.NegativeResponse)
             {
                 runningComponent.OnDeviceComponentStopped();
                 runningComponent = null;

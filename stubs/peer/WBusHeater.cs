@@ -8,7 +8,7 @@
  * keeps its EEPROM, RAM and flash in the memory access block mode, so that what is written reads
  * back. Requests are [mode, sub...]; answers are [mode|0x80, sub..., data], or [0x7F, mode, code]
  * for a request it does not know.
- * Its history data: WBusHeater.History.cs.
+ * Its history data: WBusHeater.History.cs; its component tests: WBusHeater.ComponentTest.cs.
  * Its flash loader (jump in, reset, mode 42): WBusHeater.FlashLoader.cs.
  * Block-transfer mode (mode 34) on the same memory: WBusHeater.BlockTransfer.cs.
  * The IPCU (IpcuDevice.cs) answers at the same address.
@@ -68,7 +68,7 @@ namespace Stubs.Peer
             List<byte> data = null;
             lock (this)
             {
-                byte[] operated = Operate(request) ?? HistoryData(request) ?? FlashLoader(request) ?? BlockTransfer(request) ?? Ipcu.Answer(request);
+                byte[] operated = Operate(request) ?? HistoryData(request) ?? FlashLoader(request) ?? BlockTransfer(request) ?? ComponentTest(request) ?? Ipcu.Answer(request);
                 if (operated != null)
                     return operated;
                 switch (mode)
