@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Business.Entities;
 using Business.MultiLanguage;
@@ -9,7 +10,7 @@ using Xunit;
 namespace WBusData.Tests
 {
     [Collection("Session")]
-    public class ComponentTestTests
+    public class ComponentTestTests : IDisposable
     {
         private readonly Session s;
         private readonly DeviceWBus41 device;
@@ -21,6 +22,9 @@ namespace WBusData.Tests
             s.Heater.Order = 0;
             device = (DeviceWBus41)s.Handler.AddJob(JobID.DeviceWBus41);
         }
+
+        /// <summary>the device job leaves the shared handler: a later updater would take it over with the identifier job that the session's device job stops</summary>
+        public void Dispose() => s.Handler.RemoveJob(JobID.DeviceWBus41);
 
         /// <summary>the components as the W-BUS 4.1 device job reads them: the coding (five fitted), then the units the heater drives them in</summary>
         private DeviceComponent Component(string name)
