@@ -154,11 +154,22 @@ namespace Views.Tests
 
 
         [Fact]
-        public void LayerChooserHoldsTheDatabaseLayers()
+        public void LayerChooserHoldsTheDatabaseLayersAndChangesTheLayer()
         {
             var combo = run.Views.Layers.Controls.OfType<DevComponents.DotNetBar.Controls.ComboTree>().Single();
             Assert.True(run.Views.Layers.Enabled);
-            Assert.NotEmpty(combo.Nodes.Find(run.Services.CurrentDiagLayerName, true));
+            string current = run.Services.CurrentDiagLayerName;
+            Assert.NotEmpty(combo.Nodes.Find(current, true));
+            try
+            {
+                combo.SelectedNode = combo.Nodes.Find("WBUS_41", true).Single();
+                Assert.Equal("WBUS_41", run.Services.CurrentDiagLayerName);
+            }
+            finally
+            {
+                combo.SelectedNode = combo.Nodes.Find(current, true).Single();
+            }
+            Assert.Equal(current, run.Services.CurrentDiagLayerName);
         }
     }
 }
