@@ -387,7 +387,10 @@ namespace Protocol.WBUS
         public void DisableExternalWbusSensor()
         {
             this.writeableParametes.Clear();
-            this.writeableParametes.Add(new LogEntryParameter(ParaName.IKA_IGN_P_EXT_WBUS_SENSOR, Business.MultiLanguage.Translate.GetRes(() => Properties.Resource_ODX_Database.VALUE_TIMER_TempSelection), "3"));
+            // a table entry of the write request: the ID of the setting, its switch key (the ID's code) and its value
+            this.writeableParametes.Add(new LogEntryParameter(ParaName.IKA_IGN_P_EXT_WBUS_SENSOR, "Tabelle[0].ID", Business.MultiLanguage.Translate.GetRes(() => Properties.Resource_ODX_Database.VALUE_TIMER_TempSelection)) { ParameterType = ParameterType.CodedValue });
+            this.writeableParametes.Add(new LogEntryParameter(ParaName.IKA_IGN_P_EXT_WBUS_SENSOR, "Tabelle[0].Wert.SwitchKey", "17"));
+            this.writeableParametes.Add(new LogEntryParameter(ParaName.IKA_IGN_P_EXT_WBUS_SENSOR, "Tabelle[0].Wert.Wert", "3"));
             this.SendDeviceSpecificDataWrite();
         }
         #endregion Public methods...

@@ -52,6 +52,11 @@ namespace WBusData.Tests
                     Assert.True(Session.WaitFor(() => writeError != null));
                     Assert.Equal("", writeError);
                     Assert.True(box.Data[0x20].SequenceEqual(new byte[] { 0, 5, 15, 6, 45 }));
+                    writeError = null;
+                    job.DisableExternalWbusSensor();
+                    Assert.True(Session.WaitFor(() => writeError != null));
+                    Assert.Equal(3, box.Data[0x11].Single());
+                    Assert.Equal("", writeError);
 
                     string time = null;
                     job.ReadTimeReceived += (o, e) => time = e.Value.Parameters.Single().ShortNameValue;
