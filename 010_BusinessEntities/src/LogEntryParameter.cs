@@ -144,6 +144,12 @@ namespace Business.Entities
 		string _sName = string.Empty;
 
 		/// <summary>
+		/// What name and shortcut are translated from: the ID, or for a parameter without ID (NONE: no
+		/// valid name) its ODX short name, where it has one.
+		/// </summary>
+		private string TranslationId => this.ID == ParaName.NONE && !string.IsNullOrEmpty(this.ShortName) ? this.ShortName : this.ID.ToString();
+
+		/// <summary>
 		/// Long name of the parameter
 		/// </summary>
 		[XmlIgnore]
@@ -151,8 +157,7 @@ namespace Business.Entities
 		{
 			get
 			{
-				// A parameter without ID (NONE: no valid name) is named by its ODX short name.
-				_sName = Translate.TranslateString(this.ID == ParaName.NONE ? this.ShortName : this.ID.ToString());
+				_sName = Translate.TranslateString(this.TranslationId);
 				// The translation holds the long name and the shortcut separated by "##", so
 				// "Engine speed ## RPM" gives Name "Engine speed".
 				return _sName == string.Empty
@@ -193,7 +198,7 @@ namespace Business.Entities
 		{
 			get
 			{
-				_sName = Translate.TranslateString(this.ID == ParaName.NONE && !string.IsNullOrEmpty(this.ShortName) ? this.ShortName : this.ID.ToString());
+				_sName = Translate.TranslateString(this.TranslationId);
 				// Empty pieces are dropped, so a blank translation gives an empty array and
 				// returns an empty string.
 				string[] nameArray = _sName.Split(new[] { "##" }, StringSplitOptions.RemoveEmptyEntries);
