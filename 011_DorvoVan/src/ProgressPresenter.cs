@@ -160,9 +160,10 @@ namespace DorvoVan
             {
             }
 
-            if (uninstallerProcess != null)
+            // Polled: under Mono WaitForExit returns at once for a process this one did not start.
+            while (uninstallerProcess != null && !uninstallerProcess.HasExited)
             {
-                uninstallerProcess.WaitForExit();
+                Thread.Sleep(50);
             }
 
             // Reached only after both the started uninstaller and the process named in the pid

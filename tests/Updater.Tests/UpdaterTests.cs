@@ -74,6 +74,8 @@ public class UpdaterTests : IDisposable
         File.Copy("/bin/sleep", Path.Combine(scratch, "MelsatiaThermoTest"));
         Sh("chmod +x '" + scratch + "/MelsatiaThermoTest'");
         var running = Process.Start(Path.Combine(scratch, "MelsatiaThermoTest"), "60");
+        // the setup keeps the uninstaller's log as it finds it when started, then runs as the stand-in
+        File.WriteAllText(setup, "#!/bin/sh\ncp \"$TMPDIR/MelsatiaUninstall.log\" \"$TMPDIR/../uninstall-at-setup.log\"\nexec '" + Stubs + "/setup.exe' \"$@\"\n");
         Start(true, setup, "de-DE");
         Thread.Sleep(2000);
         Assert.False(File.Exists(Path.Combine(tmp, "MelsatiaUninstall.log")));
@@ -81,6 +83,10 @@ public class UpdaterTests : IDisposable
 
         Window("Die Aktualisierung wurde erfolgreich installiert.");
         Assert.StartsWith("Uninstall _?=" + install + " /S /NODRIVER /LOG", File.ReadAllLines(Path.Combine(tmp, "MelsatiaUninstall.log"))[0]);
+        var uninstalled = File.ReadAllLines(Path.Combine(scratch, "uninstall-at-setup.log")); // the setup started after the uninstaller ended
+        Assert.Equal(File.ReadAllLines(Path.Combine(tmp, "MelsatiaUninstall.log")), uninstalled);
+        Assert.Equal(50, uninstalled.Length);
+        Assert.Equal("Completed", uninstalled[49]);
         Assert.Equal("Setup /S /NODRIVER /LOG /D=" + install, File.ReadAllLines(Path.Combine(tmp, "MelsatiaInstall.log"))[0].Trim());
         Assert.True(File.Exists(Path.Combine(install, "MelsatiaThermoTest.exe")));
         Assert.False(File.Exists(setup));
