@@ -132,6 +132,13 @@ namespace PelteNix.Tests
                 Assert.Equal(75, bus.Comm.getDrvComParamInfo("DriverReceiveDelay").WorkValue);
                 Assert.ThrowsAny<Exception>(() => bus.Comm.setProtComParamWorkValue("NoSuchParam", 1));
                 bus.Comm.setProtComParamWorkValue("NoSuchParam", 1, true);
+                // all listed sorted by name, those of the ODX with those the protocol and the driver bring themselves
+                var prot = bus.Comm.Protocol.getComParams();
+                var drv = bus.Comm.Protocol.Driver.getComParams();
+                Assert.Equal(new[] { 54, 25 }, new[] { prot.Count, drv.Count });
+                Assert.Equal(prot.Select(i => i.ParamName).OrderBy(n => n), prot.Select(i => i.ParamName));
+                Assert.Equal(drv.Select(i => i.ParamName).OrderBy(n => n), drv.Select(i => i.ParamName));
+                Assert.Equal(new[] { "Baudrate", "ChecksumBase", "SourceAddress", "TargetAddress" }, prot.Where(i => i.IsFromDB).Select(i => i.ParamName));
 
                 // the peer has address 4: with target 5 nobody answers
                 Assert.True(bus.Comm.activateCommunication(3000));

@@ -54,7 +54,7 @@ namespace PelteNix.Tools
 
         public int CompareTo(ComParamDataWrapperInfo other)
         {
-            return ComParam.CompareTo(other.ComParam);
+            return ParamName.CompareTo(other.ParamName);
         }
     }
 }
