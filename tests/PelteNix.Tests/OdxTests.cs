@@ -131,7 +131,7 @@ namespace PelteNix.Tests
                 read.UseServiceForResponse = true;
                 read.addSetPhysicalParam("Temp", 21.0);
                 byte[] response = read.getResponseMsg(new byte[] { 0x50, 0x05 });
-                Assert.Equal(new byte[] { 0xD0, 71 }, new[] { response[0], response[2] });
+                Assert.Equal(new byte[] { 0xD0, 0x05, 71 }, response); // the Id as in the request
                 read.setResponse(RequestResponseType.NEG_RESPONSE, 0);
                 Assert.Equal("NR_Read", read.SelectedResponse.ShortName);
 

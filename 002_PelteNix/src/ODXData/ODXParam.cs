@@ -499,6 +499,9 @@ namespace PelteNix.ODXData
                         dop.CodedType.buildPDU(bae, bp, bitPos, physConstCodedValue, false);
                         break;
                     case ParamType.MATCHING_REQUEST_PARAM:
+                        byte[] matchVal = getMatchingRequestValue(paramNamePrefix, parameters, requestMessage);
+                        if (matchVal != null)
+                            bae.writeByteArray(matchVal, bp, true);
                         break;
                     case ParamType.TABLE_KEY:
                         RequestResponseData.DataObject pseudoRequestParam = table.KeyDOP.prepareRequestParamForBuildPDU(paramNamePrefix+ShortName, parameters);
@@ -549,6 +552,40 @@ namespace PelteNix.ODXData
                 "ParamName", paramNamePrefix + ShortName, "Fehler", ex); }
         }
 
+        private byte[] getMatchingRequestValue(string paramNamePrefix, RequestResponseData parameters, byte[] requestMessage)
+        {
+            // Wert aus Request-Message extrahieren
+            byte[] reqVal = null;
+            if (requestMessage != null && requestMessage.Length >= match_requestBytePos + match_byteLength)
+            {
+                reqVal = new byte[match_byteLength];
+                Array.Copy(requestMessage, match_requestBytePos, reqVal, 0, match_byteLength);
+            }
+            // aus Parameter holen
+            if (reqVal == null)
+            {
+                RequestResponseData.DataObject ddd = parameters.getValueObject(paramNamePrefix+ShortName);
+                if (ddd != null)
+                {
+                    if (ddd.CodedValue != null && Coder.ObjectIsSupportedForMatchingRequestParam(ddd.CodedValue))
+                    {
+                        try
+                        {
+                            byte[] value = Coder.ObjectToByteArray(ddd.CodedValue, true);
+                            if (value.Length <= match_byteLength) // zu lange Werte werden nicht übernommen, kürzere werden vorne mit 0x00 aufgefüllt
+                            {
+                                reqVal = new byte[match_byteLength];
+                                ByteArrayTools.FillByteArray(reqVal, 0, match_byteLength - value.Length, 0x00);
+                                Array.Copy(value, 0, reqVal, match_byteLength - value.Length, value.Length);
+                            }
+                        }
+                        catch (Exception) { }
+                    }
+                }
+            }
+            return reqVal;
+        }
+
         internal void addParamInfos(RequestResponseParamInfos paramInfos, string paramNamePrefix, bool isInMuxStruct, bool isInArray, bool isInTableStruct, ODXDiagnosticLayer activeDiagLayer, RequestResponseData parameters, byte[] requestMessage)
         {
             try { checkBitPos(activeDiagLayer); }
@@ -573,35 +610,7 @@ namespace PelteNix.ODXData
                     catch (Exception) { }
                     break;
                 case ParamType.MATCHING_REQUEST_PARAM:
-                    // Wert aus Request-Message extrahieren
-                    byte[] reqVal = null;
-                    if (requestMessage != null && requestMessage.Length >= match_requestBytePos + match_byteLength)
-                    {
-                        reqVal = new byte[match_byteLength];
-                        Array.Copy(requestMessage, match_requestBytePos, reqVal, 0, match_byteLength);
-                    }
-                    // aus Parameter holen
-                    if (reqVal == null)
-                    {
-                        RequestResponseData.DataObject ddd = parameters.getValueObject(paramNamePrefix+ShortName);
-                        if (ddd != null)
-                        {
-                            if (ddd.CodedValue != null && Coder.ObjectIsSupportedForMatchingRequestParam(ddd.CodedValue))
-                            {
-                                try
-                                {
-                                    byte[] value = Coder.ObjectToByteArray(ddd.CodedValue, true);
-                                    if (value.Length <= match_byteLength) // zu lange Werte werden nicht übernommen, kürzere werden vorne mit 0x00 aufgefüllt
-                                    {
-                                        reqVal = new byte[match_byteLength];
-                                        ByteArrayTools.FillByteArray(reqVal, 0, match_byteLength - value.Length, 0x00);
-                                        Array.Copy(value, 0, reqVal, match_byteLength - value.Length, value.Length);
-                                    }
-                                }
-                                catch (Exception) { }
-                            }
-                        }
-                    }
+                    byte[] reqVal = getMatchingRequestValue(paramNamePrefix, parameters, requestMessage);
                     // addParamInfo()
                     paramInfos.addParamInfo(new RequestResponseParamInfo(paramNamePrefix+ShortName, isInMuxStruct, isInArray, isInTableStruct, match_byteLength, reqVal));
                     paramInfos.setDependsOnRequestMessage();
