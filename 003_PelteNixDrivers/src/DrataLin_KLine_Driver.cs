@@ -193,7 +193,7 @@ namespace PelteNix.Drivers
 
 		public override void requestWakeUp()
 		{
-			reportTraffic(DateTime.Now, TrafficType.TRAFFIC_OUT, "WakeUp", null);
+			reportTraffic(DateTime.Now, TrafficType.WakeUp, "WakeUp", null);
 
 			drataLinBox.requestWakeUp();
 		}

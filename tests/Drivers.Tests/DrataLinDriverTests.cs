@@ -1,4 +1,8 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using AS.Logging;
+using PelteNix;
 using PelteNix.Drivers;
 using Xunit;
 
@@ -39,6 +43,33 @@ namespace Drivers.Tests
             kline.FrameType = KLine_Driver.FrameTypes.LIN;
             passes(kline, kline0, 0x3C, 0x3C, 0x01, 0x02);
             kline.close(); kline0.close();
+        }
+
+        [Fact]
+        public void WBusWakesTheHeaterUpThroughTheBox()
+        {
+            using (Odx.NewSystem("Heater", "DrataLin_KLine:COM1", out ODXCommunicator comm))
+            {
+                ComDriver heater = driver("DrataLin_KLine0:COM2");
+                var traffic = new List<TrafficInfo>();
+                comm.Protocol.Driver.OnTraffic_synchron += (s, t) => { lock (traffic) traffic.Add(t); };
+                Task answered = Task.Run(() =>
+                {
+                    Assert.Equal(new byte[] { 0x00 }, heater.receive(5000, out uint address)); // the box's wake-up
+                    Assert.Equal(new byte[] { 0xF4, 0x03, 0x50, 0x30, 0x97 }, heater.receive(5000, out address));
+                    heater.transmit(0, new byte[] { 0x4F, 0x05, 0xD0, 0x30, 0x12, 0x34, 0x8C }, 0, 7);
+                });
+                Assert.True(comm.activateCommunication(3000));
+                try
+                {
+                    ODXTransceiveResult r = comm.sendMessage2(new byte[] { 0x50, 0x30 }, false);
+                    Assert.Null(r.Error);
+                    Assert.Equal(new byte[] { 0xD0, 0x30, 0x12, 0x34 }, r.ReceivedMsg);
+                    answered.Wait();
+                    lock (traffic) Assert.Equal("WakeUp", traffic.Single(t => t.Type == TrafficType.WakeUp).Message);
+                }
+                finally { comm.deactivateCommunication(); heater.close(); }
+            }
         }
 
         [Fact]

@@ -19,6 +19,7 @@ namespace PelteNix.Drivers
         ECHO,
         MESSAGE, //in/out - phys. layer (nicht protocol)
         ERROR,
+        WakeUp,
         Tx = TRAFFIC_OUT // name used by the ASAM communication (009)
     }
 }
