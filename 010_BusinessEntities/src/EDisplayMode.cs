@@ -13,9 +13,9 @@ namespace Business.Entities
         History,
         Identifier,
         LED,
-        OverviewGeneral = General, // the parameter view's nodes read the visibility without dongle under this name
         OverviewText,
         Parameter,
+        OverviewGeneral = General, // the parameter view's nodes read the visibility without dongle under this name
         // the identifier view's nodes and the parameter's identifier flags read its DisplayIdentifier under these names
         Raw = Identifier,
         VIEW_IDENTIFIER = Identifier

@@ -111,6 +111,20 @@ namespace UI.Tests
         }
 
         [Fact]
+        public void DeviceStateText_DropsAParameterWhoseTextViewEnds_ItsTrendStays()
+        {
+            var parameter = new Business.Entities.LogEntryParameter { CodedValue = 126, ShortNameValue = "12.6", UnitOfMeasurement = "V", Enabled = true };
+            var trend = new LogEntryParameter_TrendGraphNode(ref parameter);
+            var state = new LogEntryParameter_OverviewTEXTNode("Gerätezustand");
+            state.AddParameter(parameter);
+            parameter.SetDisplayMode(Business.Entities.EDisplayMode.OverviewText, new Business.Entities.DisplayText { Exists = true });
+            Assert.Equal("12.6 [V]", state.Cells["cellDevstate"].Text);
+            parameter.SetDisplayMode(Business.Entities.EDisplayMode.OverviewText, new Business.Entities.DisplayText { Exists = false });
+            Assert.Equal("", state.Cells["cellDevstate"].Text);
+            Assert.True(trend.View.Exists);
+        }
+
+        [Fact]
         public void NodeFilter_ByTextWithSubNodesAndByCheckState()
         {
             var tree = new AdvTree();
