@@ -382,11 +382,11 @@ namespace Business.Parameter.Source
                             switch (parAttribute.GetDataType())
                             {
                                 case eParameterDataType.UINT16:
-                                case eParameterDataType.SINT16:
+                                case eParameterDataType.INT16:
                                     subAddress += 2;
                                     break;
                                 case eParameterDataType.UINT32:
-                                case eParameterDataType.SINT32:
+                                case eParameterDataType.INT32:
                                     subAddress += 4;
                                     break;
                                 default:
@@ -471,10 +471,10 @@ namespace Business.Parameter.Source
             switch (dataType)
             {
                 case eParameterDataType.UINT16:
-                case eParameterDataType.SINT16:
+                case eParameterDataType.INT16:
                     return 2;
                 case eParameterDataType.UINT32:
-                case eParameterDataType.SINT32:
+                case eParameterDataType.INT32:
                     return 4;
                 default:
                     return 1;

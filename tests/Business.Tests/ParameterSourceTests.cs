@@ -18,7 +18,8 @@ namespace Business.Tests
             {
                 "ucMotorVoltageDrop;EEPROM;16;0..255;5", "ucFlags.0;EEPROM;17;0/1;1", "ucFlags.1;EEPROM;17;0/1;0",
                 "ucFlags.2;EEPROM;17;0/1;1", "ausPos[0];EEPROM;18;0..65535;100", "ausPos[1];EEPROM;20;0..65535;200",
-                "ucChecksum;EEPROM;22;0..255;0", "ucRamValue;RAM;4;-128..127;7",
+                "ucChecksum;EEPROM;22;0..255;0", "ucRamValue;RAM;4;-128..127;7", "asTemp[0];RAM;5;-32768..+32767;-5",
+                "asTemp[1];RAM;7;-32768..+32767;5", "alTime[0];RAM;9;-2147483648..+2147483647;1", "alTime[1];RAM;13;-2147483648..+2147483647;2",
             })
             {
                 var c = r.Split(';');
@@ -32,7 +33,7 @@ namespace Business.Tests
         {
             var set = (ParameterCollection)new Converter(eImportSource.CSV) { ChecksumPattern = "ucChecksum" }.StartConvertion(CsvRows());
 
-            Assert.Equal(new[] { "ucMotorVoltageDrop", "ucFlags", "ausPos", "ucChecksum", "ucRamValue" }, set.Attribute.Select(a => a.Name));
+            Assert.Equal(new[] { "ucMotorVoltageDrop", "ucFlags", "ausPos", "ucChecksum", "ucRamValue", "asTemp", "alTime" }, set.Attribute.Select(a => a.Name));
             var flags = set.Attribute[1];
             Assert.Equal(3, flags.Bitmask);
             Assert.Equal("5", flags.Value);
@@ -40,6 +41,7 @@ namespace Business.Tests
             Assert.Equal("{100,200}", positions.Value);
             Assert.Equal(new[] { "ausPos[0]", "ausPos[1]" }, positions.SubItems.Select(s => s.Name));
             Assert.Equal(new[] { 20, 22 }, positions.SubItems.Select(s => s.Address));
+            Assert.Equal(new[] { 5, 7, 9, 13 }, set.Attribute.Skip(5).SelectMany(a => a.SubItems).Select(s => s.Address)); // signed 16 and 32 bit
             Assert.Equal("65535", positions.Max);
             Assert.Equal("-128", set.Attribute[4].Min);
             Assert.Equal(eParameterDataType.CHECKSUM, (eParameterDataType)System.Enum.Parse(typeof(eParameterDataType), set.Attribute[3].DataType));

@@ -18,12 +18,12 @@ namespace Business.Entities
         UInt32,
         UINT8,
         SINT8,
-        UINT16 = UInt16,
         SINT16,
-        UINT32 = UInt32,
         SINT32,
         FLOAT,
         CheckSum,
+        UINT16 = UInt16,
+        UINT32 = UInt32,
         CHECKSUM = CheckSum
     }
 }
