@@ -201,7 +201,7 @@ namespace Protocol.WBUS
         {
             if (logEntry.ProtocolType == ProtocolServiceType.ResponseReceivedPositive)
             {
-                LogEntryParameter logPara = new LogEntryParameter(ParaName.WbusHeizgeraetHerstelldatum, GetStringWithDeliminator(logEntry.Parameters, "/", false));
+                LogEntryParameter logPara = new LogEntryParameter(ParaName.WbusHeizgeraetHerstelldatum, GetStringWithDeliminator(logEntry.Parameters.FindAll(para => para.ParameterType == ParameterType.DataParameter), "/", false));
                 logPara.UnitOfMeasurementShortName = String.Format("{0}/{1}/{2}"
                     , Translate.TranslateRes(() => Resource_ODX_Database.UNIT_Tag)
                     , Translate.TranslateRes(() => Resource_ODX_Database.UNIT_Monat)
@@ -455,7 +455,7 @@ namespace Protocol.WBUS
         /// <param name="logEntry"></param>
         private void CheckDeviceIdentnumber(LogEntry logEntry)
         {
-            LogEntryParameter logPara = new LogEntryParameter(ParaName.WbusSteuergeraeteIdentnummer, GetStringWithDeliminator(logEntry.Parameters, "", false));
+            LogEntryParameter logPara = new LogEntryParameter(ParaName.WbusSteuergeraeteIdentnummer, GetStringWithDeliminator(logEntry.Parameters.FindAll(para => para.ParameterType == ParameterType.DataParameter), "", false));
 
             logEntry.Parameters.Clear();
             logEntry.Parameters.Add(dataProvider.Instance.ChangeOrAddParameter(logPara));
@@ -517,7 +517,7 @@ namespace Protocol.WBUS
             LogEntryParameter logPara3 = logEntry.Parameters.Find(para => para.ShortName == Translate.GetRes(() => Resource_ODX_Database.PAR_EOL_Index2));
             if (logPara1 != null && logPara2 != null && logPara3 != null)
             {
-                LogEntryParameter logPara = new LogEntryParameter(ParaName.WbusEOLIdentnummer, GetStringWithDeliminator(logEntry.Parameters, string.Empty, false));
+                LogEntryParameter logPara = new LogEntryParameter(ParaName.WbusEOLIdentnummer, GetStringWithDeliminator(logEntry.Parameters.FindAll(para => para.ParameterType == ParameterType.DataParameter), string.Empty, false));
                 logEntry.Parameters.Clear();
                 logEntry.Parameters.Add(dataProvider.Instance.ChangeOrAddParameter(logPara));
             }

@@ -36,7 +36,7 @@ namespace Protocol.WBUS
     /// <param name="logEntry">The log entry.</param>
     private void CheckSoftwareIdentnumber(LogEntry logEntry)
     {
-      var newPara = new LogEntryParameter(ParaName.SoftwareIdentnummer, GetStringWithDeliminator(logEntry.Parameters, string.Empty));
+      var newPara = new LogEntryParameter(ParaName.SoftwareIdentnummer, GetStringWithDeliminator(logEntry.Parameters.FindAll(para => para.ParameterType == ParameterType.DataParameter), string.Empty));
       logEntry.Parameters.Clear();
       logEntry.Parameters.Add(dataProvider.Instance.ChangeOrAddParameter(newPara));
     }

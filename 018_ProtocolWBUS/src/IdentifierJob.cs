@@ -143,10 +143,11 @@ namespace Protocol.WBUS {
         }
 
         /// <summary>
-        /// Marks the identifiers the device offers (the answer's parameters) with their type and raises IdentifierIdsUpdated.
+        /// Marks the identifiers the device offers (the answer's data parameters) with their type and raises IdentifierIdsUpdated.
         /// </summary>
         protected void CheckIdentifierFromSG(LogEntry logEntry, IdentifierType identifierType)
         {
+            logEntry.Parameters.RemoveAll(p => p.ParameterType != ParameterType.DataParameter);
             dataProvider.Instance.SetActiveIdentifier(identifierType, logEntry.Parameters.Select(p => p.ShortName).ToList());
             logEntry.Parameters.ForEach(p => p.IdentifierType = identifierType);
             OnIdentifierIdsUpdated(logEntry);
@@ -161,7 +162,7 @@ namespace Protocol.WBUS {
             List<string> names;
             requestedIdentifiers.TryGetValue(logEntry.ServiceShortName, out names);
             var result = new List<LogEntryParameter>();
-            foreach (LogEntryParameter para in logEntry.Parameters.Where(p => names == null || names.Contains(p.ShortName)))
+            foreach (LogEntryParameter para in logEntry.Parameters.Where(p => p.ParameterType == ParameterType.DataParameter && (names == null || names.Contains(p.ShortName))))
             {
                 para.ID = dataProvider.Instance.GetParameterID(para.ShortName);
                 para.ParameterType = ParameterType.Identifier;

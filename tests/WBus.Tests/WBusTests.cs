@@ -92,11 +92,14 @@ namespace WBus.Tests
             device.DeviceNameChecked += (o, e) => name = e.Value;
             device.SendDeviceName();
             device.SendCostumerIdentnumber();
+            device.SendDeviceIdentNumber();
             device.SendDeviceDate(false);
             var provider = new WBusParameterDataProvider().Instance;
-            Assert.True(Session.WaitFor(() => name != null && provider.GetParameter(ParaName.WbusHeizgeraetHerstelldatum) != null));
+            Assert.True(Session.WaitFor(() => name != null && provider.GetParameter(ParaName.WbusHeizgeraetHerstelldatum) != null && provider.GetParameter(ParaName.WbusSteuergeraeteIdentnummer) != null));
             Assert.Equal("THERMO40", name.Trim());
-            Assert.Contains("15/6/20", provider.GetParameter(ParaName.WbusHeizgeraetHerstelldatum).ShortNameValue);
+            // the answer's values, without its SID and SubID
+            Assert.Equal("15/6/20", provider.GetParameter(ParaName.WbusHeizgeraetHerstelldatum).ShortNameValue);
+            Assert.Equal("9012345", provider.GetParameter(ParaName.WbusSteuergeraeteIdentnummer).ShortNameValue);
             Assert.Contains(provider.GetComponentTests(), c => c.ShortName == Translate.GetRes(() => Resource_ODX_Database.VALUE_Komponente_Brennermotor));
         }
 
@@ -108,7 +111,11 @@ namespace WBus.Tests
             var updates = new List<LogEntry>();
             device.IdentifierUpdated += (o, e) => { lock (updates) updates.Add(e.Value); };
             s.Heater.CoolantTemperature = 65;
-            Assert.True(Session.WaitFor(() => { lock (updates) return updates.Any(u => u.Parameters.Any(p => p.ShortName == "Kuehlmitteltemperatur" && p.ShortNameValue == "65")); }));
+            LogEntry read = null;
+            Assert.True(Session.WaitFor(() => { lock (updates) return (read = updates.Find(u => u.Parameters.Any(p => p.ShortName == "Kuehlmitteltemperatur" && p.ShortNameValue == "65"))) != null; }));
+            // the offered identifiers and the values read are the answers' data parameters, without SID and SubID
+            Assert.Equal(new[] { "Kuehlmitteltemperatur", "Betriebsspannung", "Heizleistung" }, read.Parameters.Select(p => p.ShortName));
+            Assert.Equal(new[] { "Betriebsdaten_Temperatur", "Betriebsdaten_Spannung", "Betriebsdaten_Heizleistung" }, new WBusParameterDataProvider().Instance.GetActiveIdentifier(IdentifierType.Field));
         }
 
         [Fact]

@@ -46,8 +46,8 @@ namespace WBusData.Tests
             s.Heater.SoftwareIdentNumber = 9011111;
             var job = (Updater_WBUSJob)s.Handler.AddJob(JobID.Updater_WBUS);
             job.Execute();
-            Assert.True(Session.WaitFor(() => (Value(ParaName.SoftwareIdentnummer) ?? "").Contains("9011111")));
-            Assert.Contains("9054321", Value(ParaName.WbusEOLIdentnummer));
+            // the answers' values without their SID and SubID (the EOL ident number with its two indices)
+            Assert.True(Session.WaitFor(() => Value(ParaName.SoftwareIdentnummer) == "9011111" && Value(ParaName.WbusEOLIdentnummer) == "905432112"));
             job.StopJob();
         }
 
