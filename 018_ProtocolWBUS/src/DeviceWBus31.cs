@@ -220,7 +220,7 @@ namespace Protocol.WBUS
             if (logPara1 != null && logPara2 != null)
             {
                 logEntry.Parameters.Clear();
-                if (logPara1.PhysicalType == PhysicalType.Numeric)
+                if (logPara1.CodedValue is byte[])
                 {
                     logPara1.ID = ParaName.WbusSeriennummer;
                     logPara1.ShortNameValue = Coder.ByteArrayToHexString((byte[])logPara1.CodedValue, string.Empty);

@@ -93,13 +93,16 @@ namespace WBus.Tests
             device.SendDeviceName();
             device.SendCostumerIdentnumber();
             device.SendDeviceIdentNumber();
+            device.SendDevicenumber(false);
             device.SendDeviceDate(false);
             var provider = new WBusParameterDataProvider().Instance;
-            Assert.True(Session.WaitFor(() => name != null && provider.GetParameter(ParaName.WbusHeizgeraetHerstelldatum) != null && provider.GetParameter(ParaName.WbusSteuergeraeteIdentnummer) != null));
+            Assert.True(Session.WaitFor(() => name != null && provider.GetParameter(ParaName.WbusHeizgeraetHerstelldatum) != null && provider.GetParameter(ParaName.WbusSteuergeraeteIdentnummer) != null && provider.GetParameter(ParaName.WbusPruefstandkennung) != null));
             Assert.Equal("THERMO40", name.Trim());
             // the answer's values, without its SID and SubID
             Assert.Equal("15/6/20", provider.GetParameter(ParaName.WbusHeizgeraetHerstelldatum).ShortNameValue);
             Assert.Equal("9012345", provider.GetParameter(ParaName.WbusSteuergeraeteIdentnummer).ShortNameValue);
+            // the serial number, a byte field, as its hex digits
+            Assert.Equal("1234567890", provider.GetParameter(ParaName.WbusSeriennummer)?.ShortNameValue);
             Assert.Contains(provider.GetComponentTests(), c => c.ShortName == Translate.GetRes(() => Resource_ODX_Database.VALUE_Komponente_Brennermotor));
         }
 
