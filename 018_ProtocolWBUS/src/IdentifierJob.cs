@@ -134,12 +134,13 @@ namespace Protocol.WBUS {
         }
 
         /// <summary>
-        /// The stored values of the given identifiers; an identifier with no stored value stays as it is.
+        /// The stored values of the given identifiers (an answer's data parameters); an identifier without
+        /// ID (as the W-BUS ones) or with no stored value stays as it is.
         /// </summary>
         public static List<LogEntryParameter> GetIdentifierWithValues(List<LogEntryParameter> identifiers)
         {
             var provider = new WBusParameterDataProvider().Instance;
-            return identifiers.Select(p => provider.GetParameter(p.ID) ?? p).ToList();
+            return identifiers.Where(p => p.ParameterType == ParameterType.DataParameter).Select(p => (p.ID == ParaName.NONE ? null : provider.GetParameter(p.ID)) ?? p).ToList();
         }
 
         /// <summary>

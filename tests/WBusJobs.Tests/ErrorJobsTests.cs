@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Business.Entities;
 using Protocol.WBUS;
 using Xunit;
@@ -12,6 +13,8 @@ namespace WBusJobs.Tests
         {
             var h = Heater.Instance;
             h.Heater.Errors = new List<byte> { 0x32 };
+            h.Heater.CoolantTemperature = 35;
+            h.Heater.VoltageMilliVolt = 13000;
             var job = h.Job<ErrorJobs>(JobID.ErrorJobs);
             ErrorEntry extended = null;
             var removed = new List<string>();
@@ -24,6 +27,8 @@ namespace WBusJobs.Tests
             job.ReadErrors(false);
             Assert.True(Heater.WaitFor(() => extended != null));
             Assert.Equal("32h", extended.ErrorCode);
+            // the answer's environment data (state, coolant temperature, voltage), not its SID and SubID
+            Assert.Equal(new[] { "Betriebszustand = 4", "Kuehlmitteltemperatur = 35", "Betriebsspannung = 13" }, extended.Parameters.Select(p => p.ShortName + " = " + p.ShortNameValue));
             job.RemoveError();
             Assert.True(Heater.WaitFor(() => removed.Contains("TRUE")));
             Assert.Empty(provider.GetErrors());
