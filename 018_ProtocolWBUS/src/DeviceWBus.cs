@@ -140,6 +140,8 @@ namespace Protocol.WBUS
             if (Enum.TryParse(String.Format("DeviceWBus{0}", WBusVersion), out id))
             {
                 SubWBusJob = TelegramDataProvider.Instance.AddJob(id) as DeviceWBus;
+                if (SubWBusJob == null)
+                    return; // the UniTimer (W-BUS 3.9) has a job of its own, no W-BUS device job
                 SubWBusJob.InitComplete += new EventHandler(SubWBusJob_InitComplete);
                 SubWBusJob.ServiceFeedback += new EventHandler<StringEventArgs>(SubWBusJob_ServiceFeedback);
             }

@@ -27,6 +27,9 @@ namespace WBusData.Tests
                 s.Communication.ChangeDeviceCode("StdRS232:" + pty.PortA);
                 try
                 {
+                    // the W-BUS session on the box ends refused (version 3.9); the UniTimer job takes the box
+                    Session.RunSession(out bool wrongVersion);
+                    Assert.True(wrongVersion);
                     var job = (DeviceUniTimer)TelegramDataProvider.Instance.AddJob(JobID.DeviceWBus39);
                     var read = new List<Dictionary<string, string>>();
                     job.DeviceIdentifierReceived += (o, e) => { lock (read) read.Add(e.Value.Parameters.ToDictionary(p => p.ShortName, p => p.ShortNameValue)); };
