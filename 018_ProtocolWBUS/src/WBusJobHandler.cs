@@ -192,7 +192,7 @@ namespace Protocol.WBUS
                         break;
                     case JobID.WTT_Telestart:
                         // create new job
-                        listResult = new WTT_TelestartJob();
+                        listResult = new WTT_TelestartJob { ID = id };
                         break;
                     case JobID.DeviceWBus39:
                         listResult = new DeviceUniTimer(id);

@@ -58,9 +58,9 @@ namespace Protocol.WBUS
             }
             CreateSubWBUSJob();
             AddLogEntryToServiceList(((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode51.HardSoftwareVersion());
-            ((DeviceWBus35)SubWBusJob).SendCostumerIdentnumber();
-            ((DeviceWBus35)SubWBusJob).SendDeviceIdentNumber();
-            ((DeviceWBus35)SubWBusJob).SendDeviceDate(false);
+            ((DeviceWBus31)SubWBusJob).SendCostumerIdentnumber();
+            ((DeviceWBus31)SubWBusJob).SendDeviceIdentNumber();
+            ((DeviceWBus31)SubWBusJob).SendDeviceDate(false);
             AddLogEntryToServiceList(((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode51.Devicenumber());
             ReadSystemLevel();
 

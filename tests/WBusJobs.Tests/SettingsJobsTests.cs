@@ -57,11 +57,24 @@ namespace WBusJobs.Tests
             var h = Heater.Instance;
             h.Heater.Eeprom[0x92] = 3;
             var job = h.Job<WTT_TelestartJob>(JobID.WTT_Telestart);
+            Assert.Same(job, h.Job<WTT_TelestartJob>(JobID.WTT_Telestart));
             int read = -1, written = -1;
             job.SystemLevelRead += (s, e) => read = e.Value;
             job.SystemLevelWrite += (s, e) => written = e.Value;
-            job.Execute();
-            Assert.True(Heater.WaitFor(() => read == 2));
+            // on a W-BUS 3.1 heater (its device job is DeviceWBus31)
+            h.Heater.VersionMajor = 3;
+            h.Heater.VersionMinor = 1;
+            try
+            {
+                job.Execute();
+                Assert.True(Heater.WaitFor(() => read == 2));
+            }
+            finally
+            {
+                h.Heater.VersionMajor = 4;
+                h.Heater.VersionMinor = 0;
+            }
+            Assert.IsType<DeviceWBus31>(job.SubWBusJob);
             job.WriteSystemLevel(4);
             Assert.True(Heater.WaitFor(() => written == 4));
             Assert.Equal(5, h.Heater.Eeprom[0x92]);
