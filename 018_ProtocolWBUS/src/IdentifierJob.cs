@@ -134,19 +134,21 @@ namespace Protocol.WBUS {
         }
 
         /// <summary>
-        /// The stored values of the given identifiers; an identifier with no stored value stays as it is.
+        /// The stored values of the given identifiers (an answer's data parameters); an identifier without
+        /// ID (as the W-BUS ones) or with no stored value stays as it is.
         /// </summary>
         public static List<LogEntryParameter> GetIdentifierWithValues(List<LogEntryParameter> identifiers)
         {
             var provider = new WBusParameterDataProvider().Instance;
-            return identifiers.Select(p => provider.GetParameter(p.ID) ?? p).ToList();
+            return identifiers.Where(p => p.ParameterType == ParameterType.DataParameter).Select(p => (p.ID == ParaName.NONE ? null : provider.GetParameter(p.ID)) ?? p).ToList();
         }
 
         /// <summary>
-        /// Marks the identifiers the device offers (the answer's parameters) with their type and raises IdentifierIdsUpdated.
+        /// Marks the identifiers the device offers (the answer's data parameters) with their type and raises IdentifierIdsUpdated.
         /// </summary>
         protected void CheckIdentifierFromSG(LogEntry logEntry, IdentifierType identifierType)
         {
+            logEntry.Parameters.RemoveAll(p => p.ParameterType != ParameterType.DataParameter);
             dataProvider.Instance.SetActiveIdentifier(identifierType, logEntry.Parameters.Select(p => p.ShortName).ToList());
             logEntry.Parameters.ForEach(p => p.IdentifierType = identifierType);
             OnIdentifierIdsUpdated(logEntry);
@@ -161,7 +163,7 @@ namespace Protocol.WBUS {
             List<string> names;
             requestedIdentifiers.TryGetValue(logEntry.ServiceShortName, out names);
             var result = new List<LogEntryParameter>();
-            foreach (LogEntryParameter para in logEntry.Parameters.Where(p => names == null || names.Contains(p.ShortName)))
+            foreach (LogEntryParameter para in logEntry.Parameters.Where(p => p.ParameterType == ParameterType.DataParameter && (names == null || names.Contains(p.ShortName))))
             {
                 para.ID = dataProvider.Instance.GetParameterID(para.ShortName);
                 para.ParameterType = ParameterType.Identifier;
