@@ -13,6 +13,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Business.Entities;
+using Business.Entities.Extension;
 using Business.Services;
 using Business.Services.Link;
 using Business.Services.Service;
@@ -114,13 +115,13 @@ namespace Example
                 double number;
                 bool numeric = double.TryParse(parameter.Value, NumberStyles.Any, Thread.CurrentThread.CurrentUICulture, out number);
                 if (status && numeric && bars.Add(parameter))
-                    BeginInvoke((MethodInvoker)delegate
+                    this.ExecuteThreadSafe(() =>
                     {
                         LogEntryParameter p = parameter;
                         Overview.Nodes.Add(new LogEntryParameter_OverviewBARNode(p));
                         Overview.Nodes.Add(new LogEntryParameter_TrendGraphNode(ref p));
                         DeviceState.AddParameter(p);
-                    });
+                    }, true);
                 lock (known)
                     if (!known.Add(parameter))
                         continue;
@@ -134,12 +135,12 @@ namespace Example
                 parameter.Enabled = true;
                 if (parameter.IsBool || parameter.Value == "Vorhanden" || parameter.Value == "nicht vorhanden")
                     parameter.SetDisplayMode(EDisplayMode.LED, new DisplayLED { Exists = true, PositionIndex = known.Count });
-                BeginInvoke((MethodInvoker)delegate
+                this.ExecuteThreadSafe(() =>
                 {
                     Identifiers.AddParameter(parameter);
                     Parameters.AddParameter(parameter);
                     Leds.AddParameter(parameter);
-                });
+                }, true);
             }
         }
 
@@ -153,7 +154,7 @@ namespace Example
             lock (TelegramDataProvider.Instance.Nodelist)
                 recorded = TelegramDataProvider.Instance.Nodelist.ToList();
             new LogTransformer(recorded, SimulatorModel, new DiagnosticServiceCreatorForODXMessages(services)).Transform(0x0F);
-            Invoke((MethodInvoker)delegate
+            this.ExecuteThreadSafe(() =>
             {
                 if (recorded.Count > 0)
                     for (DateTime start = recorded.First().Timestamp; start <= recorded.Last().Timestamp; start = start.AddMinutes(10))
@@ -191,11 +192,7 @@ namespace Example
             node.Cells.Add(new Cell(entry.ProtocolType.ToString()));
             node.Cells.Add(new Cell(entry.ServiceShortName));
             node.Cells.Add(new Cell(entry.Service));
-            MethodInvoker add = () => Nodes.Add(node);
-            if (InvokeRequired)
-                BeginInvoke(add);
-            else
-                add();
+            this.ExecuteThreadSafe(() => Nodes.Add(node), true);
         }
 
         public void AddNewDataCollectionToTreeView(List<LogEntry> logEntryList)

@@ -75,9 +75,9 @@ namespace Views.Tests
 
         public void Dispose()
         {
-            Views.Close();
             Services.DeactivateCommunication();
             Services.Dispose();
+            Views.Close();
             Heater.Dispose();
             Pty.Dispose();
         }
@@ -125,6 +125,29 @@ namespace Views.Tests
             presenter.ShowTimestamp = false;
             Assert.False(GlobalDataProvider.Instance.UserSettings.ProtocolWindowSettings.ShowTimestamp);
             presenter.ShowTimestamp = true;
+        }
+
+        [Fact]
+        public void TraceWindowClosedWhileTheSessionPolls()
+        {
+            var trace = (TraceView)Activator.CreateInstance(typeof(TraceView), true); // as the views make it
+            trace.Presenter.SetServiceInterface(run.Services);
+            trace.Presenter.ShowCommunication = true;
+            var window = new Form();
+            window.Controls.Add(trace);
+            window.Show();
+            Assert.True(Running.Pump(() => trace.Nodes.Count > 0, 10000));
+            window.Close();
+            Assert.True(trace.IsDisposed);
+            int recorded = Recorded();
+            // the polling thread hands the closed window the telegrams that follow, and the program goes on
+            Assert.True(Running.Pump(() => Recorded() > recorded + 4, 20000));
+        }
+
+        private static int Recorded()
+        {
+            lock (TelegramDataProvider.Instance.Nodelist)
+                return TelegramDataProvider.Instance.Nodelist.Count;
         }
 
         [Fact]
