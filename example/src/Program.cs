@@ -62,8 +62,10 @@ namespace Example
             int at = Array.IndexOf(args, "--views");
             var views = new Views(services, at + 1 < args.Length ? args[at + 1] : null);
             int result = 1;
-            views.Shown += (s, e) => new Thread(() => result = Run(communication, deviceCode, pty, heater, views)) { IsBackground = true }.Start();
+            var session = new Thread(() => result = Run(communication, deviceCode, pty, heater, views)) { IsBackground = true };
+            views.Shown += (s, e) => session.Start();
             Application.Run(views);
+            session.Join(); // the session stops once the window is closed
             return result;
         }
 
@@ -107,6 +109,7 @@ namespace Example
             {
                 views.Device = device;
                 views.ShowRecording();
+                Console.WriteLine("Views open: closing the window ends the session");
                 views.WindowClosed.WaitOne();
             }
             Stop(communication, pty, heater);
