@@ -167,16 +167,23 @@ namespace UIControls
             // The PnP query finds adapters whose description starts with "USB / K-Line Adapter"
             // and whose ConfigManagerErrorCode is non-zero, meaning Windows reports a device
             // problem. Get() runs the query, and the dialog is shown only if at least one entity
-            // matches.
+            // matches. A failing query (no WMI, as under Mono) is swallowed like the watchers'.
             if (!_checkDriverHealth)
             {
                 return;
             }
                 
-            ManagementObjectSearcher mos =
-                new ManagementObjectSearcher("SELECT Name FROM Win32_PnPEntity WHERE Description LIKE \"USB / K-Line Adapter%\" AND ConfigManagerErrorCode != 0");
+            try
+            {
+                ManagementObjectSearcher mos =
+                    new ManagementObjectSearcher("SELECT Name FROM Win32_PnPEntity WHERE Description LIKE \"USB / K-Line Adapter%\" AND ConfigManagerErrorCode != 0");
 
-            if (mos == null || mos.Get().Count <= 0)
+                if (mos == null || mos.Get().Count <= 0)
+                {
+                    return;
+                }
+            }
+            catch (Exception)
             {
                 return;
             }

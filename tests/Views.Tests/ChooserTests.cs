@@ -1,6 +1,7 @@
 using System;
 using System.IO.Ports;
 using System.Linq;
+using System.Windows.Forms;
 using Business.Entities;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar.Controls;
@@ -12,7 +13,7 @@ namespace Views.Tests
 {
     /// <summary>
     /// The interface choosers on the example's running session, with the USB adapter stand-in on the
-    /// heater's line: listing, switching the session's device code, deactivating.
+    /// heater's line: listing (refresh button), switching the session's device code, deactivating.
     /// </summary>
     public partial class ViewsTests
     {
@@ -26,7 +27,9 @@ namespace Views.Tests
         {
             Environment.SetEnvironmentVariable("WUSB_LINE", run.Pty.PortA);
             CommSelection chooser = run.Views.CommSelection;
-            Node[] Nodes() { chooser.RefreshList(); return chooser.Controls.OfType<ComboTree>().Single().Nodes.Cast<Node>().ToArray(); }
+            ComboTree combo = chooser.Controls.OfType<ComboTree>().Single();
+            Button refresh = combo.Controls.OfType<Button>().Single(b => b.Text != "▼");
+            Node[] Nodes() { Raise(refresh, "OnClick", EventArgs.Empty); return combo.Nodes.Cast<Node>().ToArray(); }
             try
             {
                 Assert.Equal(new[] { "USB (SN: 4711)" }, Nodes().Select(n => n.Text));

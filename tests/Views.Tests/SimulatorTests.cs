@@ -46,11 +46,8 @@ namespace Views.Tests
                 editor.Controls.OfType<Button>().Single(b => b.DialogResult == DialogResult.OK).PerformClick();
             };
             Click(tree, "OnMouseDown", subId.Cells[1]);
-            // the dialog disables and enables the views' window; the interface chooser's refresh on enabling asks WMI, which Mono lacks
-            Control chooser = run.Views.CommSelection, page = chooser.Parent;
-            page.Controls.Remove(chooser);
+            // the dialog disables and enables the views' window, and with it the interface chooser, which refreshes its list
             Click(tree, "OnMouseDoubleClick", subId.Cells[1]);
-            page.Controls.Add(chooser);
             Assert.Equal("F4-03-51-08-AE", diagnosticService.ActiveRequestMessageAsShortString);
 
             // reorder: the SubID dropped on the SID goes before it, and the message follows
