@@ -137,11 +137,11 @@ namespace UIControls
       switch (deviceCodes)
       {
         case DeviceCodes.USB:
+          _model.SwitchButtonItemUSBValue = activateState;
           if (!activateState)
           {
-            _model.ListOfUSBPorts = GetUSBPorts();
+            _model.ListOfUSBPorts = GetUSBPorts(); // once the adapter is closed, which lists only then
           }
-          _model.SwitchButtonItemUSBValue = activateState;
 
           if (_model.SelectedCOMPortIndex >= 0)
           {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,7 +14,7 @@ namespace Views.Tests
 {
     /// <summary>
     /// The interface choosers on the example's running session, with the USB adapter stand-in on the
-    /// heater's line: listing (refresh button), switching the session's device code, deactivating.
+    /// heater's line: listing (refresh button), switching the session's device code, off and on again.
     /// </summary>
     public partial class ViewsTests
     {
@@ -45,7 +46,7 @@ namespace Views.Tests
         }
 
         [Fact]
-        public void RibbonSwitchesTheSessionToTheUsbAdapterAndDeactivates()
+        public void RibbonSwitchesTheSessionToTheUsbAdapterOffAndOnAgain()
         {
             Environment.SetEnvironmentVariable("WUSB_LINE", run.Pty.PortA);
             CommunicationSelection chooser = run.Views.CommunicationSelection;
@@ -56,8 +57,13 @@ namespace Views.Tests
                 Assert.True(chooser.SwitchButtonItemUSB);
                 Assert.Equal("WUSB:4711", run.Services.CurrentDeviceCode);
                 Assert.True(AnsweredSince(DateTime.Now), "over USB");
-                chooser.SetSwitchButtonItemUSBValue(false);
+                IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => All(x).Concat(new[] { x }));
+                CheckBox usb = All(chooser).OfType<CheckBox>().Single(c => c.Text.StartsWith("USB"));
+                Raise(usb, "OnClick", EventArgs.Empty); // off
                 Assert.Equal(PlayerState.Stop, run.Services.CurrentPlayerState);
+                Raise(usb, "OnClick", EventArgs.Empty); // on again, on the adapter that the list holds once it is closed
+                Assert.True(chooser.SwitchButtonItemUSB);
+                Assert.Equal("WUSB:4711", run.Services.CurrentDeviceCode);
             }
             finally
             {
