@@ -86,8 +86,8 @@ namespace UIControls
 
 		public int DatabyteValue
 		{
-			// Parses the presenter's decimal text, so a non-numeric string throws FormatException.
-			get { return Convert.ToInt32(_presenter.DatabyteDEZ); }
+			// 999, as the model keeps it, while the decimal text is no valid byte.
+			get { int value; return int.TryParse(_presenter.DatabyteDEZ, out value) ? value : 999; }
 			set { _presenter.DatabyteDEZ = value.ToString(); }
 		}
 

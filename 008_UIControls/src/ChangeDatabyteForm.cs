@@ -41,6 +41,8 @@ namespace UIControls
             DiagnosticServiceName = _presenter.DiagnosticServiceName;
             textBoxParameterName.Enabled = parameter != null;
             ButtonStateOK = true;
+            // OK only while the editor holds a byte: each edit ends in its decimal box
+            changeDatabyte.Controls.Find("textBox_ParameterDEZ", true)[0].TextChanged += (s, e) => ButtonStateOK = DatabyteValue != 999;
             textBoxParameterName.TextChanged += (s, e) => _presenter.ParameterName = textBoxParameterName.Text;
             textBoxServiceName.TextChanged += (s, e) => _presenter.ServiceName = textBoxServiceName.Text;
             textBoxDiagnosticServiceName.TextChanged += (s, e) => _presenter.DiagnosticServiceName = textBoxDiagnosticServiceName.Text;

@@ -44,6 +44,13 @@ namespace UI.Tests
                 Assert.Equal("Request", form.ServiceName);
                 Assert.Equal("ReadTemp", form.DiagnosticServiceName);
                 Assert.Equal(0x41, form.DatabyteValue);
+                var dez = Ui.Field<TextBoxX>(Ui.Field<ChangeDatabyte>(form, "changeDatabyte"), "textBox_ParameterDEZ");
+                dez.Text = "300";                                   // no byte: no OK
+                Assert.False(form.ButtonStateOK);
+                Assert.Equal(999, form.DatabyteValue);
+                dez.Text = "66";
+                Assert.True(form.ButtonStateOK);
+                Assert.Equal(66, form.DatabyteValue);
                 Ui.Field<TextBoxX>(form, "textBoxServiceName").Text = "Anfrage";
                 Assert.Equal("Anfrage", form.ServiceName);
             }
