@@ -43,7 +43,7 @@ namespace UIControls
 		{
 			DialogType = type;
 			
-			if (_modal)
+			if (!modal)
 			{
 				t = new Thread(new ParameterizedThreadStart(this.ShowFD));
 				// A new thread in .NET 4.0 does not take on the caller's culture, so both its

@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
+using Timer = System.Windows.Forms.Timer;
 using System.Windows.Forms;
 using UIControls;
 using Xunit;
@@ -68,6 +70,41 @@ namespace UI.Tests
             Assert.Contains("*.bus", ((FileDialog)dialog).Filter);
         }
     
+        [Fact]
+        public void NonModal_RunsOnItsOwnThreadAndLeavesTheCallerFree()
+        {
+            Ui.Settings();
+            string file = Path.Combine(Ui.TempDir(), "trace.bus");
+            var thread = new FileDialogThread(FileDialogType.SaveBusLogFile, false);
+            var received = new ManualResetEvent(false);
+            DialogResultEventArgs result = null;
+            int caller = Thread.CurrentThread.ManagedThreadId, shownOn = caller;
+            thread.DialogResultReceived += (s, e) => { result = e; shownOn = Thread.CurrentThread.ManagedThreadId; received.Set(); };
+            // ticks only while the caller's thread runs the dialog's loop: then it cancels the dialog
+            var blocking = new Timer { Interval = 300 };
+            blocking.Tick += (s, e) => { blocking.Stop(); ((Button)typeof(FileDialog).GetField("cancelButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Dialog(thread))).PerformClick(); };
+            blocking.Start();
+            try { thread.Show(); } finally { blocking.Dispose(); }
+            // on the dialog's thread: the name typed into its box, then its Save button
+            Button save = null;
+            Assert.True(SpinWait.SpinUntil(() => Dialog(thread) != null && (save = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Dialog(thread))).IsHandleCreated || received.WaitOne(0), 20000));
+            if (!received.WaitOne(0))
+                save.Invoke((MethodInvoker)(() =>
+                {
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Dialog(thread))).Text = file;
+                    save.PerformClick();
+                }));
+            Assert.True(received.WaitOne(20000));
+            Assert.NotEqual(caller, shownOn);
+            Assert.Equal(DialogResult.OK, result.DialogResult);
+            Assert.Equal(file, result.FileName);
+        }
+
+        private static FileDialog Dialog(FileDialogThread thread)
+        {
+            return (FileDialog)typeof(FileDialogThread).GetProperty("sfd", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(thread);
+        }
+
         [Fact]
         public void EveryKind_OpensItsDialogAndReportsTheCancel()
         {
