@@ -88,12 +88,8 @@ namespace UIControls
                 {
                     var cells = new Cell[n.Cells.Count];
                     n.Cells.CopyTo(cells, 0);
-                    cells.ToList().ForEach(cell =>
-                    {
-                        var visibile = (text == string.Empty || cell.Text.ToLower().Contains(text.Trim().ToLower()));
-                        n.Visible = visibile;
-                    }
-                );
+                    // a row stays visible when any of its cells holds the text
+                    n.Visible = cells.Any(cell => text == string.Empty || cell.Text.ToLower().Contains(text.Trim().ToLower()));
                 }
             );
         }

@@ -74,13 +74,20 @@ namespace UI.Tests
         public void SearchTextBox_FiltersTheTree()
         {
             var tree = new AdvTree();
-            tree.Nodes.Add(new Node("Temperatur"));
-            tree.Nodes.Add(new Node("Spannung"));
+            foreach (var row in new[] { new[] { "Temperatur", "20 °C" }, new[] { "Spannung", "12.6 V" } })
+            {
+                var node = new Node(row[0]);
+                node.Cells.Add(new Cell(row[1]));
+                tree.Nodes.Add(node);
+            }
             var search = new SearchTextBox { AdvTree = tree };
             var text = (TextBoxItem)search.SubItems[1];
             var button = (ButtonItem)search.SubItems[0];
             button.RaiseClick();
-            text.Text = "temp";
+            text.Text = "spann";                            // in a row's first cell
+            Assert.False(tree.Nodes[0].Visible);
+            Assert.True(tree.Nodes[1].Visible);
+            text.Text = "°c";                               // in its last cell
             Assert.True(tree.Nodes[0].Visible);
             Assert.False(tree.Nodes[1].Visible);
             button.RaiseClick();                            // unchecked: filter off
