@@ -99,7 +99,7 @@ namespace Protocol.WBUS {
         }
 
         /// <summary>
-        /// Short names asked for in the last GetIdentifier, by service; null asks for all.
+        /// Short names asked for by service, all requests together; null asks for all.
         /// </summary>
         private readonly Dictionary<string, List<string>> requestedIdentifiers = new Dictionary<string, List<string>>();
 
@@ -128,6 +128,9 @@ namespace Protocol.WBUS {
             LogEntry logEntry = ServiceType(identifierType) == IdentifierType.Tester ? services.mode51.GetIdentifier() : services.mode50.GetIdentifier();
             if (cyclic)
                 logEntry.SendIntervall = ServiceSendIntervall.Cyclic;
+            List<string> asked;
+            if (names != null && requestedIdentifiers.TryGetValue(logEntry.ShortName, out asked))
+                names = asked == null ? null : asked.Union(names).ToList(); // the readings already asked for go on
             if (identifierType != IdentifierType.RequestByShortName)
                 requestedIdentifiers[logEntry.ShortName] = names;
             AddLogEntryToServiceList(logEntry);

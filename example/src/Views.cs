@@ -125,9 +125,9 @@ namespace Example
                 lock (known)
                     if (!known.Add(parameter))
                         continue;
-                parameter.IdentifierType = status ? IdentifierType.Instantly : IdentifierType.Block;
                 var identifier = new DisplayIdentifier { Exists = true };
-                identifier.ActiveChanged += (s, e) => { if (e.Value && Device != null) Device.SendIdentifier(IdentifierType.Device, true, new List<string> { parameter.ShortName }); };
+                // operating data are read in mode 50 (Device), identification data and settings in mode 51 (Setting)
+                identifier.ActiveChanged += (s, e) => { if (e.Value && Device != null) Device.SendIdentifier(status ? IdentifierType.Device : IdentifierType.Setting, true, new List<string> { parameter.ShortName }); };
                 parameter.SetDisplayMode(EDisplayMode.Identifier, identifier);
                 identifier.DisplayChanged += (s, e) => parameter.Enabled = identifier.Exists; // an identifier deleted from the views is not shown
                 parameter.SetDisplayMode(EDisplayMode.Parameter, new DisplayParameter { Exists = true, ParameterCategory = entry.ServiceShortName });
@@ -137,6 +137,8 @@ namespace Example
                     parameter.SetDisplayMode(EDisplayMode.LED, new DisplayLED { Exists = true, PositionIndex = known.Count });
                 this.ExecuteThreadSafe(() =>
                 {
+                    // the group, set here as the job marks the identifiers the device offers with a type of its own meanwhile
+                    parameter.IdentifierType = status ? IdentifierType.Instantly : IdentifierType.Block;
                     Identifiers.AddParameter(parameter);
                     Parameters.AddParameter(parameter);
                     Leds.AddParameter(parameter);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -62,17 +63,33 @@ namespace Views.Tests
             var nodes = view.Nodes.Cast<Node>().SelectMany(g => g.Nodes.Cast<Node>()).OfType<LogEntryParameter_IdentifierViewNode>().ToList();
             Assert.Contains(nodes, n => n.Text.EndsWith(" Kuehlmitteltemperatur"));
             Assert.DoesNotContain(nodes, n => n.Text.EndsWith(" NONE"));
-            var node = nodes.First(n => n.LogEntryParameterObject.ShortName == "Kuehlmitteltemperatur");
-            DateTime before = DateTime.Now;
-            Assert.True(Check(node, true));
-            Assert.True(node.LogEntryParameterObject.IsIdentifierActive);
-            Assert.True(Running.Pump(() => TelegramDataProvider.Instance.Nodelist.ToList().Any(e => e.ServiceShortName == "Status_Betriebsdaten_lesen" && e.Timestamp > before), 10000));
+            var temperature = nodes.First(n => n.LogEntryParameterObject.ShortName == "Kuehlmitteltemperatur");
+            var duration = nodes.First(n => n.LogEntryParameterObject.ShortName == "Einschaltdauer");
+            // what the session's identifier job hands on, as it hands it on
+            var updates = new List<string>();
+            EventHandler<LogEntryEventArgs> updated = (s, e) => { lock (updates) updates.Add(e.Value.ServiceShortName + ": " + string.Join(", ", e.Value.Parameters.Select(p => p.ShortName + (p.ShortName == "Einschaltdauer" ? " = " + p.Value : "")))); };
+            run.Views.Device.IdentifierUpdated += updated;
+            try
+            {
+                Assert.True(Check(temperature, true));
+                Assert.True(Check(duration, true));
+                Assert.True(temperature.LogEntryParameterObject.IsIdentifierActive);
+                lock (updates)
+                    updates.Clear();
+                // the setting is read in mode 51; the operating data go on being read whole (an answer in flight aside)
+                Func<string, string[]> of = service => { lock (updates) return updates.Where(u => u.StartsWith(service + ": ")).ToArray(); };
+                Assert.True(Running.Pump(() => of("Identifikationsdaten_Einstellungen_lesen").Any() && of("Status_Betriebsdaten_lesen").Length > 1, 20000));
+                Assert.Contains("Einschaltdauer = 30", of("Identifikationsdaten_Einstellungen_lesen")[0].Split(new[] { ": ", ", " }, StringSplitOptions.None));
+                Assert.Equal("Status_Betriebsdaten_lesen: SID, SubID, Kuehlmitteltemperatur, Betriebsspannung, Heizleistung", of("Status_Betriebsdaten_lesen").Last());
+            }
+            finally
+            {
+                run.Views.Device.IdentifierUpdated -= updated;
+            }
             view.CommandOnlyActive(true, "");
-            Assert.True(node.Visible);
-            Assert.All(nodes.Where(n => n != node), n => Assert.False(n.Visible));
+            Assert.All(nodes, n => Assert.Equal(n == temperature || n == duration, n.Visible));
             view.CommandOnlyActive(false, "");
             Assert.True(nodes.All(n => n.Visible));
-            run.Views.Device.SendIdentifier(IdentifierType.Device, true); // the session's reading of all of them again
         }
 
         [Fact]

@@ -167,8 +167,8 @@ namespace Views.Tests
         public void IdentifiersInTwoGroupsAndParametersByService()
         {
             Node[] groups = run.Views.Identifiers.Nodes.Cast<Node>().ToArray();
-            Assert.Contains(groups, g => g.Name == "Identifikationsdaten und Einstellungen" && g.Nodes.Count > 0);
-            Assert.Contains(groups, g => g.Name == "Status und Betriebsdaten" && g.Nodes.Count > 0);
+            Assert.Equal(new[] { "Identifikationsdaten und Einstellungen", "Status und Betriebsdaten" }, groups.Select(g => g.Name).OrderBy(n => n));
+            Assert.All(groups, g => Assert.NotEqual(0, g.Nodes.Count));
             AdvTreeViewParameter parameters = run.Views.Parameters;
             Assert.Contains(parameters.Nodes.Cast<Node>(), c => c.Text.StartsWith("Heizgeraet_Kennung_lesen"));
             parameters.SetDongleState(false);
