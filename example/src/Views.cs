@@ -13,6 +13,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Business.Entities;
+using Business.Entities.Extension;
 using Business.Services;
 using Business.Services.Link;
 using Business.Services.Service;
@@ -114,19 +115,19 @@ namespace Example
                 double number;
                 bool numeric = double.TryParse(parameter.Value, NumberStyles.Any, Thread.CurrentThread.CurrentUICulture, out number);
                 if (status && numeric && bars.Add(parameter))
-                    BeginInvoke((MethodInvoker)delegate
+                    this.ExecuteThreadSafe(() =>
                     {
                         LogEntryParameter p = parameter;
                         Overview.Nodes.Add(new LogEntryParameter_OverviewBARNode(p));
                         Overview.Nodes.Add(new LogEntryParameter_TrendGraphNode(ref p));
                         DeviceState.AddParameter(p);
-                    });
+                    }, true);
                 lock (known)
                     if (!known.Add(parameter))
                         continue;
-                parameter.IdentifierType = status ? IdentifierType.Instantly : IdentifierType.Block;
                 var identifier = new DisplayIdentifier { Exists = true };
-                identifier.ActiveChanged += (s, e) => { if (e.Value && Device != null) Device.SendIdentifier(IdentifierType.Device, true, new List<string> { parameter.ShortName }); };
+                // operating data are read in mode 50 (Device), identification data and settings in mode 51 (Setting)
+                identifier.ActiveChanged += (s, e) => { if (e.Value && Device != null) Device.SendIdentifier(status ? IdentifierType.Device : IdentifierType.Setting, true, new List<string> { parameter.ShortName }); };
                 parameter.SetDisplayMode(EDisplayMode.Identifier, identifier);
                 identifier.DisplayChanged += (s, e) => parameter.Enabled = identifier.Exists; // an identifier deleted from the views is not shown
                 parameter.SetDisplayMode(EDisplayMode.Parameter, new DisplayParameter { Exists = true, ParameterCategory = entry.ServiceShortName });
@@ -134,12 +135,14 @@ namespace Example
                 parameter.Enabled = true;
                 if (parameter.IsBool || parameter.Value == "Vorhanden" || parameter.Value == "nicht vorhanden")
                     parameter.SetDisplayMode(EDisplayMode.LED, new DisplayLED { Exists = true, PositionIndex = known.Count });
-                BeginInvoke((MethodInvoker)delegate
+                this.ExecuteThreadSafe(() =>
                 {
+                    // the group, set here as the job marks the identifiers the device offers with a type of its own meanwhile
+                    parameter.IdentifierType = status ? IdentifierType.Instantly : IdentifierType.Block;
                     Identifiers.AddParameter(parameter);
                     Parameters.AddParameter(parameter);
                     Leds.AddParameter(parameter);
-                });
+                }, true);
             }
         }
 
@@ -153,7 +156,7 @@ namespace Example
             lock (TelegramDataProvider.Instance.Nodelist)
                 recorded = TelegramDataProvider.Instance.Nodelist.ToList();
             new LogTransformer(recorded, SimulatorModel, new DiagnosticServiceCreatorForODXMessages(services)).Transform(0x0F);
-            Invoke((MethodInvoker)delegate
+            this.ExecuteThreadSafe(() =>
             {
                 if (recorded.Count > 0)
                     for (DateTime start = recorded.First().Timestamp; start <= recorded.Last().Timestamp; start = start.AddMinutes(10))
@@ -191,11 +194,7 @@ namespace Example
             node.Cells.Add(new Cell(entry.ProtocolType.ToString()));
             node.Cells.Add(new Cell(entry.ServiceShortName));
             node.Cells.Add(new Cell(entry.Service));
-            MethodInvoker add = () => Nodes.Add(node);
-            if (InvokeRequired)
-                BeginInvoke(add);
-            else
-                add();
+            this.ExecuteThreadSafe(() => Nodes.Add(node), true);
         }
 
         public void AddNewDataCollectionToTreeView(List<LogEntry> logEntryList)

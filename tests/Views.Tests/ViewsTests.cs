@@ -75,9 +75,9 @@ namespace Views.Tests
 
         public void Dispose()
         {
-            Views.Close();
             Services.DeactivateCommunication();
             Services.Dispose();
+            Views.Close();
             Heater.Dispose();
             Pty.Dispose();
         }
@@ -128,6 +128,29 @@ namespace Views.Tests
         }
 
         [Fact]
+        public void TraceWindowClosedWhileTheSessionPolls()
+        {
+            var trace = (TraceView)Activator.CreateInstance(typeof(TraceView), true); // as the views make it
+            trace.Presenter.SetServiceInterface(run.Services);
+            trace.Presenter.ShowCommunication = true;
+            var window = new Form();
+            window.Controls.Add(trace);
+            window.Show();
+            Assert.True(Running.Pump(() => trace.Nodes.Count > 0, 10000));
+            window.Close();
+            Assert.True(trace.IsDisposed);
+            int recorded = Recorded();
+            // the polling thread hands the closed window the telegrams that follow, and the program goes on
+            Assert.True(Running.Pump(() => Recorded() > recorded + 4, 20000));
+        }
+
+        private static int Recorded()
+        {
+            lock (TelegramDataProvider.Instance.Nodelist)
+                return TelegramDataProvider.Instance.Nodelist.Count;
+        }
+
+        [Fact]
         public void ProtocolTreeLoadsMinutesAndTelegramsOnExpand()
         {
             var tenMinutes = (LogEntryNodeSummeryTenMinute)run.Views.Protocol.Nodes[0];
@@ -144,8 +167,8 @@ namespace Views.Tests
         public void IdentifiersInTwoGroupsAndParametersByService()
         {
             Node[] groups = run.Views.Identifiers.Nodes.Cast<Node>().ToArray();
-            Assert.Contains(groups, g => g.Name == "Identifikationsdaten und Einstellungen" && g.Nodes.Count > 0);
-            Assert.Contains(groups, g => g.Name == "Status und Betriebsdaten" && g.Nodes.Count > 0);
+            Assert.Equal(new[] { "Identifikationsdaten und Einstellungen", "Status und Betriebsdaten" }, groups.Select(g => g.Name).OrderBy(n => n));
+            Assert.All(groups, g => Assert.NotEqual(0, g.Nodes.Count));
             AdvTreeViewParameter parameters = run.Views.Parameters;
             Assert.Contains(parameters.Nodes.Cast<Node>(), c => c.Text.StartsWith("Heizgeraet_Kennung_lesen"));
             parameters.SetDongleState(false);
