@@ -1,7 +1,9 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Business.Entities;
 using DevComponents.AdvTree;
@@ -29,15 +31,43 @@ namespace Views.Tests
             typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
         }
 
-        /// <summary>drags a node over a row, x pixels right of its start, and drops it there if the tree lets it</summary>
+        /// <summary>
+        /// drags a node with the mouse (xdotool) onto a row, x pixels right of its start, and lets go once the drag has
+        /// the tree's second answer (its first, on entering, takes nothing); the tree's last answer. Without any answer
+        /// the mouse is let go after 30 s.
+        /// </summary>
         private static DragDropEffects Drop(AdvTree tree, Node node, Node target, int x)
         {
-            Point screen = tree.PointToScreen(new Point(x + tree.AutoScrollPosition.X, target.Bounds.Y + tree.AutoScrollPosition.Y + 5));
-            var drag = new DragEventArgs(new DataObject(node), 0, screen.X, screen.Y, DragDropEffects.All, DragDropEffects.None);
-            Raise(tree, "OnDragOver", drag);
-            if (drag.Effect != DragDropEffects.None)
-                Raise(tree, "OnDragDrop", drag);
-            return drag.Effect;
+            var page = (TabPage)tree.Parent;
+            ((TabControl)page.Parent).SelectedTab = page;
+            Point from = tree.PointToScreen(new Point(40, node.Bounds.Y + tree.AutoScrollPosition.Y + 10));
+            Point to = tree.PointToScreen(new Point(x + tree.AutoScrollPosition.X, target.Bounds.Y + tree.AutoScrollPosition.Y + 10));
+            DragEventArgs answer = null;
+            int answers = 0, released = 0;
+            bool pressed = false, moved = false, dropped = false;
+            Action release = () => { if (Interlocked.Exchange(ref released, 1) == 0) Process.Start("xdotool", "mouseup 1"); };
+            // pressed: onto the row (the drag begins there); begun: a step further, where the drag meets the tree
+            MouseEventHandler down = (s, e) => { if (!pressed) { pressed = true; Process.Start("xdotool", "mousemove --sync " + to.X + " " + to.Y); } };
+            MouseEventHandler move = (s, e) => { if (pressed && !moved && e.Button == MouseButtons.Left) { moved = true; Process.Start("xdotool", "mousemove --sync " + (to.X + 2) + " " + to.Y); } };
+            DragEventHandler over = (s, e) => answer = e;
+            DragEventHandler drop = (s, e) => dropped = true;
+            GiveFeedbackEventHandler feedback = (s, e) => { if (++answers == 2) release(); };
+            tree.MouseDown += down;
+            tree.MouseMove += move;
+            tree.DragOver += over;
+            tree.DragDrop += drop;
+            tree.GiveFeedback += feedback;
+            using (new System.Threading.Timer(t => release(), null, 30000, Timeout.Infinite))
+            {
+                Process.Start("xdotool", "mousemove --sync " + from.X + " " + from.Y + " mousedown 1");
+                Running.Pump(() => released == 1 && (dropped || answer == null || answer.Effect == DragDropEffects.None), 60000);
+            }
+            tree.MouseDown -= down;
+            tree.MouseMove -= move;
+            tree.DragOver -= over;
+            tree.DragDrop -= drop;
+            tree.GiveFeedback -= feedback;
+            return answer == null ? DragDropEffects.None : answer.Effect;
         }
 
         private LogEntryParameter_ParameterViewCategoryNode Category(string name)
@@ -134,7 +164,7 @@ namespace Views.Tests
         public void ParameterViewMovesAParameterIntoACategoryAndNoCategory()
         {
             AdvTreeViewParameter view = run.Views.Parameters;
-            var source = Category("Identifikationsdaten_Einstellungen_lesen");
+            var source = Category("Status_Betriebsdaten_lesen");
             var target = Category("WBusVersion_lesen");
             Node moved = source.Nodes[1];
             Assert.Equal(DragDropEffects.Move, Drop(view, moved, target, 60));
