@@ -113,7 +113,9 @@ namespace DevComponents.DotNetBar
             if (service == null || !(editor is Control control)) return value;
             editor.EditValue = value;
             service.DropDownControl(control);
-            return editor.EditValue;
+            // an enum property takes the number the editor hands back as its member
+            var type = context?.PropertyDescriptor?.PropertyType;
+            return type != null && type.IsEnum && editor.EditValue != null && !type.IsInstanceOfType(editor.EditValue) ? Enum.ToObject(type, editor.EditValue) : editor.EditValue;
         }
     }
 }

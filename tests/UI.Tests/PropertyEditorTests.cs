@@ -16,8 +16,12 @@ namespace UI.Tests
     /// <summary>Job 10: the property editors of the heater settings, opened from a PropertyGrid.</summary>
     public class PropertyEditorTests
     {
+        /// <summary>The weekday editor as a grid row names it.</summary>
+        public class WeekDayEditor : DropDownPropertyEditor { public WeekDayEditor() : base(typeof(eWeekDay)) { } }
+
         public class HeaterSettings
         {
+            [Editor(typeof(WeekDayEditor), typeof(UITypeEditor))]
             public eWeekDay Day { get; set; } = eWeekDay.Wednesday;
             public bool Boost { get; set; }
             public double Level { get; set; } = 2;
@@ -51,6 +55,8 @@ namespace UI.Tests
 
         private static IEnumerable<GridItem> Flatten(GridItem item) => new[] { item }.Concat(item.GridItems.Cast<GridItem>().SelectMany(Flatten));
 
+        private static IEnumerable<Control> Flatten(Control control) => new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(Flatten));
+
         [Fact]
         public void Editors_ShowChoicesAndHandTheValueBack()
         {
@@ -61,14 +67,24 @@ namespace UI.Tests
                 form.Controls.Add(grid);
                 form.Show();
 
-                var day = Edit(grid, "Day", new DropDownPropertyEditor(typeof(eWeekDay)), c =>
+                // the grid's own drop-down button opens the weekday editor; Friday is chosen and the drop-down closes
+                grid.SelectedGridItem = Flatten(grid.SelectedGridItem.Parent).First(i => i.PropertyDescriptor?.Name == "Day");
+                var controls = Flatten(grid).ToList();
+                EventHandler choose = null;
+                choose = (s, e) =>
                 {
-                    var combo = c.Controls.OfType<ComboBox>().Single();
+                    var combo = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<DropDownEditor>()).SingleOrDefault()?.Controls.OfType<ComboBox>().Single();
+                    if (combo == null || !combo.Visible) return;
+                    Application.Idle -= choose;
                     Assert.Equal(7, combo.Items.Count);
                     Assert.Equal(2, combo.SelectedIndex);           // Wednesday
                     combo.SelectedIndex = 4;
-                });
-                Assert.Equal(5, day);                               // Friday is stored as 5
+                    controls.OfType<IWindowsFormsEditorService>().Single().CloseDropDown();
+                };
+                Application.Idle += choose;
+                form.Activate(); // the drop-down closes when its form is activated while it is open
+                controls.OfType<Button>().Single(b => b.Visible).PerformClick();
+                Assert.Equal(eWeekDay.Friday, settings.Day);
 
                 Edit(grid, "Boost", new CheckBoxPropertyEditor("An", "Aus"), c => ((CheckBox)c).Checked = true);
                 Assert.True(settings.Boost);
