@@ -16,7 +16,7 @@ namespace DevComponents.DotNetBar
     public enum eItemAlignment { Near, Center, Far }
     public enum eOrientation { Horizontal, Vertical }
     public enum eWatermarkBehavior { HideOnFocus, HideNonText }
-    public enum eShortcut { None, CtrlA, CtrlC, F2 }
+    public enum eShortcut { None = Shortcut.None, CtrlA = Shortcut.CtrlA, CtrlC = Shortcut.CtrlC, F2 = Shortcut.F2 }
 
     public class CheckBoxChangeEventArgs : EventArgs
     {
@@ -121,7 +121,7 @@ namespace DevComponents.DotNetBar
         public Image Image { get; set; }
     }
 
-    public class ButtonItem : BaseItem
+    public class ButtonItem : BaseItem, IMessageFilter
     {
         private bool isChecked;
         private Image image;
@@ -184,7 +184,20 @@ namespace DevComponents.DotNetBar
                 b.TextImageRelation = TextImageRelation.ImageBeforeText;
             }
             b.Click += (s, e) => this.RaiseClick();
+            Application.AddMessageFilter(this);
+            b.Disposed += (s, e) => Application.RemoveMessageFilter(this);
             return b;
+        }
+
+        /// <summary>A key pressed in the item's form that is one of its shortcuts clicks the item.</summary>
+        bool IMessageFilter.PreFilterMessage(ref Message m)
+        {
+            const int WM_KEYDOWN = 0x100;
+            var form = this.control?.FindForm();
+            if (m.Msg != WM_KEYDOWN || form == null || Control.FromHandle(m.HWnd)?.FindForm() != form || !this.Enabled || !this.Visible) return false;
+            if (!this.Shortcuts.Contains((eShortcut)((Keys)(int)m.WParam | Control.ModifierKeys))) return false;
+            this.RaiseClick();
+            return true;
         }
 
         protected override void OnClick()

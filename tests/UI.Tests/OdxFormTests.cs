@@ -13,6 +13,14 @@ namespace UI.Tests
     {
         private static readonly string OdxFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PelteNixData", "Test.odx");
 
+        /// <summary>clicks and types on the display (xdotool) and lets the windows work until they have done what is awaited</summary>
+        private static void Type(string input, Func<bool> done)
+        {
+            System.Diagnostics.Process.Start("xdotool", input).WaitForExit();
+            for (DateTime end = DateTime.Now.AddSeconds(10); !done() && DateTime.Now < end; System.Threading.Thread.Sleep(20))
+                System.Windows.Forms.Application.DoEvents();
+        }
+
         [Fact]
         public void ServiceDetailForm_ShowsDecodedParameters()
         {
@@ -54,9 +62,11 @@ namespace UI.Tests
                     Ui.Pump();
                     Assert.Equal("Gesamt: " + total, Ui.Field<DevComponents.DotNetBar.LabelItem>(form, "labelItemAll").Text);
                     var tree = Ui.Field<AdvTree>(form, "advTreeODXDatabaseErrors");
-                    Ui.Field<DevComponents.DotNetBar.ButtonItem>(form, "buttonItemSelectAll").RaiseClick();
+                    // the buttons' shortcuts, typed after a click into the tree below its rows: Ctrl+A selects all, Ctrl+C copies
+                    System.Drawing.Point below = tree.PointToScreen(new System.Drawing.Point(tree.Width / 2, tree.Height - 10));
+                    Type("mousemove --sync " + below.X + " " + below.Y + " click 1 key ctrl+a", () => tree.SelectedNodes.Count == total);
                     Assert.Equal(total, tree.SelectedNodes.Count);
-                    Ui.Field<DevComponents.DotNetBar.ButtonItem>(form, "buttonItemCopy").RaiseClick();
+                    Type("key ctrl+c", () => !string.IsNullOrEmpty(Ui.Field<string>(form, "copiedNodes")));
                     string copied = Ui.Field<string>(form, "copiedNodes");
                     Assert.Equal(total, System.Text.RegularExpressions.Regex.Matches(copied, "^\\d+\\t(ERRORS|WARNINGS|UNAVAILIBLE\\w+)\\t", System.Text.RegularExpressions.RegexOptions.Multiline).Count);
                     Assert.Contains("\t" + tree.Nodes[0].Text + "\t", copied);
