@@ -14,7 +14,7 @@ namespace Business.Entities
         POSRESP,
         Negative, NegativeResponse, NEGRESP, ERROR_RESPONSE, EXCEPTIONRESPONSE, Nack, NACK = Nack, NAK, POSNACK,
         IDS_NRC35, IDS_NRC36,
-        Info, INFO = Info, ExpInfo, ExpInfoError, JobMessage, SystemInformation, TesterInfo, TesterPresent,
+        Info, INFO = Info, ExpInfoError, JobMessage, SystemInformation, TesterInfo, TesterPresent,
         AlarmInfo, ValveActionInfo, ChangeInfo, ChangedState, STCHG = ChangedState, DBProtocol, ECUCommunication,
         PROTOCOL_ERROR, PROTOCOL_INFORMATION, SessionTimeout, TimeOut, TIMEOUT = TimeOut,
         Flash_erased, FlashBlankCheck_OK, Powerbox, PowerboxByIndentifier, PowerboxByIndentifierAndValue,
@@ -27,6 +27,8 @@ namespace Business.Entities
         NEG = NegativeResponse, IDS_NRC33 = NegativeResponse,
         // the block-mode and memory jobs name the positive answer after the service it answers
         Positive = Reply, BlockmodeStart = Reply, BlockmodeEnd = Reply, EOL_Read = Reply, Flash_Erase = Reply,
-        Flash_BlankCheck = Reply, Error = NegativeResponse, ERR = NegativeResponse, P_NAK = NegativeResponse
+        Flash_BlankCheck = Reply, Error = NegativeResponse, ERR = NegativeResponse, P_NAK = NegativeResponse,
+        // the bus layer's answer to a raw telegram (a free telegram's) is the job's answer
+        ExpInfo = Reply
     }
 }

@@ -74,13 +74,12 @@ namespace WBusJobs.Tests
             var job = h.Job<TelegrammFreeInputJobs>(JobID.TelegrammFreeInput);
             LogEntry answer = null;
             var feedback = new List<string>();
-            EventHandler<LogEntryEventArgs> shown = (s, e) => { if (e.Value.ShortName == job.Name && e.Value.ProtocolType != ProtocolServiceType.Data) answer = e.Value; };
-            TelegramDataProvider.Instance.LogEntryReceived += shown;
+            // the answer reaches the job that sent the telegram
+            job.DataReceived += (s, e) => answer = e.Value;
             job.Feedback += (s, e) => { lock (feedback) feedback.Add(e.Value); };
             job.SendFreeTelegram(DiagnosticDevice.FLASH_ADAPTER, DiagnosticDevice.CENTRONIC_CC, new SequenceParameter { Data = new byte[] { 0x51, 0x0A } }, true);
             job.SetLogEntryInterpretation(ServiceInterpretation.Request);
             Assert.True(Heater.WaitFor(() => answer != null));
-            TelegramDataProvider.Instance.LogEntryReceived -= shown;
             Assert.Equal(new byte[] { 0xD1, 0x0A, 4, 0 }, answer.ServiceMsg);
             job.SamJob = h.Job<ISecurityAccessModeJob>(JobID.SecurityAccessMode);
             job.UseSam = true;
