@@ -14,9 +14,9 @@ namespace Business.Entities
         POSRESP,
         Negative, NegativeResponse, NEGRESP, ERROR_RESPONSE, EXCEPTIONRESPONSE, Nack, NACK = Nack, NAK, POSNACK,
         IDS_NRC35, IDS_NRC36,
-        Info, INFO = Info, ExpInfoError, JobMessage, SystemInformation, TesterInfo, TesterPresent,
+        Info, INFO = Info, JobMessage, SystemInformation, TesterInfo, TesterPresent,
         AlarmInfo, ValveActionInfo, ChangeInfo, ChangedState, STCHG = ChangedState, DBProtocol, ECUCommunication,
-        PROTOCOL_ERROR, PROTOCOL_INFORMATION, SessionTimeout, TimeOut, TIMEOUT = TimeOut,
+        PROTOCOL_ERROR, PROTOCOL_INFORMATION, TimeOut, TIMEOUT = TimeOut,
         Flash_erased, FlashBlankCheck_OK, Powerbox, PowerboxByIndentifier, PowerboxByIndentifierAndValue,
         ContactPowerbox,
         // the W-BUS jobs name a positive answer in these ways (WBUS: an answer on the W-BUS), and the bus layer's negative answer
@@ -28,7 +28,8 @@ namespace Business.Entities
         // the block-mode and memory jobs name the positive answer after the service it answers
         Positive = Reply, BlockmodeStart = Reply, BlockmodeEnd = Reply, EOL_Read = Reply, Flash_Erase = Reply,
         Flash_BlankCheck = Reply, Error = NegativeResponse, ERR = NegativeResponse, P_NAK = NegativeResponse,
-        // the bus layer's answer to a raw telegram (a free telegram's) is the job's answer
-        ExpInfo = Reply
+        // the bus layer's answer to a raw telegram (a free telegram's) is the job's answer; a telegram without answer is the
+        // jobs' communication error, a faulty answer their protocol error
+        ExpInfo = Reply, SessionTimeout = PROTOCOL_ERROR, ExpInfoError = PROTOCOL_INFORMATION
     }
 }

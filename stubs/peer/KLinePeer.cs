@@ -74,7 +74,7 @@ namespace Stubs.Peer
         /// <summary>telegrams received (data bytes), in order</summary>
         public List<byte[]> Received { get; private set; }
 
-        /// <summary>makes the answer to a telegram's data in place of the table (a device of its own)</summary>
+        /// <summary>makes the answer to a telegram's data in place of the table (a device of its own); null: no answer</summary>
         public Func<byte[], byte[]> Answerer { get; set; }
 
         /// <summary>delay before an answer (ms)</summary>
@@ -157,7 +157,8 @@ namespace Stubs.Peer
             lock (Received) Received.Add(data);
             byte[] answer = Answerer != null ? Answerer(data) : this.answer(data);
             Thread.Sleep(AnswerDelay);
-            Send((byte)(t[0] >> 4), answer);
+            if (answer != null)
+                Send((byte)(t[0] >> 4), answer);
         }
 
         private void handleKwp(byte[] t)

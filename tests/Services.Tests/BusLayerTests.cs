@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -165,7 +166,7 @@ namespace Services.Tests
         }
 
         [Fact]
-        public void JobRequests_ChangeBaudrateAndLayer_AndCommunicationErrorsReachTheStatusBar()
+        public void JobRequests_ChangeBaudrateAndLayer()
         {
             using (Bus bus = new Bus(odx => odx.Replace("<SHORT-NAME>Heater</SHORT-NAME>", "<SHORT-NAME>WBUS_4</SHORT-NAME>")))
             {
@@ -178,16 +179,36 @@ namespace Services.Tests
                 // not a USB adapter: the K-Line driver takes the new speed
                 job.Baud(Baudrate.BR_19200);
                 Assert.Equal(19200, ((KLine_Driver)bus.Asam.Communicator.Protocol.Driver).Baudrate);
+            }
+        }
 
-                // the retries of a telegram run out: the handler stops and the text goes to the status bar
-                string status = null;
-                bus.Asam.StatusBarTextChanged += (s, e) => status = e.Value;
+        [Theory]
+        [InlineData(null, "communication: Nichts empfangen", "")]
+        [InlineData(new byte[] { 0xD0, 0x06, 70 }, "protocol: Der Wert eines MATCHING-REQUEST-PARAM stimmt nicht mit dem aus der RequestMessage überein. " +
+            "(ParamName=Id, Wert-Ist=06, Wert-Soll=05, ODXParam=Id, ParentElement=ODXResponse(\"PR_ReadTemp\":PR_ReadTemp))", "4F 04 D0 06 46 DB")]
+        public void CommunicationErrors_RepeatTheTelegram_ReachTheJob_AndStopTheLinkWithTheAnswerInTheStatusBar(byte[] answer, string error, string status)
+        {
+            // a silent device, a faulty answer: the job hears of each, sends the telegram again, and when the retries run
+            // out the handler stops and the status bar shows the answer
+            using (Bus bus = new Bus())
+            {
+                ProbeJob job = (ProbeJob)bus.Handler.AddJob(new ProbeJob());
+                var errors = new List<string>();
+                job.CommunicationErrorReceived += (s, e) => { lock (errors) errors.Add("communication: " + e.Value); };
+                job.ProtocolErrorReceived += (s, e) => { lock (errors) errors.Add("protocol: " + e.Value); };
+                var text = new BlockingCollection<string>();
+                bus.Asam.StatusBarTextChanged += (s, e) => text.Add(e.Value);
+                bus.Peer.Answerer = data => answer;
                 bus.Asam.ActivateCommunication();
-                LogEntry lost = new LogEntry("ReadTemp") { ReferenceLogEntry = new LogEntry("ReadTemp") { ServiceMsg = new byte[] { 0x50, 0x05 } } };
-                for (int i = 0; i <= GlobalDataProvider.Instance.UserSettings.GlobalSettings.RetryCounter; i++)
-                    bus.Handler.ServiceList.RepeatLastService(lost);
-                Assert.Equal("50 05", status);
+                Assert.True(job.Queue(new LogEntry("ReadTemp") { SendIntervall = ServiceSendIntervall.Diagnostic }));
+                string shown;
+                Assert.True(text.TryTake(out shown, 30000));
+                Assert.Equal(status, shown);
                 Assert.Equal(PlayerState.STOPPED, bus.Asam.CurrentPlayerState);
+                lock (errors)
+                    Assert.Equal(Enumerable.Repeat(error, 3), errors);
+                lock (bus.Received)
+                    Assert.Equal(3, bus.Received.Count(e => e.ProtocolType == ProtocolServiceType.Data && e.ServiceMsg.SequenceEqual(new byte[] { 0x50, 0x05 })));
             }
         }
 

@@ -170,6 +170,9 @@ namespace Views.Tests
                 combo.SelectedNode = combo.Nodes.Find(current, true).Single();
             }
             Assert.Equal(current, run.Services.CurrentDiagLayerName);
+            // the session runs on: no telegram met the link while it changed
+            Assert.True(AnsweredSince(DateTime.Now));
+            Assert.Equal(PlayerState.STARTED, run.Services.CurrentPlayerState);
         }
     }
 }

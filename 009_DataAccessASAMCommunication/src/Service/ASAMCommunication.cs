@@ -37,6 +37,8 @@ namespace DataAccess.ASAMCommunication.Service
 
         private bool isCommunicationReadyToStart;
         private bool NoHeader = false;
+        // closed while the interface or the layer changes: the send loop's telegrams wait for the new link
+        private readonly System.Threading.ManualResetEvent linkChanged = new System.Threading.ManualResetEvent(true);
 
         public ProtocolType eProtocolType {
             get 
@@ -178,6 +180,7 @@ namespace DataAccess.ASAMCommunication.Service
             {
                 throw new ArgumentNullException("Kein LogEntry für Freie Telegrammeingabe angegeben.");
             }
+            linkChanged.WaitOne();
             this.SendAndReceiveService(e.logEntry);
         }
         bool IsInBlockmode { get; set; }
@@ -342,6 +345,7 @@ namespace DataAccess.ASAMCommunication.Service
 
         private void GlobalJobHandlerDiagnosticServiceReadyToSent(object sender, DiagnosticServiceEventArgs e)
         {
+            linkChanged.WaitOne();
             switch (e.DiagnosticService.Interpretation)
             {
                 case ServiceInterpretation.Request:
@@ -1252,16 +1256,25 @@ namespace DataAccess.ASAMCommunication.Service
             odxCommunicationModel.Communicator.ActiveChanged -= OnCommunicatorActiveChanged;
             odxCommunicationModel.Communicator.ReadyChanged -= OnCommunicatorReadyChanged;
 
-            DeactivateCommunicator();
-            odxCommunicationModel.Communicator.changeDiagnosticLayerAndDeviceCode(
-                odxCommunicationModel.ASAMDatabaseName,
-                CurrentDiagLayerName,
-                deviceCode);
-            logEntry.Message = logEntry.Message.Replace("...", deviceCode);
-
-            if (hasToActivate)
+            // a telegram sent on the link half changed would fail and count as a communication error
+            linkChanged.Reset();
+            try
             {
-                ActivateCommunicator();
+                DeactivateCommunicator();
+                odxCommunicationModel.Communicator.changeDiagnosticLayerAndDeviceCode(
+                    odxCommunicationModel.ASAMDatabaseName,
+                    CurrentDiagLayerName,
+                    deviceCode);
+                logEntry.Message = logEntry.Message.Replace("...", deviceCode);
+
+                if (hasToActivate)
+                {
+                    ActivateCommunicator();
+                }
+            }
+            finally
+            {
+                linkChanged.Set();
             }
 
             odxCommunicationModel.Communicator.ActiveChanged += OnCommunicatorActiveChanged;
@@ -1283,6 +1296,7 @@ namespace DataAccess.ASAMCommunication.Service
                 odxCommunicationModel.Communicator.ActiveChanged -= OnCommunicatorActiveChanged;
                 odxCommunicationModel.Communicator.ReadyChanged -= OnCommunicatorReadyChanged;
 
+                linkChanged.Reset();
                 DeactivateCommunicator();
                 odxCommunicationModel.Communicator.changeDiagnosticLayer(
                     odxCommunicationModel.ASAMDatabaseName,
@@ -1303,6 +1317,10 @@ namespace DataAccess.ASAMCommunication.Service
                 GlobalDataProvider.Instance.AddLogMessage(this, 
                                                           LoggingCategory.ERROR, 
                                                           e.InnerException + ";" + e.Message);
+            }
+            finally
+            {
+                linkChanged.Set();
             }
         }
 
