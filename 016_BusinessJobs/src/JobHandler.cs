@@ -292,9 +292,10 @@ namespace Business.Jobs
                                       // the service name.
                                       OnServiceFeedback(string.Format("  {0}", ((e.DiagnosticService.ProtocolType == ProtocolServiceType.PROTOCOL_ERROR) || (e.DiagnosticService.ProtocolType == ProtocolServiceType.PROTOCOL_INFORMATION)) ? e.DiagnosticService.Message : e.DiagnosticService.ServiceName));
                                   }
-                                 // Runs after every received service, whether or not it was
-                                 // counted.
-                                 OnServiceChanged();
+                                 // Runs after every answer, whether or not it was counted; the bus
+                                 // layer's report of the telegram it sent (Data) is no answer.
+                                 if (e.DiagnosticService.ProtocolType != ProtocolServiceType.Data)
+                                     OnServiceChanged();
                             })); 
         }
 

@@ -90,6 +90,13 @@ namespace Business.Jobs
 
         public override void OnServiceChanged()
         {
+            // answers are handled in parallel tasks: one at a time takes the next entry off the working list
+            lock (this)
+                PlayNextEntry();
+        }
+
+        private void PlayNextEntry()
+        {
             // Running out of entries is the natural end, so repeat is allowed here.
             if ((ListOfLogEntriesTemp == null) || (ListOfLogEntriesTemp.Count == 0))
             {

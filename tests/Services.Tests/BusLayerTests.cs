@@ -213,6 +213,44 @@ namespace Services.Tests
         }
 
         [Fact]
+        public void Player_ReplaysEveryRequestOfARecordedTrace()
+        {
+            // recorded: four telegrams of a job, as the bus layer reports them sent
+            LogEntry value = new LogEntry("ReadValue"), write = new LogEntry("WriteState");
+            value.Parameters.Add(new LogEntryParameter { ShortName = "Id", ShortNameValue = "7" });
+            write.Parameters.Add(new LogEntryParameter { ShortName = "State", ShortNameValue = "ON" });
+            List<LogEntry> trace;
+            using (Bus bus = new Bus())
+            {
+                ProbeJob job = (ProbeJob)bus.Handler.AddJob(new ProbeJob());
+                bus.Asam.ActivateCommunication();
+                foreach (LogEntry request in new[] { new LogEntry("ReadTemp"), value, write, new LogEntry("ReadTemp") })
+                {
+                    request.SendIntervall = ServiceSendIntervall.Diagnostic;
+                    Assert.True(job.Queue(request));
+                }
+                Assert.True(SpinWait.SpinUntil(() => { lock (bus.Received) return bus.Received.Count(e => e.ProtocolType != ProtocolServiceType.Data) == 4; }, 10000));
+                lock (bus.Received)
+                    trace = bus.Received.Where(e => e.ProtocolType == ProtocolServiceType.Data).ToList();
+            }
+
+            // replayed in another session: each telegram when the one before is answered, every one of them
+            using (Bus bus = new Bus())
+            {
+                bus.Handler.AddJob(new ProbeJob());
+                PlayerJob player = (PlayerJob)bus.Handler.AddJob(new PlayerJob(JobID.Player));
+                var stopped = new ManualResetEventSlim();
+                player.PlayerStopped += (s, e) => stopped.Set();
+                bus.Asam.ActivateCommunication();
+                player.SetListOfLogEntries(trace);
+                player.Start();
+                Assert.True(stopped.Wait(30000));
+                lock (bus.Peer.Received)
+                    Assert.Equal(new[] { new byte[] { 0x50, 0x05 }, new byte[] { 0x50, 0x07 }, new byte[] { 0x50, 0x06, 1 }, new byte[] { 0x50, 0x05 } }, bus.Peer.Received);
+            }
+        }
+
+        [Fact]
         public void Database_InterpretsAndChecksBytes_SwitchesAtRunTime_AndFeedsTheMonitor()
         {
             using (Bus bus = new Bus())
