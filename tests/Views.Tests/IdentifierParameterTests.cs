@@ -109,8 +109,8 @@ namespace Views.Tests
                 // the setting is read in mode 51; the operating data go on being read whole (an answer in flight aside)
                 Func<string, string[]> of = service => { lock (updates) return updates.Where(u => u.StartsWith(service + ": ")).ToArray(); };
                 Assert.True(Running.Pump(() => of("Identifikationsdaten_Einstellungen_lesen").Any() && of("Status_Betriebsdaten_lesen").Length > 1, 20000));
-                Assert.Contains("Einschaltdauer = 30", of("Identifikationsdaten_Einstellungen_lesen")[0].Split(new[] { ": ", ", " }, StringSplitOptions.None));
-                Assert.Equal("Status_Betriebsdaten_lesen: SID, SubID, Kuehlmitteltemperatur, Betriebsspannung, Heizleistung", of("Status_Betriebsdaten_lesen").Last());
+                Assert.Equal("Einschaltdauer = 30", of("Identifikationsdaten_Einstellungen_lesen")[0].Split(new[] { ": ", ", " }, StringSplitOptions.None)[1]);
+                Assert.Equal("Status_Betriebsdaten_lesen: Kuehlmitteltemperatur, Betriebsspannung, Heizleistung", of("Status_Betriebsdaten_lesen").Last());
             }
             finally
             {
