@@ -4,6 +4,8 @@ set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build Melsatia.sln -nologo -v q
+# the application's own language (the jobs' tasks take theirs from the settings)
+export LANG=de_DE.UTF-8
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 asms=$(ls bin/Debug/*.Tests.dll)
 # UART line control on pseudo-terminals for Mono's SerialPort (stubs/pty, see README)
@@ -24,6 +26,7 @@ wait
 for a in $asms; do
   cat /tmp/xunit.$$.$(basename $a).log | tee -a /tmp/xunit.$$.log
   r=$(cat /tmp/xunit.$$.$(basename $a).rc); [ "$r" -ne 0 ] && rc=$r
+  grep -q "Total:" /tmp/xunit.$$.$(basename $a).log || { echo "$(basename $a): no result"; rc=1; } # ended before its summary
   rm -f /tmp/xunit.$$.$(basename $a).*
 done
 set -e

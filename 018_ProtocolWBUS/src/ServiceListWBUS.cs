@@ -1181,7 +1181,7 @@ namespace Protocol.WBUS
             {
                 LogEntry logEntry = new LogEntry(Translate.GetRes(() => Resource_ODX_Database.SERVICE_Ueberspannungsschwelle_schreiben));
                 string sP = Translate.GetRes(() => Resource_ODX_Database.PAR_Überspannungsschwelle);
-                logEntry.Parameters.Add(new LogEntryParameter(dataProvider.Instance.GetParameterID(sP), sP, voltageValue.ToString()));
+                logEntry.Parameters.Add(new LogEntryParameter(dataProvider.Instance.GetParameterID(sP), sP, voltageValue.ToString(System.Globalization.CultureInfo.InvariantCulture)));
 
                 sP = Translate.GetRes(() => Resource_ODX_Database.PAR_ÜberspannungsschwelleZeitfenster);
                 logEntry.Parameters.Add(new LogEntryParameter(dataProvider.Instance.GetParameterID(sP), sP, string.Format("{0:d}", time)));
@@ -1194,7 +1194,7 @@ namespace Protocol.WBUS
                 LogEntry logEntry = new LogEntry(Translate.GetRes(() => Resource_ODX_Database.SERVICE_Unterspannungsschwelle_schreiben));
 
                 string sP = Translate.GetRes(() => Resource_ODX_Database.PAR_Unterspannungsschwelle);
-                logEntry.Parameters.Add(new LogEntryParameter(dataProvider.Instance.GetParameterID(sP), sP, voltageValue.ToString()));
+                logEntry.Parameters.Add(new LogEntryParameter(dataProvider.Instance.GetParameterID(sP), sP, voltageValue.ToString(System.Globalization.CultureInfo.InvariantCulture)));
                 sP = Translate.GetRes(() => Resource_ODX_Database.PAR_UnterspannungsschwelleZeitfenster);
                 logEntry.Parameters.Add(new LogEntryParameter(dataProvider.Instance.GetParameterID(sP), sP, string.Format("{0:d}", time)));
                 logEntry.SendIntervall = ServiceSendIntervall.Medium;

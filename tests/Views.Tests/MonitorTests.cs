@@ -32,7 +32,8 @@ namespace Views.Tests
                 .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 2, cell.X + 5, cell.Y + 5, 0) });
             var detail = Application.OpenForms.OfType<ODXServiceDetailForm>().Single();
             var tree = detail.Controls.OfType<AdvTree>().Single();
-            Assert.Contains(tree.Nodes.Cast<Node>(), n => n.Text == "Betriebsspannung" && n.Cells[3].Text == "12.6");
+            // the value as the user reads it, in the application's language
+            Assert.Contains(tree.Nodes.Cast<Node>(), n => n.Text == "Betriebsspannung" && n.Cells[3].Text == "12,6");
             monitor.Close();
             Assert.Empty(Application.OpenForms.OfType<ODXServiceDetailForm>());
         }
