@@ -39,11 +39,11 @@ namespace Protocol.WBUS
                     {
                         double offsetInmV;
 
-                        ushort offsetInmV2;
+                        short offsetInmV2;
 
                         if(double.TryParse(offsetParameter.Value, out offsetInmV))
                         {
-                            offsetInmV2 = Convert.ToUInt16(offsetInmV * 1000);
+                            offsetInmV2 = Convert.ToInt16(offsetInmV * 1000);
                         }
                         else
                         {
@@ -88,7 +88,7 @@ namespace Protocol.WBUS
             if (ErrorReceived != null) ErrorReceived(this, new StringEventArgs(error));
         }
 
-        private void OnOffsetReceived(ushort offset)
+        private void OnOffsetReceived(short offset)
         {
             if (OffsetReceived != null)
             {

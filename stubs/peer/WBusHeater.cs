@@ -4,7 +4,8 @@
  * ODXDatenbank/WBus.odx-d from its own state: the W-BUS version, the identification, the coding,
  * the operating data and settings, the voltage thresholds, the CO2 setting, the error memory and an
  * EEPROM; it is switched on and off, kept alive, locked and unlocked, and runs the routines (test run,
- * fuel line) and calibrations (CO2, supply voltage, glow plug) that the operating jobs send, and
+ * fuel line) and calibrations (CO2, supply voltage, glow plug) that the operating jobs send (the
+ * Security Access Mode stays locked: no key opens it), and
  * keeps its EEPROM, RAM and flash in the memory access block mode, so that what is written reads
  * back. Requests are [mode, sub...]; answers are [mode|0x80, sub..., data], or [0x7F, mode, code]
  * for a request it does not know.
@@ -131,6 +132,8 @@ namespace Stubs.Peer
                 Order = 0;
                 return ok;
             }
+            if (mode == 0x47) // Security Access Mode: locking is answered, no key opens it (the dongle's key never comes)
+                return sub == 2 ? okSub : new byte[] { 0x7F, mode, 0x33 };
             if (mode >= 0x20 && mode <= 0x2A)
             {
                 if (Locked)

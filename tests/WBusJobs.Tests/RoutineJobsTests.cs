@@ -45,15 +45,16 @@ namespace WBusJobs.Tests
         {
             var h = Heater.Instance;
             double voltageOffset = double.NaN;
-            int glowplugOffset = -1;
-            h.Heater.VoltageMilliVolt = 12600;
+            int glowplugOffset = int.MinValue;
+            // corrections downward: the offsets are signed
+            h.Heater.VoltageMilliVolt = 13400;
             h.Job<VoltageCalibrationJob>(JobID.VoltageCalibration).OffsetReceived += (s, e) => voltageOffset = e.Value;
             h.Job<GlowplugCalibrationJob>(JobID.GlowplugCalibration).OffsetReceived += (s, e) => glowplugOffset = e.Value;
             h.Job<VoltageCalibrationJob>(JobID.VoltageCalibration).CalibrateVoltage(13);
-            h.Job<GlowplugCalibrationJob>(JobID.GlowplugCalibration).CalibrateGlowplug(1.05);
-            Assert.True(Heater.WaitFor(() => !double.IsNaN(voltageOffset) && glowplugOffset >= 0));
-            Assert.Equal(0.4, voltageOffset, 3);
-            Assert.Equal(150, glowplugOffset);
+            h.Job<GlowplugCalibrationJob>(JobID.GlowplugCalibration).CalibrateGlowplug(0.75);
+            Assert.True(Heater.WaitFor(() => !double.IsNaN(voltageOffset) && glowplugOffset != int.MinValue));
+            Assert.Equal(-0.4, voltageOffset, 3);
+            Assert.Equal(-150, glowplugOffset);
             Assert.Equal(13000, h.Heater.VoltageMilliVolt);
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Business.Entities;
 using Business.MultiLanguage;
 using Business.MultiLanguage.Properties;
@@ -30,6 +31,22 @@ namespace WBusJobs.Tests
             device.SendVoltageCalibration();
             Assert.True(Heater.WaitFor(() => notSupported == 1));
             h.Heater.HasVoltageThresholds = true;
+        }
+
+        [Fact]
+        public void SecurityAccessMode_LockIsSent_UnlockRefusedWithoutTheDongle()
+        {
+            var h = Heater.Instance;
+            var sam = h.Job<SecurityAccessModeJob>(JobID.SecurityAccessModeJob);
+            int deactivated = 0, notActivated = 0;
+            sam.SAMDeactivated += (s, e) => deactivated++;
+            sam.SAMNotActivated += (s, e) => notActivated++;
+            sam.Activate("4711");
+            sam.Deactivate();
+            Assert.True(Heater.WaitFor(() => deactivated == 1));
+            Assert.Equal(1, notActivated);
+            lock (h.Heater.Received)
+                Assert.Equal(new[] { "47-02" }, h.Heater.Received.Where(r => r[0] == 0x47).Select(r => BitConverter.ToString(r)).ToArray());
         }
 
         [Fact]
