@@ -3,7 +3,8 @@
  * application would: one window with a tab per view on its own UI thread, the traffic monitor in a
  * window of its own. The views that bind to the bus layer get the ASAMDatabaseServices before the
  * database opens; the parameters the session reads are handed to the parameter views as they come,
- * with the display modes the host gives them. The trace view is the host's (IAdvTreeViewTrace).
+ * with the display modes the host gives them; an active identifier gets the value read. The trace view is the host's
+ * (IAdvTreeViewTrace).
  */
 using System;
 using System.Collections.Generic;
@@ -126,10 +127,29 @@ namespace Example
                     if (!known.Add(parameter))
                         continue;
                 var identifier = new DisplayIdentifier { Exists = true };
-                // operating data are read in mode 50 (Device), identification data and settings in mode 51 (Setting)
-                identifier.ActiveChanged += (s, e) => { if (e.Value && Device != null) Device.SendIdentifier(status ? IdentifierType.Device : IdentifierType.Setting, true, new List<string> { parameter.ShortName }); };
-                parameter.SetDisplayMode(EDisplayMode.Identifier, identifier);
-                identifier.DisplayChanged += (s, e) => parameter.Enabled = identifier.Exists; // an identifier deleted from the views is not shown
+                // the identifier's row, which keeps its name; while the identifier is active its value is a reading that follows the parameter
+                var row = new LogEntryParameter(parameter.ID, parameter.ShortName, string.Empty) { CodedValue = parameter.CodedValue, Enabled = true, IdentifierType = status ? IdentifierType.Instantly : IdentifierType.Block };
+                var reading = new LogEntryParameter(parameter.ID, parameter.ShortName, string.Empty);
+                EventHandler<EventArgs> follow = (s, e) =>
+                {
+                    reading.CodedValue = parameter.CodedValue;
+                    reading.UnitOfMeasurementShortName = parameter.UnitOfMeasurementShortName;
+                    reading.ShortNameValue = parameter.ShortNameValue;
+                };
+                parameter.ParameterChanged += follow;
+                identifier.ActiveChanged += (s, e) =>
+                {
+                    if (!e.Value)
+                        return;
+                    follow(parameter, EventArgs.Empty);
+                    identifier.AddIdentifierValue(reading);
+                    // operating data are read in mode 50 (Device), identification data and settings in mode 51 (Setting)
+                    if (Device != null)
+                        Device.SendIdentifier(status ? IdentifierType.Device : IdentifierType.Setting, true, new List<string> { parameter.ShortName });
+                };
+                parameter.SetDisplayMode(EDisplayMode.Identifier, identifier); // the parameter view deletes the identifier through the parameter
+                row.SetDisplayMode(EDisplayMode.Identifier, identifier);
+                identifier.DisplayChanged += (s, e) => parameter.Enabled = row.Enabled = identifier.Exists; // an identifier deleted from the views is not shown
                 parameter.SetDisplayMode(EDisplayMode.Parameter, new DisplayParameter { Exists = true, ParameterCategory = entry.ServiceShortName });
                 parameter.SetDisplayMode(EDisplayMode.General, new DisplayGeneral { VisibleWithoutDongle = status });
                 parameter.Enabled = true;
@@ -137,9 +157,7 @@ namespace Example
                     parameter.SetDisplayMode(EDisplayMode.LED, new DisplayLED { Exists = true, PositionIndex = known.Count });
                 this.ExecuteThreadSafe(() =>
                 {
-                    // the group, set here as the job marks the identifiers the device offers with a type of its own meanwhile
-                    parameter.IdentifierType = status ? IdentifierType.Instantly : IdentifierType.Block;
-                    Identifiers.AddParameter(parameter);
+                    Identifiers.AddParameter(row);
                     Parameters.AddParameter(parameter);
                     Leds.AddParameter(parameter);
                 }, true);

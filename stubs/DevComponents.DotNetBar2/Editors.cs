@@ -28,7 +28,7 @@ namespace DevComponents.DotNetBar.Controls
         internal Button Attach(Control owner, EventHandler click)
         {
             this.Button = new Button { Width = 20, FlatStyle = FlatStyle.Flat, Cursor = Cursors.Default, TabStop = false, Margin = Padding.Empty, Padding = Padding.Empty };
-            this.Button.FlatAppearance.BorderSize = 0;
+            this.Button.FlatAppearance.BorderColor = SystemColors.ControlDark; // shows the button where its image is a blank placeholder
             this.Button.Click += click;
             this.Sync();
             if (owner is TextBoxBase)
@@ -38,13 +38,13 @@ namespace DevComponents.DotNetBar.Controls
                 owner.ParentChanged += (s, e) => { this.Button.Parent = owner.Parent; this.Place(owner); };
                 owner.LocationChanged += follow;
                 owner.Resize += follow;
-                owner.VisibleChanged += follow;
             }
             else
             {
                 owner.Controls.Add(this.Button);
                 owner.Resize += (s, e) => this.Place(owner);
             }
+            owner.VisibleChanged += (s, e) => this.Place(owner); // also as the owner's form or tab is shown
             this.Place(owner);
             return this.Button;
         }
@@ -55,21 +55,23 @@ namespace DevComponents.DotNetBar.Controls
             bool outside = owner is TextBoxBase;
             var box = outside ? owner.Bounds : owner.ClientRectangle;
             int right = box.Right - (outside ? 2 : 0);
-            foreach (var c in owner.Controls.Count > 0 && !outside ? (System.Collections.IEnumerable)owner.Controls : this.Siblings(owner))
+            foreach (var other in this.Siblings(owner))
             {
-                if (c == this.Button) break;
-                if (c is Button b && b.Visible) right -= b.Width;
+                if (other == this) break;
+                if (other.visible) right -= other.Button.Width;
             }
             this.Button.SetBounds(right - this.Button.Width, box.Top + (outside ? 2 : 0), this.Button.Width, box.Height - (outside ? 4 : 0));
             this.Button.Visible = this.visible && owner.Visible;
             this.Button.BringToFront();
         }
 
-        private System.Collections.IEnumerable Siblings(Control owner)
+        /// <summary>The box's buttons in the order it attaches them.</summary>
+        private InputButtonSettings[] Siblings(Control owner)
         {
-            if (owner is TextBoxX t) return new[] { t.ButtonCustom.Button, t.ButtonCustom2.Button };
-            if (owner is MaskedTextBoxAdv m) return new[] { m.ButtonClear.Button };
-            return new Control[0];
+            if (owner is TextBoxX t) return new[] { t.ButtonCustom, t.ButtonCustom2 };
+            if (owner is MaskedTextBoxAdv m) return new[] { m.ButtonClear };
+            if (owner is ComboTree c) return new[] { c.ButtonDropDown, c.ButtonCustom };
+            return new InputButtonSettings[0];
         }
 
         private void Sync()

@@ -30,7 +30,7 @@ namespace Views.Tests
             CommSelection chooser = run.Views.CommSelection;
             ComboTree combo = chooser.Controls.OfType<ComboTree>().Single();
             Button refresh = combo.Controls.OfType<Button>().Single(b => b.Text != "▼");
-            Node[] Nodes() { Raise(refresh, "OnClick", EventArgs.Empty); return combo.Nodes.Cast<Node>().ToArray(); }
+            Node[] Nodes() { Assert.True(Click(refresh, new System.Drawing.Point(refresh.Width / 2, refresh.Height / 2))); return combo.Nodes.Cast<Node>().ToArray(); }
             try
             {
                 Assert.Equal(new[] { "USB (SN: 4711)" }, Nodes().Select(n => n.Text));

@@ -19,11 +19,35 @@ namespace Views.Tests
     /// </summary>
     public partial class ViewsTests
     {
-        /// <summary>checks or unchecks a node's box as a mouse click on it does</summary>
-        private static bool Check(Node node, bool check)
+        /// <summary>clicks with the mouse (xdotool) at a point of a control, shown on its tab, and runs the window's messages until the control has had the click</summary>
+        private static bool Click(Control control, Point at)
         {
-            return (bool)typeof(Node).GetMethod("SetCellCheck", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(node, new object[] { node.Cells[0], check ? CheckState.Checked : CheckState.Unchecked, eTreeAction.Mouse });
+            for (Control c = control; c.Parent != null; c = c.Parent)
+                if (c is TabPage)
+                    ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+            Application.DoEvents();
+            bool up = false;
+            MouseEventHandler released = (s, e) => up = true;
+            control.MouseUp += released;
+            Point p = control.PointToScreen(at);
+            Process.Start("xdotool", "mousemove --sync " + p.X + " " + p.Y + " click 1");
+            bool clicked = Running.Pump(() => up, 20000);
+            control.MouseUp -= released;
+            return clicked;
+        }
+
+        /// <summary>clicks a node's check box with the mouse, the tree scrolled to the node</summary>
+        private static bool ClickCheckBox(AdvTree tree, Node node)
+        {
+            tree.AutoScrollPosition = new Point(0, Math.Max(0, node.Bounds.Y - 40));
+            Rectangle cell = node.Cells[0].Bounds;
+            return Click(tree, new Point(cell.X + 8 + tree.AutoScrollPosition.X, cell.Y + 10 + tree.AutoScrollPosition.Y));
+        }
+
+        /// <summary>an identifier row's value, unit and raw value</summary>
+        private static string[] Shown(Node node)
+        {
+            return new[] { node.Cells["Value"].Text, node.Cells["Unit"].Text, node.Cells["RawValue"].Text };
         }
 
         /// <summary>runs a control's protected handler, as the window's message does</summary>
@@ -99,10 +123,12 @@ namespace Views.Tests
             var updates = new List<string>();
             EventHandler<LogEntryEventArgs> updated = (s, e) => { lock (updates) updates.Add(e.Value.ServiceShortName + ": " + string.Join(", ", e.Value.Parameters.Select(p => p.ShortName + (p.ShortName == "Einschaltdauer" ? " = " + p.Value : "")))); };
             run.Views.Device.IdentifierUpdated += updated;
+            string name = temperature.Text;
+            run.Heater.CoolantTemperature = 23;
             try
             {
-                Assert.True(Check(temperature, true));
-                Assert.True(Check(duration, true));
+                Assert.True(ClickCheckBox(view, temperature) && temperature.Checked);
+                Assert.True(ClickCheckBox(view, duration) && duration.Checked);
                 Assert.True(temperature.LogEntryParameterObject.IsIdentifierActive);
                 lock (updates)
                     updates.Clear();
@@ -111,15 +137,25 @@ namespace Views.Tests
                 Assert.True(Running.Pump(() => of("Identifikationsdaten_Einstellungen_lesen").Any() && of("Status_Betriebsdaten_lesen").Length > 1, 20000));
                 Assert.Equal("Einschaltdauer = 30", of("Identifikationsdaten_Einstellungen_lesen")[0].Split(new[] { ": ", ", " }, StringSplitOptions.None)[1]);
                 Assert.Equal("Status_Betriebsdaten_lesen: Kuehlmitteltemperatur, Betriebsspannung, Heizleistung", of("Status_Betriebsdaten_lesen").Last());
+                // the row shows the value read (23 °C, coded 73) and the next one, under its own name
+                Assert.True(Running.Pump(() => Shown(temperature)[0] == "23", 20000));
+                Assert.Equal(new[] { "23", "[°C]", "49" }, Shown(temperature));
+                run.Heater.CoolantTemperature = 41;
+                Assert.True(Running.Pump(() => Shown(temperature)[0] == "41", 20000));
+                Assert.Equal(new[] { "41", "[°C]", "5B" }, Shown(temperature));
+                Assert.Equal(name, temperature.Text);
+                view.CommandOnlyActive(true, "");
+                Assert.All(nodes, n => Assert.Equal(n == temperature || n == duration, n.Visible));
+                view.CommandOnlyActive(false, "");
+                Assert.True(nodes.All(n => n.Visible));
+                Assert.True(ClickCheckBox(view, temperature) && !temperature.Checked);
+                Assert.Equal(new[] { "", "", "" }, Shown(temperature));
             }
             finally
             {
                 run.Views.Device.IdentifierUpdated -= updated;
+                run.Heater.CoolantTemperature = 20;
             }
-            view.CommandOnlyActive(true, "");
-            Assert.All(nodes, n => Assert.Equal(n == temperature || n == duration, n.Visible));
-            view.CommandOnlyActive(false, "");
-            Assert.True(nodes.All(n => n.Visible));
         }
 
         [Fact]
@@ -131,7 +167,8 @@ namespace Views.Tests
             GlobalDataProvider.Instance.IsApplicationInPlayerMode = true;
             try
             {
-                Assert.False(Check(node, true));
+                Assert.True(ClickCheckBox(run.Views.Identifiers, node));
+                Assert.False(node.Checked);
                 Assert.False(node.LogEntryParameterObject.IsIdentifierActive);
             }
             finally
@@ -168,7 +205,7 @@ namespace Views.Tests
             view.RemoveSelectedItem();
             Assert.Equal(new[] { nodes[0], nodes[2] }, category.Nodes.Cast<Node>());
             Assert.False(deleted.Enabled);
-            Assert.DoesNotContain(run.Views.Identifiers.Nodes.Cast<Node>().SelectMany(g => g.Nodes.Cast<LogEntryParameterNode>()), n => n.LogEntryParameterObject == deleted);
+            Assert.DoesNotContain(run.Views.Identifiers.Nodes.Cast<Node>().SelectMany(g => g.Nodes.Cast<LogEntryParameterNode>()), n => n.LogEntryParameterObject.ShortName == deleted.ShortName);
 
             var eol = Category("EolChkSumBereich_auslesen");
             view.SelectedNode = eol;

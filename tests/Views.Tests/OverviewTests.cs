@@ -19,7 +19,7 @@ namespace Views.Tests
             Assert.Equal(12.6, bar.Value);
             Assert.Contains("12.6", run.Views.DeviceState.Cells["cellDevstate"].Text);
             run.Heater.VoltageMilliVolt = 13100;
-            Assert.True(Running.Pump(() => bar.Value == 13.1 && trend.Cells["Value"].Text.Trim() == "13.1", 30000));
+            Assert.True(Running.Pump(() => bar.Value == 13.1 && trend.Cells["Value"].Text == "13.1 [V]", 30000));
             Assert.Contains("13.1", run.Views.DeviceState.Cells["cellDevstate"].Text);
             run.Heater.VoltageMilliVolt = 12600;
 
