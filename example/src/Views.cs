@@ -3,8 +3,8 @@
  * application would: one window with a tab per view on its own UI thread, the traffic monitor in a
  * window of its own. The views that bind to the bus layer get the ASAMDatabaseServices before the
  * database opens; the parameters the session reads are handed to the parameter views as they come,
- * with the display modes the host gives them; an active identifier gets the value read. The trace view is the host's
- * (IAdvTreeViewTrace).
+ * with the display modes the host gives them; an active identifier gets the value read. The trace
+ * view is the host's (IAdvTreeViewTrace).
  */
 using System;
 using System.Collections.Generic;

@@ -31,20 +31,19 @@ namespace DevComponents.DotNetBar.Controls
             this.Button.FlatAppearance.BorderColor = SystemColors.ControlDark; // shows the button where its image is a blank placeholder
             this.Button.Click += click;
             this.Sync();
+            EventHandler follow = (s, e) => this.Place(owner);
             if (owner is TextBoxBase)
             {
                 // Mono's text boxes draw no child controls: the button sits on the box's parent, over the box's right edge.
-                EventHandler follow = (s, e) => this.Place(owner);
                 owner.ParentChanged += (s, e) => { this.Button.Parent = owner.Parent; this.Place(owner); };
                 owner.LocationChanged += follow;
-                owner.Resize += follow;
             }
             else
             {
                 owner.Controls.Add(this.Button);
-                owner.Resize += (s, e) => this.Place(owner);
             }
-            owner.VisibleChanged += (s, e) => this.Place(owner); // also as the owner's form or tab is shown
+            owner.Resize += follow;
+            owner.VisibleChanged += follow; // also as the owner's form or tab is shown
             this.Place(owner);
             return this.Button;
         }
