@@ -302,58 +302,20 @@ namespace AS.Logging
                 {
                     msg2.addTrace(name);
                 }
-                {
-                    try
-                    {
-                        if (fireEventsAsynchronous)
-                        {
-                            NewMessageToObservers.BeginInvoke(this, msg2, null, null);
-                        }
-                        else
-                        {
-                            NewMessageToObservers.Invoke(this, msg2);
-                        }
-                    }
-                    catch
-                    { }
-                }
+                fireEvent(NewMessageToObservers, msg2);
             }
 
             // fire new message event if it won't be published in focused msg mode
             if (!msg.IsActive && NewMessage != null
             && ((int)msg.Category & newMessageEventCategoryFilter) == 0)
             {
-                try
-                {
-                    if (fireEventsAsynchronous)
-                    {
-                        NewMessage.BeginInvoke(this, msg, null, null);
-                    }
-                    else
-                    {
-                        NewMessage.Invoke(this, msg);
-                    }
-                }
-                catch
-                { }
+                fireEvent(NewMessage, msg);
             }
 
             // fire new focused msg event if msg will be published
             if (msgWillBePublished && this.FocusedMessageAdded != null)
             {
-                try
-                {
-                    if (fireEventsAsynchronous)
-                    {
-                        this.FocusedMessageAdded.BeginInvoke(this, msg, null, null);
-                    }
-                    else
-                    {
-                        this.FocusedMessageAdded.Invoke(this, msg);
-                    }
-                }
-                catch
-                { }
+                fireEvent(this.FocusedMessageAdded, msg);
             }
         }
 
@@ -509,41 +471,46 @@ namespace AS.Logging
                         removedFromList = true;
                     }
                 }
+                if (fMsg != null)
+                {
+                    refreshFocusedMessageListCounter();
+                }
             }
 
             // fire event if msg state changed
             if (FocusedMessageStateChanged != null)
             {
-                try
-                {
-                    if (fireEventsAsynchronous)
-                    {
-                        FocusedMessageStateChanged.BeginInvoke(this, msg, null, null);
-                    }
-                    else
-                    {
-                        FocusedMessageStateChanged.Invoke(this, msg);
-                    }
-                }
-                catch (Exception)
-                { }
+                fireEvent(FocusedMessageStateChanged, msg);
             }
 
             // fire event if msg removed from focused list
             if (removedFromList && FocusedMessageRemoved != null)
             {
+                fireEvent(FocusedMessageRemoved, msg);
+            }
+        }
+
+
+        /// <summary>
+        /// Fires the event to each of its handlers in turn, asynchronously or synchronously as set;
+        /// a handler that fails does not keep the message from the others.
+        /// </summary>
+        private void fireEvent(AsMessageEventHandler evt, AsMessage msg)
+        {
+            foreach (AsMessageEventHandler handler in evt.GetInvocationList())
+            {
                 try
                 {
                     if (fireEventsAsynchronous)
                     {
-                        FocusedMessageRemoved.BeginInvoke(this, msg, null, null);
+                        handler.BeginInvoke(this, msg, null, null);
                     }
                     else
                     {
-                        FocusedMessageRemoved.Invoke(this, msg);
+                        handler(this, msg);
                     }
                 }
-                catch (Exception)
+                catch
                 { }
             }
         }
