@@ -237,7 +237,11 @@ namespace AS.Logging
                     }
                     else
                     {
-                        NewMessage(msg);
+                        foreach (MessageHandler handler in NewMessage.GetInvocationList())
+                        {
+                            try { handler(msg); }
+                            catch (Exception ex) { }
+                        }
                     }
                 }
                 catch (Exception ex) { }
