@@ -314,12 +314,12 @@ namespace PelteNix.COM
         #region Hilfsmethoden
 
         /// <summary>
-        /// Gibt den Enumerator des inneren byte[]-Arrays zurück. Somit können COMByteArrays
+        /// Gibt einen Enumerator über die enthaltenen Bytes (bis Length) zurück. Somit können COMByteArrays
         /// auch mit Enumeratoren ausgewertet werden oder in foreach-Schleifen durchgelaufen werden.
         /// </summary>
         public IEnumerator GetEnumerator()
         {
-            return bytes.GetEnumerator();
+            return toArray().GetEnumerator();
         }
 
         /// <summary>
