@@ -265,7 +265,8 @@ namespace PelteNix.Drivers
 
 
                         nextWriteHasExtendedMsgType = reqCANID > 2047;
-                        log(AsMessageCategory.POSTPROCESSING, "Tx: " + Coder.ByteArrayToHexString(request, " "));
+                        log(AsMessageCategory.POSTPROCESSING, "Tx: " + Coder.ByteArrayToHexString(request,
+                            reqIndex, reqLength, " "));
                         transmit(reqCANID, request, reqIndex, reqLength, infoTextRequest, trafficInfos);
 
                         // #### Fall Empfang unnötig
@@ -299,7 +300,7 @@ namespace PelteNix.Drivers
                                         mask = resPatternMask[i];
                                     }
 
-                                    if (resPattern[i] != (response[resIndex + i] & mask))
+                                    if ((resPattern[i] & mask) != (response[resIndex + i] & mask))
                                     {
                                         throw new Exception(string.Format(
                                             "Ungültiges Byte, i:{0}, b:{1:X2}, m:{2:X2}, mb:{3:X2}, p:{4:X2}",
