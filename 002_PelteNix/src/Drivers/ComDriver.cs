@@ -1047,7 +1047,8 @@ namespace PelteNix.Drivers
             }
             log(AsMessageCategory.DIAG_COMMUNICATION, sb.ToString());
             if (OnTraffic != null)
-                OnTraffic.BeginInvoke(this, tInfo, null, null);
+                foreach (TrafficEventHandler trafficHandler in OnTraffic.GetInvocationList())
+                    trafficHandler.BeginInvoke(this, tInfo, null, null);
             if (OnTraffic_synchron != null)
                 OnTraffic_synchron(this, tInfo);
         }
