@@ -27,7 +27,7 @@ namespace PelteNix.Drivers
         private Thread receiverThread = null;
         private bool receiverThread_clearRequested = false;
         private bool receiverThread_run = false;
-        private readonly byte[] txEcho_receiveBuffer = new byte[256];
+        private byte[] txEcho_receiveBuffer = new byte[256];
         private bool receiverThread_nullMsgReported = false;
 
         private uint lastSentAddress = 0xFFFFFFFF;
@@ -349,6 +349,8 @@ namespace PelteNix.Drivers
                         throw e;
                     }
 
+                    if (this.txEcho_receiveBuffer.Length < echo_count + 1)
+                    { this.txEcho_receiveBuffer = new byte[echo_count + 1]; }   // +1 für mögliches WakeUp-Echo
                     DateTime waitingForTxEchoStart = DateTime.Now;
                     if (this.kldd_TxEcho_NoEcho.V || (this.txEcho_maxInterByteTicks <= 0))
                     {
