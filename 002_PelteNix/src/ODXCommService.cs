@@ -498,6 +498,7 @@ namespace PelteNix
 
             this.changed = true;
             this.diagLayer = newDiagLayer;
+            this.inter_request = null;
 
             //hier besser sowohl "null" als auch Exception abfangen
             this.diagService = null;
