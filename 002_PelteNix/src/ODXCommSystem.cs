@@ -143,10 +143,10 @@ namespace PelteNix
 				try
 				{
 					commItem.communicator.deactivateCommunication();
-					DisposeCommMsgMgr(ref commItem.msgMgrProtocol);
-					DisposeCommMsgMgr(ref commItem.msgMgrDriver);
 				}
 				catch (Exception) { }
+				DisposeCommMsgMgr(ref commItem.msgMgrProtocol);
+				DisposeCommMsgMgr(ref commItem.msgMgrDriver);
 			}
 
 			DisposeFileLogger(ref fileLogMain);
@@ -387,7 +387,17 @@ namespace PelteNix
 				msgMgr.addObserver(msgMgrCommDriver);
 			}
 
-			ODXCommunicator communicator = new ODXCommunicator(this, msgMgr, diagLayer, deviceCode);
+			ODXCommunicator communicator;
+			try
+			{
+				communicator = new ODXCommunicator(this, msgMgr, diagLayer, deviceCode);
+			}
+			catch (Exception)
+			{
+				DisposeCommMsgMgr(ref msgMgrCommProtocol);
+				DisposeCommMsgMgr(ref msgMgrCommDriver);
+				throw;
+			}
 			msgMgr.addMsg(AsMessageCategory.Debug, "\"" + cName + "\" (" + diagLayer.ShortName + ", " + deviceCode + ") erstellt");
 			// The handler closes this communicator's own log files and drops its item when it is
 			// destroyed.
