@@ -448,6 +448,8 @@ namespace PelteNix.ODXData
                     try
                     {
                         hypotheticalCodedValue = (((-vNs[0]) + (this.vDs[0] * physDouble)) / (this.vNs[1] + (-this.vDs[1] * physDouble)));
+                        if (double.IsInfinity(hypotheticalCodedValue) || double.IsNaN(hypotheticalCodedValue))
+                            return null;
                     }
                     catch (Exception)
                     {
