@@ -228,6 +228,7 @@ namespace PelteNix.ODXData {
 
 		internal ODXDiagCodedType(CodedDataType dataType) {
 			this.dataType = dataType;
+			this.encoding = (this.dataType == CodedDataType.INT32) ? EncodingType.C2 : ((this.dataType == CodedDataType.ASCIISTRING) ? EncodingType.ISO88591 : EncodingType.NONE);
 			this.lengthType  = (this.dataType == CodedDataType.ASCIISTRING || this.dataType == CodedDataType.BYTEFIELD) ? LengthType.MIN_MAX_LENGTH_TYPE : LengthType.STANDARD_LENGTH_TYPE;
 			this.isNumeric = (this.dataType == CodedDataType.FLOAT32 || this.dataType == CodedDataType.FLOAT64 || this.dataType == CodedDataType.INT32          || this.dataType == CodedDataType.UINT32);
 			this.isString  = (this.dataType == CodedDataType.ASCIISTRING);
