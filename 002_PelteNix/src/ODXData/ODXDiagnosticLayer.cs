@@ -340,6 +340,7 @@ namespace PelteNix.ODXData
             diagServices = new ODXGenericCollection<ODXDiagnosticService>(this, "DIAG-COMMS");
             allAccessibleGlobNegResponses = new List<ODXResponse>().AsReadOnly();
             allAccessibleDiagServices = new List<ODXDiagnosticService>().AsReadOnly();
+            inter_globNegResponses = new List<InterpreterContainer>();
 
         }
 
