@@ -28,11 +28,11 @@ namespace PelteNix.ODXData
             /// LowerLimit/UpperLimit sind OPTIONAL wenn der Intervall-Typ "INFINITE" ist!
             if (lowerLimitType == IntervalType.CLOSED || lowerLimitType == IntervalType.OPEN)
             {
-                lowerLimit = Convert.ToDouble(readXmlAtomWithEx(XMLNode, "LOWER-LIMIT"));
+                lowerLimit = Convert.ToDouble(readXmlAtomWithEx(XMLNode, "LOWER-LIMIT"), OODXNUMBERFORMATINFO);
             }
             if (upperLimitType == IntervalType.CLOSED || upperLimitType == IntervalType.OPEN)
             {
-                upperLimit = Convert.ToDouble(readXmlAtomWithEx(XMLNode, "UPPER-LIMIT"));
+                upperLimit = Convert.ToDouble(readXmlAtomWithEx(XMLNode, "UPPER-LIMIT"), OODXNUMBERFORMATINFO);
             }
 
             /// Bei beidseitig endlichem Intervall prüfen, dass LowerLimit <= UpperLimit sein muss!
@@ -139,6 +139,14 @@ namespace PelteNix.ODXData
                 return true;
             }
             if (otherCase.upperLimitType != IntervalType.INFINITE && amIMeant(otherCase.upperLimit))
+            {
+                return true;
+            }
+
+            /// Identische Intervalle überlappen immer
+            if (lowerLimitType == otherCase.lowerLimitType && upperLimitType == otherCase.upperLimitType
+                && (lowerLimitType == IntervalType.INFINITE || lowerLimit == otherCase.lowerLimit)
+                && (upperLimitType == IntervalType.INFINITE || upperLimit == otherCase.upperLimit))
             {
                 return true;
             }
