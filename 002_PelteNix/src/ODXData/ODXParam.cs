@@ -356,6 +356,15 @@ namespace PelteNix.ODXData
         /// </summary>
         private void setPhysConstCodedAndPhysicalValue()
         {
+            setPhysConstCodedAndPhysicalValue(null);
+        }
+
+        /// <summary>
+        /// ermittelt den CodedValue für die PhysicalConstant des ODXPhysicalConstParams
+        /// </summary>
+        /// <param name="activeDiagLayer">der ActiveDiagLayer (bei ShortNameRef-Auflösung)</param>
+        private void setPhysConstCodedAndPhysicalValue(ODXDiagnosticLayer activeDiagLayer)
+        {
             // nur einmal auswerten
             if (physConstCodedValue != null && physConstPhysicalValue != null)
                 return;
@@ -364,7 +373,7 @@ namespace PelteNix.ODXData
                 throw new ArgumentException(commiterName+": es ist kein Wert angegeben");
             if (paramType != ParamType.PHYS_CONST)
                 throw new ArgumentException(commiterName+": die Funktion wurde auf einen ODXParam falschen Typs angewendet");
-            ODXDataObjectProperty dop = getDop(null, "Auswertung der PhysicalConstant (" + physConstPhysicalValueStr + ")");
+            ODXDataObjectProperty dop = getDop(activeDiagLayer, "Auswertung der PhysicalConstant (" + physConstPhysicalValueStr + ")");
             // Konvertieren in Wert
             try
             {
@@ -443,7 +452,7 @@ namespace PelteNix.ODXData
             // prüfen, ob ddo ein DOP ist. Wenn nicht: Standard-Einträge per DDO holen
             if ((ddo is ODXDataObjectProperty) == false)
             {
-                ddo.setDefaultParameter(parameters, ShortName, activeDiagLayer, requestResponse);
+                ddo.setDefaultParameter(parameters, paramNamePrefix + ShortName, activeDiagLayer, requestResponse);
             }
             else
             {
@@ -494,7 +503,7 @@ namespace PelteNix.ODXData
                         ddo.buildPDU(bae, paramNamePrefix+ShortName, bp, bitPos, activeDiagLayer, parameters, requestMessage);
                         break;
                     case ParamType.PHYS_CONST:
-                        setPhysConstCodedAndPhysicalValue();
+                        setPhysConstCodedAndPhysicalValue(activeDiagLayer);
                         ODXDataObjectProperty dop = getDop(activeDiagLayer, "");
                         dop.CodedType.buildPDU(bae, bp, bitPos, physConstCodedValue, false);
                         break;
@@ -602,7 +611,7 @@ namespace PelteNix.ODXData
                 case ParamType.PHYS_CONST:
                     try
                     {
-                        setPhysConstCodedAndPhysicalValue();
+                        setPhysConstCodedAndPhysicalValue(activeDiagLayer);
                         ODXDataObjectProperty dop = getDop(activeDiagLayer, "");
                         paramInfos.addParamInfo(new RequestResponseParamInfo(paramNamePrefix+ShortName, isInMuxStruct, isInArray, isInTableStruct, dop, physConstCodedValue, physConstCodedValue, physConstPhysicalValue,
                             RequestResponseParamInfo.ParamType.PHYSCONST, null));
@@ -723,7 +732,7 @@ namespace PelteNix.ODXData
                     
                     dobj_physConst.setLinksToDataDefinitionValue(dop, requestResponseParamDefinition);
                     r.Values.add(dobj_physConst);
-                    try { setPhysConstCodedAndPhysicalValue(); }
+                    try { setPhysConstCodedAndPhysicalValue(activeDiagLayer); }
                     catch (Exception ex) { r.setError(new ODXCommException(ODXErrorCategory.CONFIG, this, "ODXParam", 864, "ungültiger Coded- oder PhysicalValue", "Fehler", ex), bp); break; }
                     if (dop.CodedType.compareCodedValues(value_physConst, physConstCodedValue) != 0)
                     { r.setError(new ODXCommException(ODXErrorCategory.UNKNOWNANSWER, this, "ODXParam", 861, "Die dekodierte PhysicalConstant ist ungleich der definierten.", "CodedValue-Ist", value_physConst, "CodedValue-Soll", physConstCodedValue, "PhysicalValue-Ist",
