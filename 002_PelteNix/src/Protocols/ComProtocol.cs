@@ -531,7 +531,7 @@ namespace PelteNix.Protocols
 
             lock (cyclicService_Lock)
             {
-                return cyclicService_List.AsReadOnly();
+                return new List<CyclicService>(cyclicService_List).AsReadOnly();
             }
         }
 
