@@ -324,7 +324,7 @@ namespace PelteNix.Protocols
         }
         private void updateTimeNextExecuteAfterSettingsChange()
         {
-            if (timeNextExecutionIsInInitMode)
+            if (timeNextExecutionIsInInitMode || timeLastExecution == DateTime.MinValue)
             {
                 initTimeNextExecute();
             }
