@@ -585,6 +585,11 @@ namespace PelteNix.Protocols
           result.Error = new ODXCommException(ODXErrorCategory.NOANSWER, this, "DiagLin_Protocol", 530, "Nichts empfangen");
           return result;
         }
+        else if (noFrame)
+        {
+          result.ReceivedMsg = result.ReceivedPDU;
+          return result;
+        }
         else
         {
           TelegramCheckResult rxtel = this.tpFrame.unpack(result.ReceivedPDU, 0, result.ReceivedPDU.Length, out data, false, out err);
