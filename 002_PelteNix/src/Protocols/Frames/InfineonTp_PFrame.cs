@@ -50,12 +50,15 @@ namespace PelteNix.Protocols.Frames
 			}
 
 			int splitCount = getFrameCount(inLength, false);
+			if (inLength % (outPacketSize - 1) == 0)
+				splitCount++;															// zusätzlicher leerer Abschlussframe
 			outLength = splitCount * outPacketSize;
 			if (createOutput)
 				output = new byte[outLength];
 
 			int remainingLength = inLength, inIdx = inIndex, outIdx = outIndex;
-			while (remainingLength > 0)
+			bool lastSegmentWritten = false;
+			while (!lastSegmentWritten)
 			{
 				int overhead, segmentLength;
 				if (remainingLength < outPacketSize - 1)
@@ -64,6 +67,7 @@ namespace PelteNix.Protocols.Frames
 					output[outIdx] = 0x02;													// letztmögliches segment
 					output[outIdx + 1] = Convert.ToByte(remainingLength);					// Datenlänge im letzten Frame
 					segmentLength = remainingLength;
+					lastSegmentWritten = true;
 				}
 				else
 				{
