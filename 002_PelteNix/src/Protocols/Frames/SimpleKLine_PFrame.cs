@@ -176,8 +176,8 @@ namespace PelteNix.Protocols.Frames {
 			if( maxDataLength > 0 ) {
 				maxDataLength -= frameOverhead - headerLength;
 			}
-			if( maxDataLength > 0 && inLength > maxDataLength ) {
-				return "Nachricht ist zu lang (" + inLength + ":" + maxDataLength + ")";
+			if( maxDataLength > 0 && inLength + fillerCount > maxDataLength ) {
+				return "Nachricht ist zu lang (" + ( inLength + fillerCount ) + ":" + maxDataLength + ")";
 			}
 			
 			if( createOutput ) {
@@ -353,10 +353,14 @@ namespace PelteNix.Protocols.Frames {
 			if( !noHeader.V && addressFormat.V != SimpleKLine_PFrame.AddressFormat.NONE ) {
 				int receivedTarget = -1;
 				int receivedSource = -1;
+				int expectedTarget = sourceAddress.V;
+				int expectedSource = targetAddress.V;
 				switch( addressFormat.V ) {
 					case SimpleKLine_PFrame.AddressFormat.ONE_BYTE :
 						receivedTarget = input[inIndex] & 0x0F;
 						receivedSource = ( input[inIndex] & 0xF0 ) >> 4;
+						expectedTarget = sourceAddress.V & 0x0F;
+						expectedSource = targetAddress.V & 0x0F;
 						break;
 					case SimpleKLine_PFrame.AddressFormat.TARGET_ONLY :
 						receivedTarget = input[inIndex];
@@ -376,11 +380,11 @@ namespace PelteNix.Protocols.Frames {
 						msg = "Nicht unterstützes AddressFormat (" + addressFormat.WorkValueString + ") (2)";
 						return TelegramCheckResult.ERROR;
 				}
-				if( incommingTargetAddressFilter.V && receivedTarget >= 0 && receivedTarget != sourceAddress.V ) {
-					ignoreMsg = string.Format( "unerwartete TargetAddress ({0:X2}h:{1:X2}h)", receivedTarget, sourceAddress.V );
+				if( incommingTargetAddressFilter.V && receivedTarget >= 0 && receivedTarget != expectedTarget ) {
+					ignoreMsg = string.Format( "unerwartete TargetAddress ({0:X2}h:{1:X2}h)", receivedTarget, expectedTarget );
 				}
-				if( incommingSourceAddressFilter.V && receivedSource >= 0 && receivedSource != targetAddress.V ) {
-					ignoreMsg = string.Format( "unerwartete SourceAddress ({0:X2}h:{1:X2}h)", receivedSource, targetAddress.V );
+				if( incommingSourceAddressFilter.V && receivedSource >= 0 && receivedSource != expectedSource ) {
+					ignoreMsg = string.Format( "unerwartete SourceAddress ({0:X2}h:{1:X2}h)", receivedSource, expectedSource );
 				}
 			}
 			
