@@ -43,7 +43,7 @@ namespace PelteNix.Protocols
 
         private CAN_Driver canDriver;
         private IsoTp_PFrame isoTpFrame = new IsoTp_PFrame();
-        private byte[] receiveBuffer = new byte[1024];
+        private byte[] receiveBuffer = new byte[(4095 / 6 + 2) * PACKETSIZE];
         private byte[] flowControlFrame;
 
         #region ComParam_Interface
@@ -192,7 +192,7 @@ namespace PelteNix.Protocols
                                         (object)"3E80"));
 
                 addComParamDataWrapper(isoTp_TesterPresentRespReq = new ComParamDataWrapper<bool>("TesterPresentRespReq", ComParamDataWrapperBase.TakeEffectType.Immediately, this,
-                                        1, 0, (object)true));
+                                        1, 0, (object)false));
 
                 addComParamDataWrapper(isoTp_NumberOfErrorRepetitions = new ComParamDataWrapper<int>("NumberOfErrorRepetitions", ComParamDataWrapperBase.TakeEffectType.Immediately, this, (object)0));
 
@@ -383,7 +383,7 @@ namespace PelteNix.Protocols
                             else
                             { // CAN-ID aus Protocol.Request-CAN-ID und FrameFormat
                                 canId = isoTp_PhysicalRequestCANID.V;
-                                extended = (isoTp_FrameFormat.V == CAN_Driver.FrameFormatType.EXTENDED);
+                                extended = (isoTp_FrameFormat.V == CAN_Driver.FrameFormatType.EXTENDED) || (canId > 0x7ff);
                             }
 
                             uint cid = extended ? (canId & 0x1fffffff) : (canId & 0x7ff);
@@ -444,6 +444,8 @@ namespace PelteNix.Protocols
                                 {
                                     throw new ODXCommException(ODXErrorCategory.SENDING, this, "IsoTp_Protocol", 413, "Fehler bei Auswertung des FlowControl", "Fehler", ex);
                                 }
+                                if (sTmin > 0x7F)	//	STmin: 00h-7Fh ms, F1h-F9h 100-900 µs, reservierte Werte wie 7Fh
+                                    sTmin = (sTmin >= 0xF1 && sTmin <= 0xF9) ? 1 : 0x7F;
                                 switch (flowStatus)
                                 {
                                     case IsoTp_PFrame.FlowStatus.WAIT:
@@ -463,7 +465,7 @@ namespace PelteNix.Protocols
                                         while (i < toSend)
                                         {
                                             toCopyCount = Math.Min(result.SentPDU.Length - bufferOffset, packetOffset);
-                                            if (isoTp_nCs.V > 0) Thread.Sleep(isoTp_nCs.V);
+                                            if (Math.Max(isoTp_nCs.V, sTmin) > 0) Thread.Sleep(Math.Max(isoTp_nCs.V, sTmin));
                                             log(AsMessageCategory.DIAG_ODX_D_TX, "Tx: " + Coder.ByteArrayToHexString(result.SentPDU, bufferOffset, toCopyCount, " ")
                                                 + " (CAN-ID:" + Coder.ByteArrayToHexString(Coder.UIntToByteArray(cid), "")
                                                 + ", " + (canDriver.NextWriteHasExtendedMsgType ? "EX" : "ST") + ")");
