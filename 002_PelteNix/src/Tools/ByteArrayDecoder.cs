@@ -220,8 +220,8 @@ namespace PelteNix.Tools
                 }
                 if (neededBytes > 1)
                 {
-                    int terminalIndex = totalNeededBytes + 1;
-                    for (int i = totalNeededBytes - neededBytes + 1; i <= neededBytes / 2; i++)
+                    int terminalIndex = 2 * totalNeededBytes - neededBytes + 1;
+                    for (int i = totalNeededBytes - neededBytes + 1; i <= totalNeededBytes - neededBytes + neededBytes / 2; i++)
                     {
                         int invPos = terminalIndex - i;
                         byte tmp = bBuf[i];
