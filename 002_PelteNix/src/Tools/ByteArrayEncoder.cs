@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
+using System.Text;
 
 namespace PelteNix.Tools {
     /// <summary>
@@ -149,9 +150,11 @@ namespace PelteNix.Tools {
         /// <param name="bytePos">Byte-Position im Byte-Stream</param>
         /// <param name="bigEndian">True, falls BigEndian gegeben ist</param>
         public void writeString(string value, int bytePos, bool bigEndian) {
-            prepareAndCheckNewBytes(value.Length + 1, bytePos, !bigEndian, 1);
+            byte[] data = Encoding.GetEncoding(28591).GetBytes(value);  // ISO-8859-1: ein Byte je Zeichen
+            prepareAndCheckNewBytes(data.Length + 1, bytePos, !bigEndian, 1);
             
-            bw.Write(value);
+            bw.Write((byte)data.Length);
+            bw.Write(data);
         }
         /// <summary>
         /// Schreibt Byte-Array in den Byte-Stream
@@ -279,6 +282,10 @@ namespace PelteNix.Tools {
                 foreach (ValueParam param in vParams) {
                     int realByteLength = Convert.ToInt32(Math.Ceiling(Convert.ToDouble(param.realBitLength) / 8));
                     int realBitOverlap = param.realBitLength + param.bitPos > realByteLength * 8 ? 1 : 0;
+                    if (workArea.Length < realByteLength + 2) {
+                        workArea = new byte[realByteLength + 2];
+                    }
+                    ensureBytesCapacity(param.bytePos + realByteLength + 2);
 
                     int idxW;
                     //Schreibarbeitsbereich wird kopiert
@@ -362,6 +369,11 @@ namespace PelteNix.Tools {
                 ms = null;
                 bw = null;
                 vParams.Clear();
+            }
+        }
+        private void ensureBytesCapacity(int minLength) {
+            if (bytes.Length < minLength) {
+                Array.Resize(ref bytes, Math.Max(minLength, bytes.Length * 2));
             }
         }
         private void checkSetArrayLength(int byteIdx) {
