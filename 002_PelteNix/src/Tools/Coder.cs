@@ -117,7 +117,7 @@ namespace PelteNix.Tools
             UInt32 value = 0;
 
             //Es werden maximal 4 LSB-Bytes verarbeitet
-            for (int i = index; i < Math.Min(index + count, 4); i++) {
+            for (int i = index; i < index + Math.Min(count, 4); i++) {
                 value <<= 8;
                 value |= bytes[i];
             }
@@ -255,7 +255,7 @@ namespace PelteNix.Tools
 
                 if (valueStr.Contains(","))
                 {
-                    return Convert.ToDouble(valueStr);
+                    return Convert.ToDouble(valueStr.Replace(',', '.'), OODXNUMBERFORMATINFO);
                 }
 
                 return Convert.ToDouble(valueStr, OODXNUMBERFORMATINFO);
