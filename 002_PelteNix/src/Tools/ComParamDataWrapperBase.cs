@@ -121,6 +121,18 @@ namespace PelteNix.Tools
                 {
                     return Convert.ToByte(value);
                 }
+                if (workValue is short)
+                {
+                    return Convert.ToInt16(value);
+                }
+                if (workValue is ushort)
+                {
+                    return Convert.ToUInt16(value);
+                }
+                if (workValue.GetType().IsEnum)
+                {
+                    return Enum.ToObject(workValue.GetType(), Convert.ToInt32(value));
+                }
                 if (workValue is int)
                 {
                     return Convert.ToInt32(value);
@@ -418,7 +430,7 @@ namespace PelteNix.Tools
             }
             public void setWorkValue(object newWorkValue)
             {
-                this.comParamWrapper.setWorkValue_intern(newWorkValue, WorkValueSource.DERIVED, true);
+                this.comParamWrapper.setWorkValue_intern(this.comParamWrapper.similiarTypeToWorkType(newWorkValue), WorkValueSource.DERIVED, true);
             }
 
             public void setPhysicalValue(object newPhysicalValue)
