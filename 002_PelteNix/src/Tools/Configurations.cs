@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using AS.Logging;
 using System.Configuration;
 using System.Reflection;
@@ -141,15 +142,15 @@ namespace PelteNix.Tools
                     }
                     else if (eigType == typeof(Single))
                     {
-                        v = Convert.ToSingle(sValue);
+                        v = Convert.ToSingle(sValue, CultureInfo.InvariantCulture);
                     }
                     else if (eigType == typeof(Double))
                     {
-                        v = Convert.ToDouble(sValue);
+                        v = Convert.ToDouble(sValue, CultureInfo.InvariantCulture);
                     }
                     else if (eigType == typeof(Decimal))
                     {
-                        v = Convert.ToDecimal(sValue);
+                        v = Convert.ToDecimal(sValue, CultureInfo.InvariantCulture);
                     }
                     else if (eigType == typeof(DateTime))
                     {
@@ -157,6 +158,7 @@ namespace PelteNix.Tools
                     }
                     else
                     {
+                        countSkippedValues++;
                         continue;
                     }
                 }
