@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
@@ -28,7 +29,7 @@ namespace Business.Parameter
             for (int i = 0; i < props.Length; i++)
             {
                 // Create column
-                cols[i] = new DataColumn(props[i].Name, props[i].PropertyType);
+                cols[i] = new DataColumn(props[i].Name, Nullable.GetUnderlyingType(props[i].PropertyType) ?? props[i].PropertyType);
             };
 
             dataTable.Columns.AddRange(cols);
@@ -40,7 +41,7 @@ namespace Business.Parameter
 
                 for (int i = 0; i < info.Length; i++)
                 {
-                    row[i] = info[i].GetValue(item, null);
+                    row[i] = info[i].GetValue(item, null) ?? DBNull.Value;
                 };
 
                 dataTable.Rows.Add(row);
