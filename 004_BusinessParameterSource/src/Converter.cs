@@ -43,7 +43,9 @@ namespace Business.Parameter.Source
         {
             for (int i = 0; i < destList.Count(); i++)
             {
-                foreach (var tmpA in tmpList.Where(par => par.Name.Contains(destList[i].Name)
+                foreach (var tmpA in tmpList.Where(par => (par.Name.Equals(destList[i].Name)
+                    || (destList[i].ArraySize > 0 && par.Name.StartsWith(destList[i].Name + "["))
+                    || (destList[i].Bitmask > 0 && par.Name.StartsWith(destList[i].Name + ".")))
                     && par.Location.ToUpper().Equals(destList[i].Location.ToUpper())))
                 {
                     if (destList[i].ArraySize == 0 && destList[i].Bitmask == 0)
@@ -96,7 +98,7 @@ namespace Business.Parameter.Source
                                 int index = 0;
                                 foreach (var tmp in tmpA.SubItems)
                                 {
-                                    if (string.IsNullOrEmpty(destList[i].SubItems[index].Value))
+                                    if (index < destList[i].SubItems.Count && string.IsNullOrEmpty(destList[i].SubItems[index].Value))
                                         destList[i].SubItems[index].Value = tmp.Value;
                                     index++;
                                 }
@@ -125,11 +127,13 @@ namespace Business.Parameter.Source
                                 }
                                 else
                                 {
-                                    if (intBits.Value == 0)
+                                    if (string.IsNullOrEmpty(destList[i].SubItems[subAddress].Value))
                                     {
                                         intBits[subAddress] = (tmp.Value == "1" ? true : false);
                                         destList[i].SubItems[subAddress].Value = tmp.Value;
                                     }
+                                    else
+                                        intBits[subAddress] = (destList[i].SubItems[subAddress].Value == "1");
                                 }
                                 destList[i].Value = intBits.Value.ToString();
                             }
@@ -148,7 +152,7 @@ namespace Business.Parameter.Source
                             }
                             else
                             {
-                                if (intBits.Value == 0)
+                                if (string.IsNullOrEmpty(destList[i].Value))
                                 {
                                     destList[i].Value = tmpA.Value;
                                     intBits.Value = int.Parse(tmpA.Value);
@@ -259,7 +263,7 @@ namespace Business.Parameter.Source
                                 }
                                 if (IsChecksumSubstring)
                                 {
-                                    if (ChecksumPattern.Contains(tmpData.Value))
+                                    if (tmpData.Value.Contains(ChecksumPattern))
                                     {
                                         isChecksum = true;
                                     }
@@ -455,9 +459,11 @@ namespace Business.Parameter.Source
                             foreach (ParameterData tmpPar in tmpAttr.SubItems)
                             {
                                 tmpPar.Address = subTmpAddress;
-                                subTmpAddress += GetAddressStep(tmpAttr.GetDataType());
+                                if (tmpAttr.Bitmask == 0)
+                                    subTmpAddress += GetAddressStep(tmpAttr.GetDataType());
                             }
-                            continue;
+                            if (tmpAttr.Bitmask == 0)
+                                continue;
                         }
                         subTmpAddress += GetAddressStep(tmpAttr.GetDataType());
                     }
@@ -508,7 +514,7 @@ namespace Business.Parameter.Source
         {
             return data
                 .Where(pair => pair.Value["Name"].
-                    Contains(string.Format("{0}[", parameterName.Split('[')[0])))
+                    StartsWith(string.Format("{0}[", parameterName.Split('[')[0])))
                     .ToDictionary(pair => pair.Value["Name"].Split("[]".ToCharArray())[1], pair => pair.Value["Value"]);
 
         }
