@@ -67,7 +67,7 @@ namespace Business.Parameter.Source
         [XmlAttribute("PwmOpenRange3")]
         private double pwmOpenRange3;
 
-        [XmlIgnore]
+        [XmlAttribute("PwmStartLevel0")]
         public double PwmStartLevel0
         {
             set
@@ -79,7 +79,7 @@ namespace Business.Parameter.Source
                 return pwmStartLevel0;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmStartLevel1")]
         public double PwmStartLevel1
         {
             set
@@ -91,7 +91,7 @@ namespace Business.Parameter.Source
                 return pwmStartLevel1;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmStartLevel2")]
         public double PwmStartLevel2
         {
             set
@@ -103,7 +103,7 @@ namespace Business.Parameter.Source
                 return pwmStartLevel2;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmStopLevel0")]
         public double PwmStopLevel0
         {
             set
@@ -115,7 +115,7 @@ namespace Business.Parameter.Source
                 return pwmStopLevel0;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmStopLevel1")]
         public double PwmStopLevel1
         {
             set
@@ -127,7 +127,7 @@ namespace Business.Parameter.Source
                 return pwmStopLevel1;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmStopLevel2")]
         public double PwmStopLevel2
         {
             set
@@ -139,7 +139,7 @@ namespace Business.Parameter.Source
                 return pwmStopLevel2;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmTargetLevel0")]
         public double PwmTargetLevel0
         {
             set
@@ -151,7 +151,7 @@ namespace Business.Parameter.Source
                 return pwmTargetLevel0;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmTargetLevel1")]
         public double PwmTargetLevel1
         {
             set
@@ -163,7 +163,7 @@ namespace Business.Parameter.Source
                 return pwmTargetLevel1;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmTargetLevel2")]
         public double PwmTargetLevel2
         {
             set
@@ -175,7 +175,7 @@ namespace Business.Parameter.Source
                 return pwmTargetLevel2;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmSlopeLevel0")]
         public int PwmSlopeLevel0
         {
             set
@@ -187,7 +187,7 @@ namespace Business.Parameter.Source
                 return pwmSlopeLevel0;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmSlopeLevel1")]
         public int PwmSlopeLevel1
         {
             set
@@ -199,7 +199,7 @@ namespace Business.Parameter.Source
                 return pwmSlopeLevel1;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmSlopeLevel2")]
         public int PwmSlopeLevel2
         {
             set
@@ -211,7 +211,7 @@ namespace Business.Parameter.Source
                 return pwmSlopeLevel2;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmCloseControl0")]
         public int PwmCloseControl0
         {
             set
@@ -223,7 +223,7 @@ namespace Business.Parameter.Source
                 return pwmCloseControl0;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmCloseControl1")]
         public int PwmCloseControl1
         {
             set
@@ -235,7 +235,7 @@ namespace Business.Parameter.Source
                 return pwmCloseControl1;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmCloseControl2")]
         public int PwmCloseControl2
         {
             set
@@ -247,7 +247,7 @@ namespace Business.Parameter.Source
                 return pwmCloseControl2;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmCloseControl3")]
         public int PwmCloseControl3
         {
             set
@@ -259,7 +259,7 @@ namespace Business.Parameter.Source
                 return pwmCloseControl3;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmCloseControl4")]
         public int PwmCloseControl4
         {
             set
@@ -271,7 +271,7 @@ namespace Business.Parameter.Source
                 return pwmCloseControl4;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmOpenControl0")]
         public int PwmOpenControl0
         {
             set
@@ -283,7 +283,7 @@ namespace Business.Parameter.Source
                 return pwmOpenControl0;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmOpenControl1")]
         public int PwmOpenControl1
         {
             set
@@ -295,7 +295,7 @@ namespace Business.Parameter.Source
                 return pwmOpenControl1;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmOpenControl2")]
         public int PwmOpenControl2
         {
             set
@@ -307,7 +307,7 @@ namespace Business.Parameter.Source
                 return pwmOpenControl2;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmOpenControl3")]
         public int PwmOpenControl3
         {
             set
@@ -319,7 +319,7 @@ namespace Business.Parameter.Source
                 return pwmOpenControl3;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmOpenControl4")]
         public int PwmOpenControl4
         {
             set
@@ -331,7 +331,7 @@ namespace Business.Parameter.Source
                 return pwmOpenControl4;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmCloseRange0")]
         public double PwmCloseRange0
         {
             set
@@ -343,7 +343,7 @@ namespace Business.Parameter.Source
                 return pwmCloseRange0;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmCloseRange1")]
         public double PwmCloseRange1
         {
             set
@@ -355,7 +355,7 @@ namespace Business.Parameter.Source
                 return pwmCloseRange1;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmCloseRange2")]
         public double PwmCloseRange2
         {
             set
@@ -367,7 +367,7 @@ namespace Business.Parameter.Source
                 return pwmCloseRange2;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmCloseRange3")]
         public double PwmCloseRange3
         {
             set
@@ -379,7 +379,7 @@ namespace Business.Parameter.Source
                 return pwmCloseRange3;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmOpenRange0")]
         public double PwmOpenRange0
         {
             set
@@ -391,7 +391,7 @@ namespace Business.Parameter.Source
                 return pwmOpenRange0;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmOpenRange1")]
         public double PwmOpenRange1
         {
             set
@@ -403,7 +403,7 @@ namespace Business.Parameter.Source
                 return pwmOpenRange1;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmOpenRange2")]
         public double PwmOpenRange2
         {
             set
@@ -415,7 +415,7 @@ namespace Business.Parameter.Source
                 return pwmOpenRange2;
             }
         }
-        [XmlIgnore]
+        [XmlAttribute("PwmOpenRange3")]
         public double PwmOpenRange3
         {
             set
