@@ -40,6 +40,7 @@ namespace DataAccess.FileIO.FileHandler
             if (!File.Exists(fileName)) throw new FileNotFoundException("Selected file could not be found!", fileName);
 
             _importedData = new Dictionary<int, Dictionary<string, string>>();
+            _aborted = false;
             var lineValues = new Dictionary<string, string>();
 
             //Analyze the header information
