@@ -39,17 +39,18 @@ namespace DataAccess.FileIO.FileHandler
                     continue;
                 }
 
+                if (string.IsNullOrWhiteSpace(line))
+                    continue;
+
                 if (string.IsNullOrEmpty(Section))
                 {
                     _dataListing.Clear();
                     throw new FormatException("The parameterfile contains a non valid format!");
                 }
 
-                if (string.IsNullOrWhiteSpace(line))
-                    continue;
-
-                string key = line.Split(("=".ToCharArray()), StringSplitOptions.RemoveEmptyEntries)[0];
-                string value = line.Split(("=".ToCharArray()), StringSplitOptions.RemoveEmptyEntries)[1];
+                string[] parts = line.Split(("=".ToCharArray()), 2);
+                string key = parts[0];
+                string value = parts.Length > 1 ? parts[1] : string.Empty;
 
                 _dataListing.Add((key + ";" + Section),
                                  new ParameterFileContainer
