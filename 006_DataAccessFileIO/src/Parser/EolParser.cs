@@ -161,7 +161,7 @@ namespace DataAccess.FileIO.Parser
 
 				    if (recordContent.Length > 2)
 				    {
-						fileContentTransferObject.AdditionalInformation = recordContent.Skip(2).Aggregate((i, j) => i + j);
+						fileContentTransferObject.AdditionalInformation = recordContent.Skip(2).Aggregate((i, j) => i + " " + j);
 				    }
             	}
             	else
