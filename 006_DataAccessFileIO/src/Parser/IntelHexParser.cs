@@ -93,6 +93,16 @@ namespace DataAccess.FileIO.Parser
                     {
                         tempItem.Data[iIndex] = 0xFF;
                     }
+                    if (currentAddress > 0xFFF0)
+                    {
+                        currentAddress = 0x00;
+                        FileContentTransferObject tempUpperAddr = new FileContentTransferObject();
+                        tempUpperAddr.FileRecordType = FileRecordType.StartOfExtendedLinearAddress;
+                        tempUpperAddr.Address = (0x00);
+                        tempUpperAddr.Data = new byte[] { (byte)((currentUpperAddressPart & 0xFF00) >> 8), (byte)(currentUpperAddressPart & 0xFF)};
+                        currentUpperAddressPart += 0x1000;
+                        fileItems.Add(tempUpperAddr);
+                    }
                     tempItem.Address = currentAddress;
                     tempItem.FileRecordType = FileRecordType.StartOfDataSection;
                     fileItems.Add(tempItem);
