@@ -22,9 +22,9 @@ namespace DataAccess.FileIO
         {
             var dictionary = new PdfDictionary(Document);
 
-            var keys = Keys.OrderBy(a => a).ToList();
+            var keys = Keys.OrderBy(a => a, System.StringComparer.Ordinal).ToList();
 
-            if (keys.First() != keys.Last())
+            if (keys.Count > 0 && keys.First() != keys.Last())
             {
                 var limits = new PdfArray(Document);
                 limits.Elements.Add(new PdfString(keys.First()));
