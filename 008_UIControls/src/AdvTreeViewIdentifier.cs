@@ -78,19 +78,19 @@ namespace UIControls
 
                 Node SWD_Node = FindNodeByName(SWDName);
 
-                if (IDC_Node == null || SWD_Node == null)
+                if (IDC_Node != null)
                 {
-                    return;
+                    int identifier_count = IDC_Node.Nodes.Cast<Node>().Count(node => node.Visible);
+                    IDC_Node.Nodes.Sort();
+                    IDC_Node.Text = string.Format("{0} ({1})", Translate.TranslateRes(() => Resource_CommonTranslation.IDS_IDENTIFICATION_CALIBRATION), identifier_count);
                 }
-                    
-                int identifier_count = IDC_Node.Nodes.Cast<Node>().Count(node => node.Visible);
-                int statusdata_count = SWD_Node.Nodes.Cast<Node>().Count(node => node.Visible);
 
-                IDC_Node.Nodes.Sort();
-                SWD_Node.Nodes.Sort();
-
-                IDC_Node.Text = string.Format("{0} ({1})", Translate.TranslateRes(() => Resource_CommonTranslation.IDS_IDENTIFICATION_CALIBRATION), identifier_count);
-                SWD_Node.Text = string.Format("{0} ({1})", Translate.TranslateRes(() => Resource_CommonTranslation.IDS_STATUS_WORKINGDATA), statusdata_count);
+                if (SWD_Node != null)
+                {
+                    int statusdata_count = SWD_Node.Nodes.Cast<Node>().Count(node => node.Visible);
+                    SWD_Node.Nodes.Sort();
+                    SWD_Node.Text = string.Format("{0} ({1})", Translate.TranslateRes(() => Resource_CommonTranslation.IDS_STATUS_WORKINGDATA), statusdata_count);
+                }
 
                 base.Refresh();
             };
