@@ -68,6 +68,7 @@ namespace UIControls
                     }
                 }
 
+                if (Nodes.Count > 0)
                 foreach (var cell in Nodes[0].Cells.Cast<Cell>())
                 {
                     if (((LogEntryParameter_OverviewLEDCheckBox)cell.HostedControl).LogEntryParameterObject.ID == parameter.ID)
@@ -93,7 +94,7 @@ namespace UIControls
 
         private void InsertParameter(LogEntryParameter parameter, int position)
         {
-            Node parameterNode = Nodes.Find(parameter.ID.ToString(), true).ToList().FirstOrDefault();
+            Node parameterNode = Nodes.Cast<Node>().FirstOrDefault(n => n.Cells.Cast<Cell>().Any(c => c.HostedControl is LogEntryParameter_OverviewLEDCheckBox && ((LogEntryParameter_OverviewLEDCheckBox)c.HostedControl).LogEntryParameterObject == parameter));
 
             if (parameterNode != null)
             {
