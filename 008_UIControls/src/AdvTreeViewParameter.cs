@@ -34,6 +34,16 @@ namespace UIControls
         }
         #endregion
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _dataProvider.Instance.CategoryAdded -= new EventHandler<LogEntryParameterCategoryEventArgs>(Instance_CategoryAdded);
+            }
+
+            base.Dispose(disposing);
+        }
+
         #region override Methods
         protected override bool CheckParameter(LogEntryParameter parameter)
         {
