@@ -427,9 +427,10 @@ namespace UIControls
             }
             if (es != null)
             {
-                // A new Font replaces the cached style's font on every call, so all types show the
+                // The cached style gets its font on first use and keeps it, so all types show the
                 // same Courier New face at FontSize.
-                es.Font = new Font("Courier New", FontSize, FontStyle.Regular);
+                if (es.Font == null)
+                    es.Font = new Font("Courier New", FontSize, FontStyle.Regular);
             }
 
             return es;
@@ -457,11 +458,11 @@ namespace UIControls
             // Releases the five cached per-type styles, so styles obtained from
             // GetColorSettingsOfProtocolServiceType must not be used afterwards; per-call styles
             // from the other getters are not touched here.
-            _esTx.Dispose();
-            esInfo.Dispose();
-            esNack.Dispose();
-            esRx.Dispose();
-            esStChg.Dispose();
+            if (_esTx != null) _esTx.Dispose();
+            if (esInfo != null) esInfo.Dispose();
+            if (esNack != null) esNack.Dispose();
+            if (esRx != null) esRx.Dispose();
+            if (esStChg != null) esStChg.Dispose();
         }
 
         #region private Methoden
