@@ -100,12 +100,20 @@ namespace UIControls
             // model raises events.
             model.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(_model_PropertyChanged);
             this.view = view;
-            // Subscribes to the singleton with an anonymous delegate, so every received entry
-            // flows into AddNewData for as long as the provider lives.
-            TelegramDataProvider.Instance.LogEntryReceived += delegate(object sender, LogEntryEventArgs args)
+            // Subscribes to the singleton, so every received entry flows into AddNewData until
+            // the view is disposed.
+            TelegramDataProvider.Instance.LogEntryReceived += TelegramDataProvider_LogEntryReceived;
+        }
+
+        private void TelegramDataProvider_LogEntryReceived(object sender, LogEntryEventArgs args)
+        {
+            System.Windows.Forms.Control control = view as System.Windows.Forms.Control;
+            if (control != null && control.IsDisposed)
             {
-                AddNewData(args.Value);
-            };
+                TelegramDataProvider.Instance.LogEntryReceived -= TelegramDataProvider_LogEntryReceived;
+                return;
+            }
+            AddNewData(args.Value);
         }
 
         public void AdvTreeViewTracePresenterLoad()
