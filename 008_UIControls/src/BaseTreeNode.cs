@@ -26,9 +26,10 @@ namespace UIControls
         public BaseTreeNode(Node node)
         {
             Node = node;
-            // Wrapping overwrites the node's existing DataKeyString with its Text, so a wrapped
-            // node is keyed by its text until Key is set again.
-            Node.DataKeyString = node.Text;
+            // A node without a DataKeyString is keyed by its Text until Key is set; an existing
+            // DataKeyString is kept.
+            if (string.IsNullOrEmpty(Node.DataKeyString))
+                Node.DataKeyString = node.Text;
             nodes = new BaseTreeNodeCollection(node.Nodes);
         }
 
