@@ -102,7 +102,7 @@ namespace UIControls
         /// <param name="nodes">Array von Knoten</param>
         public void AddRange(ITreeNode[] nodes)
         {
-            Nodes.AddRange((Node[])(object)nodes);
+            Nodes.AddRange(Array.ConvertAll(nodes, n => ((BaseTreeNode)n).Node));
         }
 
         /// <summary>
@@ -120,12 +120,20 @@ namespace UIControls
         /// <returns></returns>
         public bool ContainsKey(string name)
         {
-            // Uses the collection's own Find with child search enabled and reports true when Find
-            // returns at least one node.
-            var n = Nodes.Find(name, true);
-            if (n.Length > 0)
+            // Searches every level by DataKeyString, like GetNode, without wrapping the match.
+            if (HasKey(Nodes, name))
                 return true;
 
+            return false;
+        }
+
+        static bool HasKey(NodeCollection nodes, string key)
+        {
+            foreach (Node n in nodes)
+            {
+                if (n.DataKeyString == key || HasKey(n.Nodes, key))
+                    return true;
+            }
             return false;
         }
     }
