@@ -13,6 +13,7 @@ namespace UIControls
         public BinDisplay()
         {
             this.InitializeComponent();
+            this.UpdateBitTexts();
         }
 
         /// <summary>
@@ -114,10 +115,24 @@ namespace UIControls
         {
             // All eight buttons share this handler, and the event carries this control as sender,
             // not the button that changed.
+            this.UpdateBitTexts();
             if (this.ValueChanged != null && this._isEventFree)
             {
                 this.ValueChanged(this, new EventArgs());
             }
+        }
+
+        private void UpdateBitTexts()
+        {
+            string bits = this.DatabyteBIN;
+            this.buttonBit7.Text = bits.Substring(0, 1);
+            this.buttonBit6.Text = bits.Substring(1, 1);
+            this.buttonBit5.Text = bits.Substring(2, 1);
+            this.buttonBit4.Text = bits.Substring(3, 1);
+            this.buttonBit3.Text = bits.Substring(4, 1);
+            this.buttonBit2.Text = bits.Substring(5, 1);
+            this.buttonBit1.Text = bits.Substring(6, 1);
+            this.buttonBit0.Text = bits.Substring(7, 1);
         }
     }
 }
