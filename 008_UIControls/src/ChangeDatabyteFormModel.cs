@@ -182,15 +182,19 @@ namespace UIControls
             }
             set
             {
-                if (value != DatabyteASCII && !string.IsNullOrEmpty(value))
+                if (value != DatabyteASCII && !string.IsNullOrEmpty(value) && value[0] <= byte.MaxValue)
                 {
                     // Only the first character counts, and its character code is stored: "A"
                     // stores 65, and so does "AB".
                     NewDatabyte = System.Convert.ToInt32(System.Convert.ToString(value.ToCharArray()[0], 10));
                     return;
                 }
-                // Empty input ends here with the sentinel.
-                NewDatabyte = _errorValue;
+                // Empty input, and a first character above the byte range, end here with the
+                // sentinel; text equal to the current display is ignored.
+                if (value != DatabyteASCII || string.IsNullOrEmpty(value))
+                {
+                    NewDatabyte = _errorValue;
+                }
             }
         }
 
