@@ -152,9 +152,9 @@ namespace UIControls
                 if (value != this.DatabyteASCII && !string.IsNullOrEmpty(value))
                 {
                     // Takes the code of the first character only, so "AB" stores 65.
-                    this.NewDatabyte = Convert.ToInt32(Convert.ToString((int)value.ToCharArray()[0], 10));
+                    this.NewDatabyte = value[0] <= 255 ? Convert.ToInt32(Convert.ToString((int)value.ToCharArray()[0], 10)) : ErrorValue;
                 }
-                else
+                else if (string.IsNullOrEmpty(value))
                 {
                     this.NewDatabyte = ErrorValue;
                 }
