@@ -30,7 +30,10 @@ namespace UIControls
 
         public void Dispose()
         {
-            this.editor.Dispose();
+            if (this.editor != null)
+            {
+                this.editor.Dispose();
+            }
         }
 
         public override IPropertyValueEditor CreateEditor(PropertyDescriptor propertyDescriptor, object targetObject)
