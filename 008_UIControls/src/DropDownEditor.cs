@@ -328,7 +328,7 @@ namespace UIControls
                 // All other settings store the position itself, so nothing selected gives -1.
                 if (!(this.propertyObject is TemperatureSensorPreSelection))
                 {
-                    return this.comboBoxEx1.SelectedIndex;
+                    return this._items.IndexOf(this.comboBoxEx1.SelectedItem);
                 }
                 // For sensor choices the position is translated by table, for example position 2
                 // gives 4.
@@ -390,9 +390,9 @@ namespace UIControls
                 }
                 else
                 {
-                    // Needs the combo box to already hold at least value + 1 entries, so
-                    // `ApplyFilter` must have run; -1 clears the selection.
-                    this.comboBoxEx1.SelectedIndex = (int)value;
+                    // Needs the full list to hold at least value + 1 entries and `ApplyFilter` to
+                    // have run; -1, or an entry filtered out, clears the selection.
+                    this.comboBoxEx1.SelectedIndex = ((int)value < 0) ? -1 : this.comboBoxEx1.Items.IndexOf(this._items[(int)value]);
                 }
             }
         }
