@@ -18,7 +18,10 @@ namespace UIControls
 
         public void Dispose()
         {
-            this._editor.Dispose();
+            if (this._editor != null)
+            {
+                this._editor.Dispose();
+            }
         }
 
         public override IPropertyValueEditor CreateEditor(PropertyDescriptor propertyDescriptor, object targetObject)
