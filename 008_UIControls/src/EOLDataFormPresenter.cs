@@ -254,6 +254,7 @@ namespace UIControls
             //get latest index BEFORE our eol data entries
             if (lastEolRecord.Address == null)
             {
+                lastEolRecord = new FileContentTransferObject { SequenzNumber = lastEolRecord.SequenzNumber };
                 // When the last record is a comment, its address is taken as the last addressed
                 // record's address plus the gap in sequence numbers.
                 var tmp = _model.Data.OrderByDescending(i => i.SequenzNumber).FirstOrDefault(i => i.Address != null);
