@@ -80,9 +80,12 @@ namespace UIControls
             int count = 0;
             string parsed = string.Empty;
             // When HexInput is true, the text is left exactly as typed and the method returns
-            // before base.OnTextChanged.
+            // after base.OnTextChanged.
             if (this._hexInput)
+            {
+                base.OnTextChanged(e);
                 return;
+            }
 
             // With _pairCount 2, "a1-b2c" keeps a1b2c and becomes "a1 b2 c". Writing base.Text
             // calls this method again, and that second pass yields the same string.
