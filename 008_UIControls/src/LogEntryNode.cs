@@ -27,10 +27,7 @@ namespace UIControls
             this.LogEntryObject = logEntry;
             Visible = LogEntryObject.Visible;
 
-            LogEntryObject.VisibleChanged += (sender, args) =>
-                {
-                    Visible = LogEntryObject.Visible;
-                };
+            LogEntryObject.VisibleChanged += logEntry_VisibleChanged;
 
             Text = logEntry.Timestamp.ToShortDateString();
             Text += " " + logEntry.Timestamp.ToLongTimeString();
@@ -84,7 +81,8 @@ namespace UIControls
             MethodInvoker methodInvoker =
                 delegate
                     {
-                        Text = LogEntryObject.Timestamp.ToLongTimeString();
+                        Text = LogEntryObject.Timestamp.ToShortDateString();
+                        Text += " " + LogEntryObject.Timestamp.ToLongTimeString();
 
                         Cells["AbsTime"].Text = string.Format("{0:N3}", LogEntryObject.AbsTime.TotalSeconds);
                         Cells["DiffTime"].Text = string.Format("{0:N3}", LogEntryObject.DiffTime.TotalSeconds);
@@ -158,6 +156,7 @@ namespace UIControls
                 if (disposing)
                 {
                     LogEntryObject.ServiceChanged -= logEntry_ServiceChanged;
+                    LogEntryObject.VisibleChanged -= logEntry_VisibleChanged;
                 }
 
                 disposed = true;
@@ -170,6 +169,11 @@ namespace UIControls
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        private void logEntry_VisibleChanged(object sender, EventArgs e)
+        {
+            Visible = LogEntryObject.Visible;
         }
 
         private void logEntry_ServiceChanged(object sender, EventArgs e)
