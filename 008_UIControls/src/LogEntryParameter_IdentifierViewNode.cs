@@ -261,6 +261,11 @@ namespace UIControls
                 View.IdentifierValueAdded -= LogEntryParameterObjectOnIdentifierValueAdded;
                 View.IdentifierValueBeforeRemoved -= LogEntryParameterObjectOnIdentifierValueBeforeRemoved;
                 View.ActiveChanged -= IdentifierViewOnActiveChanged;
+
+                if (View.ListOfIdentifierValue.Count == 1)
+                {
+                    View.ListOfIdentifierValue[0].ParameterChanged -= OnlyParameterOnParameterChanged;
+                }
             }
             
             base.Dispose();
