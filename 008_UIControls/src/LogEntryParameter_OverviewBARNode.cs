@@ -63,6 +63,10 @@ namespace UIControls
                     HostedControl = paraBar;
                 }
             }
+            else
+            {
+                HostedControl = paraBar;
+            }
 
             if (logEntryParameter.DesiredParameterObject != null && LogEntryParameterObject.OdxValidity != Validity.NOT_AVAILABLE)
             {
