@@ -126,5 +126,15 @@ namespace UIControls
                 base.Dispose();
             }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && LogEntryParameterObject != null)
+            {
+                LogEntryParameterObject.ParameterChanged -= logEntryParameter_ParameterChanged;
+            }
+
+            base.Dispose(disposing);
+        }
     }
 }
