@@ -80,10 +80,10 @@ namespace UIControls
       // Get the values for all coded elements with a value > 0
       var codedValuesBool = listOfParameter.FindAll(i =>
         {
-          int val;
+          int val = 0;
           // Coded values whose text is not an integer, such as a byte array, fail the parse and
           // are left out.
-          bool parseRes = int.TryParse(i.CodedValue.ToString(), out val);
+          bool parseRes = i.CodedValue != null && int.TryParse(i.CodedValue.ToString(), out val);
           return i.IsBool && parseRes && val != 0;
         });
       var codedValues = codedValuesBool.Select(j => { return string.Format("{0}", j.ShortCut).Trim(); }).ToList();
