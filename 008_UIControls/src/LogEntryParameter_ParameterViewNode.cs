@@ -76,7 +76,9 @@ namespace UIControls
           Text = LogEntryParameterObject.Name;
           Cells["Value"].Text = LogEntryParameterObject.Value;
           Cells["Unit"].Text = LogEntryParameterObject.UnitOfMeasurement;
-          Cells["RawValue"].Text = LogEntryParameterObject.CodedValueString;
+          Cell rawValueCell = Cells["RawValue"];
+          if (rawValueCell != null)
+            rawValueCell.Text = LogEntryParameterObject.CodedValueString;
         };
       UpdateUI(invoker);
     }
