@@ -77,6 +77,7 @@ namespace UIControls
           if (LogEntryParameterObject.CodedValue is byte[])
           {
             // Each byte is appended as lowercase hex without padding, so {0x0A, 0x1F} gives "a1f".
+            Cells["CodedValue"].Text = string.Empty;
             foreach (byte myByte in LogEntryParameterObject.CodedValue as byte[])
             {
               Cells["CodedValue"].Text += (myByte.ToString("x"));
