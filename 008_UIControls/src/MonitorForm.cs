@@ -204,7 +204,7 @@ namespace UIControls
 
                 // At least three bytes are required so the two leading bytes and the one trailing
                 // byte can be removed.
-                if (buffer != null && buffer[row.Index].Bytes != null && buffer[row.Index].Bytes.Length >= 3)
+                if (buffer != null && buffer.ContainsKey(row.Index) && buffer[row.Index].Bytes != null && buffer[row.Index].Bytes.Length >= 3)
                 {
                     if (this.IsFrameActive)
                     {
