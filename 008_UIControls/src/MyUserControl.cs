@@ -12,6 +12,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Business.Entities;
 using Business.Jobs;
@@ -158,10 +159,10 @@ namespace UIControls
             MDIDialog.Size = new Size(windowSettings.WindowSize.Width, windowSettings.WindowSize.Height);
             DialogType = windowSettings.DialogType;
 
-            if (!windowSettings.IsVisible)
+            if (windowSettings.IsVisible != CommandVisibilty.Checked)
             {
-                // Execute toggles Checked. Because the command starts checked, one call hides the
-                // panel, but this only holds while Checked is still true.
+                // Execute toggles Checked, so it is only called when the stored visibility differs
+                // from the current state.
                 CommandVisibilty.Execute();
             }
             Refresh();
@@ -220,14 +221,38 @@ namespace UIControls
 
         protected Icon MakeIcon(Image img, int size, bool keepAspectRatio)
         {
-            var bmp = new Bitmap(img);
+            int width = size, height = size;
+            if (keepAspectRatio && img.Width > 0 && img.Height > 0)
+            {
+                if (img.Width >= img.Height)
+                    height = Math.Max(1, size * img.Height / img.Width);
+                else
+                    width = Math.Max(1, size * img.Width / img.Height);
+            }
 
-            // SetResolution changes only the DPI metadata, not the pixel dimensions, so the icon
-            // keeps the image's pixel size.
-            bmp.SetResolution(size, size);
+            using (var bmp = new Bitmap(img, width, height))
+            {
+                // SetResolution changes only the DPI metadata; the pixel size comes from the
+                // scaled bitmap.
+                bmp.SetResolution(size, size);
 
-            return Icon.FromHandle(bmp.GetHicon());
+                var hIcon = bmp.GetHicon();
+                try
+                {
+                    using (var tmp = Icon.FromHandle(hIcon))
+                        return (Icon)tmp.Clone();
+                }
+                finally
+                {
+                    // Only Windows hands out a native icon handle that must be destroyed.
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        DestroyIcon(hIcon);
+                }
+            }
         }
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
 
         #region Laden/Anzeigen von Benutzer-Steuerelementen
 
@@ -305,7 +330,7 @@ namespace UIControls
             {
                 _dialogIcon = value;
 
-                if (PanelDockContainer == null)
+                if (PanelDockContainer == null || PanelDockContainer.DockContainerItem == null)
                     return;
 
                 PanelDockContainer.DockContainerItem.Icon = _dialogIcon;
@@ -395,8 +420,10 @@ namespace UIControls
 
         private void ChildOnFormClosing(object sender, FormClosingEventArgs formClosingEventArgs)
         {
-            // When docked, or when the owning MDI form is closing, the close goes ahead normally.
-            if (CommandVisibilty == null || DialogType == DialogType.Docking || formClosingEventArgs.CloseReason == CloseReason.MdiFormClosing)
+            // When docked, when the owning MDI form is closing, or when the application or system
+            // is shutting down, the close goes ahead normally.
+            if (CommandVisibilty == null || DialogType == DialogType.Docking || formClosingEventArgs.CloseReason == CloseReason.MdiFormClosing
+                || formClosingEventArgs.CloseReason == CloseReason.ApplicationExitCall || formClosingEventArgs.CloseReason == CloseReason.WindowsShutDown)
                 return;
 
             // The Visible flag gets restored on visibility command!
@@ -473,6 +500,8 @@ namespace UIControls
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing && MDIDialog != null && !MDIDialog.IsDisposed && !MDIDialog.Disposing)
+                MDIDialog.Dispose();
         }
 
         #region Component Designer generated code
