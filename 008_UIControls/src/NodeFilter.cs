@@ -128,7 +128,7 @@ namespace UIControls
         return;
 
       foreach (Node node in tree.Nodes)
-        FilterNode(checkstate, node, true);
+        FilterNode(checkstate, node, subNodes);
     }
 
     public static void Filter(string text, AdvTree tree)
