@@ -261,20 +261,17 @@ namespace UIControls
         }
 
         /// <summary>
-        /// On Ctrl+A each parent node in turn becomes the selected node.
+        /// On Ctrl+A every leaf node is selected, the same as the select-all button.
         /// </summary>
         /// <param name="sender">Form instance.</param>
         /// <param name="e">Key event arguments.</param>
         private void ODXDatabaseErrorForm_KeyDown(object sender, KeyEventArgs e)
         {
-            // Each assignment replaces the previous one, so after the loop SelectedNode is the
-            // last top-level node. With no nodes, nothing changes.
+            // Reuses the select-all handler so that every leaf is selected and can be copied.
+            // With no nodes, the selection is just cleared.
             if (e.Control && e.KeyCode == Keys.A)
             {
-                foreach (DevComponents.AdvTree.Node parentNode in this.advTreeODXDatabaseErrors.Nodes)
-                {
-                    this.advTreeODXDatabaseErrors.SelectedNode = parentNode;
-                }
+                buttonItemSelectAll_Click(sender, EventArgs.Empty);
             }
         }
 
