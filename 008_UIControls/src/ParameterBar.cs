@@ -23,6 +23,7 @@ namespace UIControls
         /// </summary>
         private double _oldmaxValue;
         private double _oldminValue;
+        private Font _textFont;
 
         public Node ParentNode { get; set; }
 
@@ -102,9 +103,10 @@ namespace UIControls
                         SetNewMaxValue(_value + MaxValue/10);
                         
                     }
-                    else if (_value < _oldmaxValue)
+                    else if (_value < _oldmaxValue && _value <= MaxValue)
                     {
-                        // Restores the scale once the value drops below the constructor's maximum.
+                        // Restores the scale once the value drops below the constructor's maximum
+                        // and does not exceed MaxValue.
                         // With the scale at 130, a value of 110 leaves it unchanged, while 50
                         // resets it to 100.
                         SetNewMaxValue(MaxValue);
@@ -247,6 +249,9 @@ namespace UIControls
             var font = new Font(Font.Name, Height/6.25f - Width/750, FontStyle.Bold);
             (gaugeControl4.GaugeItems[0] as DevComponents.Instrumentation.GaugeText).Font = font;
             (gaugeControl4.GaugeItems[1] as DevComponents.Instrumentation.GaugeText).Font = font;
+            var oldFont = _textFont;
+            _textFont = font;
+            if (oldFont != null) oldFont.Dispose();
 
             base.OnResize(e);
         }
