@@ -142,44 +142,54 @@ namespace UIControls
                  string.Format("SELECT * from Win32_Printer WHERE Name LIKE '%{0}'",
                  printerName.Replace("'", "\\'")));
 
-            ManagementObjectSearcher query1 = new ManagementObjectSearcher(oq);
-            ManagementObjectCollection queryCollection1 = query1.Get();
-
             List<string> table1Columns = new List<string>();
             List<string> table1Values = new List<string>();
 
-            foreach (ManagementObject printer in queryCollection1)
+            using (ManagementObjectSearcher query1 = new ManagementObjectSearcher(oq))
+            using (ManagementObjectCollection queryCollection1 = query1.Get())
             {
-                foreach (PropertyData property in printer.Properties)
+                foreach (ManagementObject printer in queryCollection1)
                 {
-                    table1Columns.Add(property.Name);
-                    table1Values.Add(property.Value as string);
-                }
-
-                // Each matching entry overwrites comment, port and status, so with several matches
-                // the last one's values are kept.
-                if (getDefault)
-                {
-                    if ((bool)printer.Properties["Default"].Value)
+                    using (printer)
                     {
-                        if (printer.Properties["Comment"].Value != null)
-                            comment = printer.Properties["Comment"].Value.ToString();
-                        if (printer.Properties["PortName"].Value != null)
-                            portName = printer.Properties["PortName"].Value.ToString();
-                        if (printer.Properties["Status"].Value != null)
-                            status = printer.Properties["Status"].Value.ToString();
+                        string entryName = printer.Properties["Name"].Value as string;
+                        if (entryName == null ||
+                            !(string.Equals(entryName, printerName, StringComparison.OrdinalIgnoreCase) ||
+                              entryName.EndsWith(@"\" + printerName, StringComparison.OrdinalIgnoreCase)))
+                            continue;
+
+                        foreach (PropertyData property in printer.Properties)
+                        {
+                            table1Columns.Add(property.Name);
+                            table1Values.Add(property.Value as string);
+                        }
+
+                        // Each matching entry overwrites comment, port and status, so with several matches
+                        // the last one's values are kept.
+                        if (getDefault)
+                        {
+                            if ((bool)printer.Properties["Default"].Value)
+                            {
+                                if (printer.Properties["Comment"].Value != null)
+                                    comment = printer.Properties["Comment"].Value.ToString();
+                                if (printer.Properties["PortName"].Value != null)
+                                    portName = printer.Properties["PortName"].Value.ToString();
+                                if (printer.Properties["Status"].Value != null)
+                                    status = printer.Properties["Status"].Value.ToString();
+                            }
+                            else
+                                return null;
+                        }
+                        else
+                        {
+                            if (printer.Properties["Comment"].Value != null)
+                                comment = printer.Properties["Comment"].Value.ToString();
+                            if (printer.Properties["PortName"].Value != null)
+                                portName = printer.Properties["PortName"].Value.ToString();
+                            if (printer.Properties["Status"].Value != null)
+                                status = printer.Properties["Status"].Value.ToString();
+                        }
                     }
-                    else
-                        return null;
-                }
-                else
-                {
-                    if (printer.Properties["Comment"].Value != null)
-                        comment = printer.Properties["Comment"].Value.ToString();
-                    if (printer.Properties["PortName"].Value != null)
-                        portName = printer.Properties["PortName"].Value.ToString();
-                    if (printer.Properties["Status"].Value != null)
-                        status = printer.Properties["Status"].Value.ToString();
                 }
             }
 
