@@ -30,8 +30,11 @@ namespace UIControls
 
             rec.Width = (int)(rec.Width * ((double)Value / Maximum)) - 4;
             rec.Height = rec.Height - 4;
+            if (rec.Width <= 0)
+                return;
             brush = new LinearGradientBrush(rec, this.ForeColor, this.BackColor, LinearGradientMode.Vertical);
             e.Graphics.FillRectangle(brush, 2, 2, rec.Width, rec.Height);
+            brush.Dispose();
         }
 
         protected override void Dispose(bool disposing)
