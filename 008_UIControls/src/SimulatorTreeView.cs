@@ -411,10 +411,10 @@ namespace UIControls
 			}
 			else
 			{
-				// lastIndex is set once to the current node count. Afterwards it only moves to the
-				// index of the last matched node, and each new node is inserted at that position;
-				// on an empty tree every new service goes in at index 0.
-				int lastIndex = advTree1.Nodes.Count;
+				// lastIndex starts at 0. Afterwards it moves to just after the last matched or
+				// inserted node, and each new node is inserted at that position, so new nodes
+				// follow the order of the list.
+				int lastIndex = 0;
 				while (sEnumerator.MoveNext())
 				{
 					var i = sEnumerator.Current as DiagnosticService;
@@ -423,7 +423,7 @@ namespace UIControls
 						var j = nodesEnumerator.Current as Node;
 						if (j != null && j.DataKey.Equals(i))
 						{
-							lastIndex = advTree1.Nodes.IndexOf(j);
+							lastIndex = advTree1.Nodes.IndexOf(j) + 1;
 							foundKey = true;
 							break;
 						}
@@ -432,6 +432,7 @@ namespace UIControls
 					{
 						Node n = CreateNodeForDiagnosticService(i);
 						advTree1.Nodes.Insert(lastIndex, n);
+						lastIndex++;
 
 						// The new node is selected only when at least one other node already
 						// existed, so the first node put into an empty tree is not selected.
@@ -1463,9 +1464,9 @@ namespace UIControls
 			PropertyNames propertyNames = e.PropertyEnumName;
 			if (propertyNames == PropertyNames.ParameterDez)
 			{
-				Node node = advTree1.FindNodeByDataKey(e.PropertyObject);
 				MethodInvoker uiDelegate = delegate
 				                             {
+				                             	Node node = advTree1.FindNodeByDataKey(e.PropertyObject);
 				                             	// No node is found when the object is not in the
 				                             	// tree, and then nothing happens.
 				                             	if (node != null)
