@@ -253,6 +253,10 @@ namespace UIControls
             {
                 this.tbTelegramFilter.Text = cleanString.Substring(0, indexWildcard + 1);
             }
+            else if (!String.Equals(cleanString, this.tbTelegramFilter.Text, StringComparison.Ordinal))
+            {
+                this.tbTelegramFilter.Text = cleanString;
+            }
 
             this.tbTelegramFilter.SelectionStart = this.tbTelegramFilter.Text.Length;
             this.tbTelegramFilter.SelectionLength = 0;  
