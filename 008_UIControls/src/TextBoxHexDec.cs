@@ -45,10 +45,17 @@ namespace UIControls
 			{
 				if (String.IsNullOrEmpty(Text))
 					return;
-				if (ValueType == Type.HEX)
-					Value = Coder.HexStringToUInt(Text);
-				else
-					Value = Convert.ToUInt32(Text);
+				try
+				{
+					if (ValueType == Type.HEX)
+						Value = Coder.HexStringToUInt(Text);
+					else
+						Value = Convert.ToUInt32(Text);
+				}
+				catch (OverflowException)
+				{
+					return;
+				}
 				OnValueChanged();
 			}
 		}
