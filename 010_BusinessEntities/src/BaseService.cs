@@ -102,6 +102,9 @@ namespace Business.Entities {
             get { return _isAutoCalculateChecksum; }
             set {
 
+                if (value == _isAutoCalculateChecksum)
+                    return;
+
                 _isAutoCalculateChecksum = value;
 
                 // Turning automation off inserts the address at 0, the length at 1 and the
