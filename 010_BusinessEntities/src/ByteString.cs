@@ -178,7 +178,7 @@ namespace Business.Entities
         /// </returns>
         public override int GetHashCode()
         {
-            return this.Value.GetHashCode();
+            return this.Value.Aggregate(17, (hash, b) => unchecked((hash * 31) + b));
         }
 	}
 }
