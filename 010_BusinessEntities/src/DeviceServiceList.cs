@@ -115,7 +115,9 @@ namespace Business.Entities
     /// <param name="logEntry"></param>
     public void AddService(LogEntry logEntry)
     {
-      Services.Enqueue(logEntry);
+      // RemoveService rebuilds the queue while other threads add: one at a time
+      lock (_services)
+        Services.Enqueue(logEntry);
       OnServiceAdded();
     }
 
@@ -142,13 +144,18 @@ namespace Business.Entities
       List<LogEntry> logEntries = new List<LogEntry>();
       LogEntry leitem = null;
 
-      while (Services.TryDequeue(out leitem))
+      lock (_services)
       {
-        if (leitem == logEntry)
-          break;
-        logEntries.Add(leitem);
+        while (Services.TryDequeue(out leitem))
+        {
+          if (leitem == logEntry)
+            break;
+          logEntries.Add(leitem);
+        }
+        while (Services.TryDequeue(out leitem))
+          logEntries.Add(leitem);
+        logEntries.ForEach(le => Services.Enqueue(le));
       }
-      logEntries.ForEach(le => Services.Enqueue(le));
     }
 
     /// <summary>
