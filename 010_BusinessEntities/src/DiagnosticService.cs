@@ -338,6 +338,8 @@ namespace Business.Entities {
         /// </summary>
         public void RemoveService(BaseService baseService) {
 
+            baseService.PropertyChanged -= ConformanceDirty;
+
             switch (baseService.Type) {
                 case RequestResponseType.Request:
                     ListOfRequests.Remove(baseService);
