@@ -638,6 +638,8 @@ namespace Business.Entities
 
             this.GraphActive = displayClass.GraphActive;
             this.TrendColor = displayClass.TrendColor;
+            this.MinScale = displayClass.MinScale;
+            this.MaxScale = displayClass.MaxScale;
         }
     }
 
