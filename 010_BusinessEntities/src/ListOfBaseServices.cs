@@ -69,7 +69,7 @@ namespace Business.Entities {
         private bool _isIntervall;
 
         /// <summary>
-        /// On enable with a non-empty list, records every entry's state, clears the first active
+        /// On enable with a non-empty list, records every entry's state, clears every active
         /// entry, then switches on one entry whose recorded state was true and returns with the
         /// snapshot kept. On disable, writes each recorded state back onto its entry and empties
         /// the snapshot. Enabling twice without a disable in between throws ArgumentException,
@@ -80,7 +80,7 @@ namespace Business.Entities {
             if (intervall && Count != 0) {
                 ForEach(o => _saveActiveServices.Add(o, o.IsActive));
                 if (Find(o => o.IsActive) != null) {
-                    Find(o => o.IsActive).IsActive = false;
+                    ForEach(o => o.IsActive = false);
                 }
                 var ms = _saveActiveServices.GetEnumerator();
                 while (ms.MoveNext())
@@ -121,8 +121,8 @@ namespace Business.Entities {
         /// <summary>
         /// Works only in interval mode and activates the entry after the first active one, wrapping
         /// at the end. Example with four entries: index 1 active activates index 2; index 3 active
-        /// activates index 0. The previously active entry keeps its flag, so the next call starts
-        /// from the lowest active index.
+        /// activates index 0. The previously active entry is cleared, so the next call starts
+        /// from the newly active index.
         /// </summary>
         public void IntervallServices() {
             if (IsIntervall) {
