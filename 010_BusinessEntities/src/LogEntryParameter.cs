@@ -226,7 +226,7 @@ namespace Business.Entities
 				{
 					// Skips the closing bracket and one separator character: for "Engine[2].Rpm",
 					// ']' is at index 8, so the text from index 10, "Rpm", is kept.
-					int lenToSplit = shortName.IndexOf("]", StringComparison.Ordinal) + 2;
+					int lenToSplit = Math.Min(shortName.IndexOf("]", StringComparison.Ordinal) + 2, shortName.Length);
 					shortName = shortName.Substring(lenToSplit, shortName.Length - lenToSplit);
 				}
 
@@ -326,7 +326,7 @@ namespace Business.Entities
                 }
                 else
                 {
-                    _sShortNameValue = value;
+                    _sShortNameValue = value ?? string.Empty;
                     // The raw text is kept as given, while Value gets its translation and may
                     // raise ParameterChanged.
                     Value = Translate.TranslateString(value);
