@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Xml.Serialization;
+using System.Runtime.Serialization;
 using System.Collections.Generic;
 
 namespace Business.Entities
@@ -83,13 +84,20 @@ namespace Business.Entities
             Name = name;
         }
 
+        [OnDeserialized]
+        private void OnDeserializedInitialize(StreamingContext context)
+        {
+            _listOfParameter = new ConcurrentDictionary<LogEntryParameter, LogEntryParameter>();
+        }
+
         public void AddParameter(LogEntryParameter parameter, int index = -1)
         {
             LogEntryParameter existingParameter;
             if (_listOfParameter.TryGetValue(parameter, out existingParameter))
                 return;
 
-            _listOfParameter.TryAdd(parameter, parameter);
+            if (!_listOfParameter.TryAdd(parameter, parameter))
+                return;
             
             Count = _listOfParameter.Count(kvp => kvp.Value.Enabled == true);
             
@@ -102,7 +110,8 @@ namespace Business.Entities
                 return;
 
             LogEntryParameter existingParameter;
-            _listOfParameter.TryRemove(parameter, out existingParameter);
+            if (!_listOfParameter.TryRemove(parameter, out existingParameter))
+                return;
 
             Count = _listOfParameter.Count(kvp => kvp.Value.Enabled == true);
 
