@@ -288,7 +288,7 @@ namespace Business.Entities
                         byte target = tsTarget;
 
                         if ((!_lengthAndAddressPrefixEnabled && !_diagnosticServiceCreator.IsResponse(messageArray)) || //non-TL
-                            (IsBroadcastAddressPair(source, target) && _diagnosticServiceCreator.IsResponse(messageArray)) || //TL-Sim - Response
+                            (_lengthAndAddressPrefixEnabled && IsBroadcastAddressPair(source, target) && _diagnosticServiceCreator.IsResponse(messageArray)) || //TL-Sim - Response
                             (!IsBroadcastAddressPair(source, target) && _diagnosticServiceCreator.IsRequest(messageArray)) //TL - Request
                             )
                         {
@@ -340,6 +340,10 @@ namespace Business.Entities
                     continue;
                 }
                 catch (KeyNotFoundException)
+                {
+                    continue;
+                }
+                catch (FormatException)
                 {
                     continue;
                 }
