@@ -26,18 +26,19 @@ namespace Business.Entities
         // static members
         static int _fileSize = 512;
         static int _fileCount = 5;
+        static readonly object _writeLock = new object();
 
 
         // public methods
 
         public static void Write(string fileName,string message)
         {
-            lock (fileName)
+            lock (_writeLock)
             {
                 // create the directories first
                 string strDirName = Path.GetDirectoryName(fileName);
 
-                if (!Directory.Exists(strDirName))
+                if (!string.IsNullOrEmpty(strDirName) && !Directory.Exists(strDirName))
                 {
                     Directory.CreateDirectory(strDirName);
                 }
