@@ -150,7 +150,7 @@ namespace Business.Entities
             {
                 return DeserializationExceptionsByName[parameterItem.Name](parameterItem, data);
             }
-            if (DeserializationExceptionsByUnit.ContainsKey(parameterItem.Unit.ToString()))
+            if (parameterItem.Unit != null && DeserializationExceptionsByUnit.ContainsKey(parameterItem.Unit.ToString()))
             {
                 return DeserializationExceptionsByUnit[parameterItem.Unit.ToString()](parameterItem, data);
             }
@@ -234,6 +234,7 @@ namespace Business.Entities
         {
             if (BitConverter.IsLittleEndian)
             {
+                data = (byte[])data.Clone();
                 Array.Reverse(data);
             }
             double num = BitConverter.ToUInt16(data, 0);
@@ -245,6 +246,7 @@ namespace Business.Entities
         {
             if (BitConverter.IsLittleEndian)
             {
+                data = (byte[])data.Clone();
                 Array.Reverse(data);
             }
             double num = BitConverter.ToInt16(data, 0);
@@ -256,6 +258,7 @@ namespace Business.Entities
         {
             if (BitConverter.IsLittleEndian)
             {
+                data = (byte[])data.Clone();
                 Array.Reverse(data);
             }
             double num = BitConverter.ToUInt32(data, 0);
@@ -267,6 +270,7 @@ namespace Business.Entities
         {
             if (BitConverter.IsLittleEndian)
             {
+                data = (byte[])data.Clone();
                 Array.Reverse(data);
             }
             double num = BitConverter.ToInt32(data, 0);
