@@ -127,6 +127,7 @@ namespace Business.Entities
             {
                 byte[] sentStream = new byte[Service.ActiveRequestMessage.Length];
                 Array.Copy(Service.ActiveRequestMessage, sentStream, sentStream.Length);
+                if (sentStream.Length == 0) return sentStream;
 
                 byte headerByte = sentStream[0];
 
