@@ -49,6 +49,7 @@ namespace Business.Entities.USB
                             //Get the descriptive name of the hardware
                             Int32 dataType = 0;
                             DATA = new String('0', 259);
+                            Marshal.FreeHGlobal(buf);
                             buf = Marshal.StringToHGlobalAuto(DATA);
                             int bufSize = 259;
                             bool bSuccess = DeviceManagement.SetupDiGetDeviceRegistryProperty(
@@ -71,11 +72,12 @@ namespace Business.Entities.USB
                             }
                             else
                             {// got the information from the retistry.
-                                DATA = Marshal.PtrToStringAnsi(buf, bufSize);
+                                DATA = Marshal.PtrToStringAnsi(buf, bufSize).TrimEnd('\0');
                                 deviceDesc = DATA;
                             }
                         }
                     }
+                    Marshal.FreeHGlobal(buf);
                 }
             }
             catch (Exception ex)
@@ -86,6 +88,7 @@ namespace Business.Entities.USB
             {
                 //Free resources
                 DeviceManagement.SetupDiDestroyDeviceInfoList(DevInfo);
+                Marshal.FreeHGlobal(usbString);
             }
 
             return bFindUSBDevice;
