@@ -38,9 +38,9 @@ namespace Business.Entities
                 Minimun = 0.1;
                 Maximum = 25.4;
                 Increment = 0.1;
-                // With a step of 0.1 this format rounds to whole numbers, so 0.1 is displayed as
-                // "0".
-                DisplayFormat = "0";
+                // With a step of 0.1 this format shows one decimal, so 0.1 is displayed as
+                // "0.1".
+                DisplayFormat = "0.0";
             }
             else if (Translate.GetRes(() => Resource_ODX_Database.VALUE_Einheit_Digital) == ShortName)
             {
