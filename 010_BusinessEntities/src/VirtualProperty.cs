@@ -323,8 +323,9 @@ namespace Business.Entities
 
         public override bool ShouldSerializeValue(object component)
         {
-            // Returning true makes the grid treat every value as differing from its default.
-            return true;
+            // The grid treats a value as differing from its default only when the owning object
+            // reports it changed.
+            return ((VirtualPropertiesObject)component).IsPropertyChanged(this.Name);
         }
 
         #endregion Overridable methods of PropertyDescriptor
