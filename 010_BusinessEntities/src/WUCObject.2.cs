@@ -262,7 +262,16 @@ namespace Business.Entities
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 23 + (DeviceID != null ? DeviceID.GetHashCode() : 0);
+                hash = hash * 23 + (RecordID != null ? RecordID.GetHashCode() : 0);
+                hash = hash * 23 + (SoftwareID != null ? SoftwareID.GetHashCode() : 0);
+                hash = hash * 23 + (SoftwareVersion != null ? SoftwareVersion.GetHashCode() : 0);
+                hash = hash * 23 + CPU.GetHashCode();
+                return hash;
+            }
         }
     }
 }
