@@ -232,7 +232,24 @@ namespace Business.Entities
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 23 + (DeviceID == null ? 0 : DeviceID.GetHashCode());
+                hash = hash * 23 + (RecordID == null ? 0 : RecordID.GetHashCode());
+                hash = hash * 23 + (SoftwareID == null ? 0 : SoftwareID.GetHashCode());
+                hash = hash * 23 + (SoftwareLabel == null ? 0 : SoftwareLabel.GetHashCode());
+                hash = hash * 23 + (SoftwareVersion == null ? 0 : SoftwareVersion.GetHashCode());
+                hash = hash * 23 + (SoftwareReleaseDate == null ? 0 : SoftwareReleaseDate.GetHashCode());
+                hash = hash * 23 + (EOLPath == null ? 0 : EOLPath.GetHashCode());
+                hash = hash * 23 + (FlashPath == null ? 0 : FlashPath.GetHashCode());
+                hash = hash * 23 + UseMABMode.GetHashCode();
+                hash = hash * 23 + UseSAM.GetHashCode();
+                hash = hash * 23 + CPU.GetHashCode();
+                hash = hash * 23 + FlashStartAddress;
+                hash = hash * 23 + FlashEndAddress;
+                return hash;
+            }
         }
         #endregion Operator overloads & equality members
     }
