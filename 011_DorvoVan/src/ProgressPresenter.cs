@@ -177,8 +177,13 @@ namespace DorvoVan
 
             installProcess.WaitForExit();
 
-            // The installer's exit code is not read; once it has exited, the downloaded setup is
-            // deleted and the update counts as done.
+            // A non-zero exit code from the installer fails the update; otherwise the downloaded
+            // setup is deleted and the update counts as done.
+            if (installProcess.ExitCode != 0)
+            {
+                return false;
+            }
+
             System.IO.File.Delete(this.setupFile);
 
             return true;
@@ -339,9 +344,16 @@ namespace DorvoVan
             int pid;
 
             // Only the first line is read; a file holding "4312" sets the pid to 4312.
-            using (FileStream fs = System.IO.File.OpenRead(e.FullPath))
+            try
             {
-                content = new StreamReader(fs).ReadLine();
+                using (FileStream fs = new FileStream(e.FullPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                    content = new StreamReader(fs).ReadLine();
+                }
+            }
+            catch (IOException)
+            {
+                return;
             }
 
             // Text such as "abc" fails to parse and sets the error flag, which ends DoUpdate's
