@@ -244,9 +244,17 @@ namespace Business.Services
 		/// <param name="diagnosticService">DiagnosticService.</param>
 		public void RemoveTestSequenceItemsAssociatedToDiagnosticService(DiagnosticService diagnosticService)
 		{
-			foreach (ITestSequenceItem testItem in ListOfTestSequenceItems)
+			for (int i = ListOfTestSequenceItems.Count - 1; i >= 0; i--)
 			{
-				RemoveTestItemsAssociatedToDiagnosticService(testItem, diagnosticService);
+				ITestSequenceItem testItem = ListOfTestSequenceItems[i];
+				if ((testItem is SenderService) && ((testItem as SenderService).Service == diagnosticService))
+				{
+					ListOfTestSequenceItems.RemoveAt(i);
+				}
+				else
+				{
+					RemoveTestItemsAssociatedToDiagnosticService(testItem, diagnosticService);
+				}
 			}
 		}
 
@@ -302,6 +310,8 @@ namespace Business.Services
 		public void RemoveDiagnosticService(DiagnosticService diagnosticService)
 		{
 			ListOfDiagnosticServices.Remove(diagnosticService);
+			diagnosticService.PropertyChanged -= new System.EventHandler<PropertyChangedEventArgsEnum>(BaseServiceOdxDatabaseConformancyChecker.GetBaseServiceOdxDatabaseConformancyChecker().ConformanceDirty);
+			diagnosticService.PropertyChanged -= OnStatisticalEvaluationRequired;
 			OnPropertyChanged(PropertyNames.ListOfDiagnosticServices);
 			OnPropertyChanged(PropertyNames.Statistics);
 		}
@@ -319,6 +329,11 @@ namespace Business.Services
 		/// </summary>
 		public void ClearListOfDiagnosticServices()
 		{
+			foreach (DiagnosticService diagnosticService in ListOfDiagnosticServices)
+			{
+				diagnosticService.PropertyChanged -= new System.EventHandler<PropertyChangedEventArgsEnum>(BaseServiceOdxDatabaseConformancyChecker.GetBaseServiceOdxDatabaseConformancyChecker().ConformanceDirty);
+				diagnosticService.PropertyChanged -= OnStatisticalEvaluationRequired;
+			}
 			ListOfDiagnosticServices.Clear();
 			OnPropertyChanged(PropertyNames.ListOfDiagnosticServices);
 			OnPropertyChanged(PropertyNames.Statistics);
