@@ -160,7 +160,7 @@ namespace Business.MultiLanguage
         }
         public static string TranslateString(string id)
         {
-            string returnValue = id;
+            string returnValue = null;
             bool lockTaken = false;
             try
             {
@@ -177,7 +177,7 @@ namespace Business.MultiLanguage
                     odxTranslationTable.TryGetValue(id, out returnValue);
                 }
 
-                if (String.IsNullOrEmpty(returnValue))
+                if (String.IsNullOrEmpty(returnValue) && commonTranslationTable != null)
                 {
                     commonTranslationTable.TryGetValue(id, out returnValue);
                 }
@@ -235,6 +235,7 @@ namespace Business.MultiLanguage
             }
             catch (Exception)
             {
+                returnValue = propertyName;
             }
             finally
             {
