@@ -54,7 +54,11 @@ namespace Business.MultiLanguage.source
         {
             try
             {
-                XElement doc = XElement.Load(new XmlTextReader(filePath) { XmlResolver = null });
+                XElement doc;
+                using (XmlTextReader reader = new XmlTextReader(filePath) { XmlResolver = null })
+                {
+                    doc = XElement.Load(reader);
+                }
                 foreach (XElement element in doc.Elements("data"))
                 {
                     string testKey = (element.FirstAttribute).Value;
