@@ -43,6 +43,7 @@ namespace Business.Jobs
 
         public override void StopJob()
         {
+            StandardCommunicationStop();
             base.StopJob();
         }
         #endregion
