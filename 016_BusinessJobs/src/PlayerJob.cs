@@ -228,7 +228,7 @@ namespace Business.Jobs
             // time, in recording order.
             var logEntriesToServiceList = ListOfLogEntries.FindAll(logEntry => logEntry.Timestamp >= time);
 
-            AddLogEntryRangeToServiceList(logEntriesToServiceList, wbusJob.JobGUID);
+            AddLogEntryRangeToServiceList(logEntriesToServiceList, (wbusJob ?? this).JobGUID);
         }
 
         public void Pause()
@@ -247,9 +247,14 @@ namespace Business.Jobs
             }
 
             // Primes an empty service list with the first remaining entry so sending can begin;
-            // First throws if the working list is already empty.
+            // if the working list is already empty, playback ends instead.
             if (this.ServiceList.Count == 0)
             {
+                if (ListOfLogEntriesTemp.Count == 0)
+                {
+                    StopPlayerJob(false);
+                    return;
+                }
                 LogEntry currentLog = ListOfLogEntriesTemp.First();
                 AddLogEntryToServiceList(currentLog, currentLog.JobID);
                 ListOfLogEntriesTemp.RemoveAt(0);
@@ -294,7 +299,7 @@ namespace Business.Jobs
             // 0 and Count.
             var logEntriesToServiceList = ListOfLogEntries.GetRange(value, (ListOfLogEntries.Count-value));
 
-            AddLogEntryRangeToServiceList(logEntriesToServiceList, wbusJob.JobGUID);
+            AddLogEntryRangeToServiceList(logEntriesToServiceList, (wbusJob ?? this).JobGUID);
         }
     }
 }
