@@ -17,6 +17,7 @@ namespace Business.Jobs
         private readonly ManualResetEvent _shutdownEvent = new ManualResetEvent(false);
         private readonly object _syncObj = new object();
         private bool _isPollingActivated = false;
+        private Thread _thread;
 
         private event Action<object> PollingObservers;
 
@@ -43,7 +44,13 @@ namespace Business.Jobs
                         new CultureInfo(GlobalDataProvider.Instance.UserSettings.GlobalSettings.Language);
                     }
                     
+                    if (_thread != null && _thread != Thread.CurrentThread)
+                    {
+                        _thread.Join();
+                    }
+                    _shutdownEvent.Reset();
                     thread.Start();
+                    _thread = thread;
                     _isPollingActivated = true;
                 }
             }
@@ -75,9 +82,10 @@ namespace Business.Jobs
 
         private void NotifyObservers(object data)
         {
-            if (PollingObservers != null)
+            var observers = PollingObservers;
+            if (observers != null)
             {
-                PollingObservers(data);
+                observers(data);
             }
         }
 
@@ -107,6 +115,15 @@ namespace Business.Jobs
             {
                 // Dropping all observers means later results reach nobody.
                 PollingObservers = null;
+                Stop();
+                if (_thread != Thread.CurrentThread)
+                {
+                    if (_thread != null)
+                    {
+                        _thread.Join();
+                    }
+                    _shutdownEvent.Close();
+                }
             }
         }
         #endregion
