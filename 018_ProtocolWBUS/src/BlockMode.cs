@@ -41,6 +41,13 @@ namespace Protocol.WBUS
       get { return samJob; }
       set
       {
+        if (samJob != null)
+        {
+          samJob.SAMActivated -= _samJob_SAMActivated;
+          samJob.SAMDeactivated -= _samJob_SAMDeactivated;
+          samJob.SAMNotActivated -= _samJob_SAMNotActivated;
+        }
+
         samJob = value;
 
         samJob.SAMActivated -= _samJob_SAMActivated;
