@@ -213,7 +213,10 @@ namespace Protocol.WBUS
                 {
                     this.SAMJob.Deactivate();
                 }
-                this.OnDatasetReadFinished(this.DatasetConfiguration.ListOfData);
+                if (!this.isJobAborted)
+                {
+                    this.OnDatasetReadFinished(this.DatasetConfiguration.ListOfData);
+                }
                 base.StopJob();                
             }
         }
