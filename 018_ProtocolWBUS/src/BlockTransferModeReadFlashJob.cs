@@ -39,7 +39,7 @@ namespace Protocol.WBUS
                                              bool alreadyInBootloader)
             : base(datasetConfiguration)
         {
-
+            this.AlreadyInBootloaderMode = alreadyInBootloader;
         }
 
         public bool AlreadyInBootloaderMode { get; set; }
