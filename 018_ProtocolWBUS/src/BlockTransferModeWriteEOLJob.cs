@@ -155,6 +155,18 @@ namespace Protocol.WBUS
             this.OnFeedback(Translate.GetRes(() => Resource_CommonTranslation.IDS_READ_EOLWRITE, false));
             this.OnStepProgress();
             
+            if (ProtocolServiceType.negativeResponse == logEntry.ProtocolType || ProtocolServiceType.NAK == logEntry.ProtocolType)
+            {
+                this.AddLogEntryToServiceList(((WBusJobHandler)this.mJobHandler).WBUSServiceCollection.mode34.EndBlockMode(), this.JobGUID);
+                this.DatasetConfiguration.Finished();
+
+                if (this.DatasetWriteFinished != null)
+                {
+                    this.DatasetWriteFinished(this, new BoolEventArgs(false));
+                }
+                return;
+            }
+
             if (this.DatasetConfiguration.EndAddress - this.DatasetConfiguration.CurrentAddress <= 0)
             {
                 this.AddLogEntryToServiceList(((WBusJobHandler)this.mJobHandler).WBUSServiceCollection.mode34.EndBlockMode(), this.JobGUID);
