@@ -155,6 +155,11 @@ namespace Protocol.WBUS
                     this.AddLogEntryToServiceList(((WBusJobHandler)this.mJobHandler).WBUSServiceCollection.mode34.WriteFLASH(this.DatasetConfiguration.CurrentAddressHighLowLowHighByte, this.DatasetConfiguration.CurrentDatabytesForWriting));
                 }
             }
+            else
+            {
+                this.WriteSuccessful = false;
+                this.AddLogEntryToServiceList(((WBusJobHandler)this.mJobHandler).WBUSServiceCollection.mode34.EndBlockMode());
+            }
         }
 
         /// <summary>
