@@ -568,7 +568,8 @@ namespace Protocol.WBUS
             ComponentConfiguration configuration =
                 ComponentTestConfiguration.Find(
                 p => p.ComponentName.Equals(ShortName) && p.Unit.Equals(unit.Name));
-            if (configuration != null && double.TryParse(configuration.Value, out value))
+            if (configuration != null && double.TryParse(configuration.Value, NumberStyles.Any,
+                                                         CultureInfo.InvariantCulture, out value))
             {
                 unit.DefaultPhsicalValue = value;
             }
