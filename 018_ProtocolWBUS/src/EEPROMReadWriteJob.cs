@@ -151,6 +151,10 @@ namespace Protocol.WBUS
                     {
                         SAMJob.Deactivate();
                     }
+                    else
+                    {
+                        ServiceList.JobInProgress = false;
+                    }
                     OnErrorReceived();
                     break;
                 case (ProtocolServiceType.PosRes):
