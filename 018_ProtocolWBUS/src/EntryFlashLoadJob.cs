@@ -101,6 +101,7 @@ namespace Protocol.WBUS
                 else
                 {
                     OnJumpedToLoader();
+                    StopJob(false);
                 }
             }
             else if (ProtocolServiceType.NEG == logEntry.ProtocolType)
