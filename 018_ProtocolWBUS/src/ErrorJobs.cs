@@ -342,7 +342,10 @@ namespace Protocol.WBUS
             {
                 OnHeaterUnlocked("TRUE");
             }
-            else if (log.ProtocolType == ProtocolServiceType.NEGATIVE_RESPONSE)
+            else if (log.ProtocolType == ProtocolServiceType.NEGATIVE_RESPONSE ||
+                log.ProtocolType == ProtocolServiceType.ERR ||
+                log.ProtocolType == ProtocolServiceType.EXCEPTIONRESPONSE ||
+                log.ProtocolType == ProtocolServiceType.TIMEOUT)
             {
                 OnHeaterUnlocked("FALSE");
             }
