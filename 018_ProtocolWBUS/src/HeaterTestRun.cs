@@ -83,7 +83,17 @@ namespace Protocol.WBUS
             get { return _samJob; }
             set
             {
+                if (_samJob != null)
+                {
+                    _samJob.SAMActivated -= _samJob_SAMActivated;
+                    _samJob.SAMDeactivated -= _samJob_SAMDeactivated;
+                    _samJob.SAMNotActivated -= _samJob_SAMNotActivated;
+                }
                 _samJob = value;
+                if (_samJob == null)
+                {
+                    return;
+                }
                 _samJob.SAMActivated -= _samJob_SAMActivated;
                 _samJob.SAMDeactivated -= _samJob_SAMDeactivated;
                 _samJob.SAMNotActivated -= _samJob_SAMNotActivated;
