@@ -532,7 +532,7 @@ namespace Protocol.WBUS
                             lep = new LogEntryParameter(paraName, GetStringWithDeliminator(arg.GetRange(0, 2), ":", false).Trim());
                             lep.ParameterType = ParameterType.normal;
                             lep.UnitOfMeasurementShortName = String.Format("{0}:{1}", Translate.TranslateRes(() => Properties.Resource_ODX_Database.UNIT_Stunde), Translate.TranslateRes(() => Properties.Resource_ODX_Database.UNIT_Minute));
-                            lep.CodedValue = arg.Select(a => (byte)((UInt32)a.CodedValue & 0xff)).ToArray();
+                            lep.CodedValue = arg.GetRange(0, 2).Select(a => (byte)((UInt32)a.CodedValue & 0xff)).ToArray();
                             result.Add(lep);
                         }
                         catch (InvalidCastException ex)
@@ -693,7 +693,7 @@ namespace Protocol.WBUS
                             lep = new LogEntryParameter(paraName, GetStringWithDeliminator(arg.GetRange(9, 2), ":", false).Trim());
                             lep.ParameterType = ParameterType.normal;
                             lep.UnitOfMeasurementShortName = String.Format("{0}:{1}", Translate.TranslateRes(() => Properties.Resource_ODX_Database.UNIT_Stunde), Translate.TranslateRes(() => Properties.Resource_ODX_Database.UNIT_Minute));
-                            lep.CodedValue = arg.Select(a => (byte)((UInt32)a.CodedValue & 0xff)).ToArray();
+                            lep.CodedValue = arg.GetRange(9, 2).Select(a => (byte)((UInt32)a.CodedValue & 0xff)).ToArray();
                             result.Add(lep);
                         }
                         catch (InvalidCastException ex)
