@@ -87,7 +87,7 @@ namespace Protocol.WBUS
                             break;
                         }
 
-                        if(blankCheckRetries < maxBlankCheckRetries)
+                        if(!par.ShortNameValue.Contains("Fehler"))
                             EraseSuccessful = true;
 
                         AddLogEntryToServiceList(((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode48.EndBlockMode());
