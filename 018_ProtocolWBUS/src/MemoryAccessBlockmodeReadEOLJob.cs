@@ -69,6 +69,7 @@ namespace Protocol.WBUS
             }
             try
             {
+                blockModeRunning = true;
                 AddLogEntryToServiceList(((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode48.StartBlockMode(DatasetConfiguration.Baudrate));
             }
             catch (ArgumentException)
