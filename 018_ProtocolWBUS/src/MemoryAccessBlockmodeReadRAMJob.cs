@@ -29,6 +29,8 @@ namespace Protocol.WBUS
 
         public bool AlreadyInBootloaderMode { get; set; }
 
+        private bool mReadCompleted;
+
         public event EventHandler<DataSetEventArgs> DatasetReadFinished;
 
         private void OnDatasetReadFinished(List<FileContentTransferObject> dataset)
@@ -84,7 +86,10 @@ namespace Protocol.WBUS
         {
             if (logEntry.ProtocolType == ProtocolServiceType.Positive)
             {
-                OnDatasetReadFinished(DatasetConfiguration.ListOfData);
+                if (mReadCompleted)
+                {
+                    OnDatasetReadFinished(DatasetConfiguration.ListOfData);
+                }
                 if (!AlreadyInBootloaderMode)
                 {
                     ApplicationReseted += new EventHandler(MemoryAccessBlockmodeReadRAMJob_ApplicationReseted);
@@ -111,6 +116,7 @@ namespace Protocol.WBUS
                 DatasetConfiguration++;
                 if (DatasetConfiguration.CurrentBlocklength <= 0)
                 {
+                    mReadCompleted = true;
                     LogEntry endBlockMode = ((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode48.EndBlockMode();
                     AddLogEntryToServiceList(endBlockMode);
                     DatasetConfiguration.Finished();
@@ -123,6 +129,7 @@ namespace Protocol.WBUS
             }
             else
             {
+                mReadCompleted = false;
                 LogEntry endBlockMode = ((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode48.EndBlockMode();
                 AddLogEntryToServiceList(endBlockMode);
             }
