@@ -15,6 +15,7 @@ namespace Protocol.WBUS
         double checkBlankTimerTimeout;
         bool WriteSuccessful;
         int requestCompleteRetryCount;
+        int blankCheckRetryCount;
 
         public MemoryAccessBlockmodeWriteFlashJob(JobID id)
         {
@@ -86,6 +87,7 @@ namespace Protocol.WBUS
             {
                 case ProtocolServiceType.Positive:
 
+                    blankCheckRetryCount = 0;
                     // Delay needed! otherwise flash check error
                     var checkBlankTimer = new Timer(checkBlankTimerTimeout);
                     checkBlankTimer.Elapsed += new ElapsedEventHandler(CheckBlankTimer_ElapsedEventHandler);
@@ -122,10 +124,17 @@ namespace Protocol.WBUS
                             var flashWrite = ((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode48.WriteFlash(DatasetConfiguration.StartAddress, DatasetConfiguration.BlockLength, DatasetConfiguration.CurrentDatabytesForWriting);
                             AddLogEntryToServiceList(flashWrite);
                         }
-                        else
+                        else if (blankCheckRetryCount < maxRetries)
                         {
+                            blankCheckRetryCount++;
                             var blankCheck = ((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode48.FlashBlankCheck(DatasetConfiguration.MinStartAddress, DatasetConfiguration.MaxEndAddress);
                             AddLogEntryToServiceList(blankCheck);
+                        }
+                        else
+                        {
+                            var endBlock = ((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode48.EndBlockMode();
+                            AddLogEntryToServiceList(endBlock);
+                            BlankCheckError?.Invoke(this, new EventArgs());
                         }
                     }
                     break;
