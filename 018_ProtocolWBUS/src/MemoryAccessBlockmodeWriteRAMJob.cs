@@ -86,7 +86,8 @@ namespace Protocol.WBUS
             }
             else
             {
-                StopJob();
+                LogEntry startBlockMode = ((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode48.StartBlockMode((Baudrate)DatasetConfiguration.Baudrate);
+                AddLogEntryToServiceList(startBlockMode);
             }
         }
 
