@@ -26,7 +26,15 @@ namespace Protocol.WBUS
             }
             set
             {
+                if (_samJob != null)
+                {
+                    _samJob.SAMActivated -= _samJob_SAMActivated;
+                    _samJob.SAMDeactivated -= _samJob_SAMDeactivated;
+                    _samJob.SAMNotActivated -= _samJob_SAMNotActivated;
+                }
                 _samJob = value;
+                if (_samJob == null)
+                    return;
                 _samJob.SAMActivated -= _samJob_SAMActivated;
                 _samJob.SAMDeactivated -= _samJob_SAMDeactivated;
                 _samJob.SAMNotActivated -= _samJob_SAMNotActivated;
@@ -215,6 +223,7 @@ namespace Protocol.WBUS
                         }
                         if (isSamActive)
                         {
+                            isSamActive = false;
                             SAMJob.Deactivate();
                         }
                     }
