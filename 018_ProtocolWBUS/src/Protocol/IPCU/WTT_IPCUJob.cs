@@ -120,6 +120,7 @@ namespace Protocol.IPCU
             ipcuSettings = new IPCUStatus(true, fanVoltage);
             sendState = eSendState.WriteLINSetting;
             wasLIN = true;
+            wasPWM = false;
         }
 
         private void SendWriteLINSettings()
