@@ -45,8 +45,10 @@ namespace Protocol.WBUS
                 {
                     SendDeviceName();
                 }
-
-                this.OnReseted();
+                else
+                {
+                    this.OnReseted();
+                }
             }
             else if (logEntry.ProtocolType == ProtocolServiceType.NegativeResponse)
             {
