@@ -37,6 +37,14 @@ namespace Protocol.WBUS
             get { return _samJob; }
             set 
             {
+                // remove possible added references
+                if (_samJob != null)
+                {
+                    _samJob.SAMActivated -= _samJob_SAMActivated;
+                    _samJob.SAMDeactivated -= _samJob_SAMDeactivated;
+                    _samJob.SAMNotActivated -= _samJob_SAMNotActivated;
+                }
+
                 _samJob = value; 
 
                 // remove possible added references
