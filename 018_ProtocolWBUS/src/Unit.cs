@@ -24,7 +24,7 @@ namespace Protocol.WBUS
                 Minimun = 0.1;
                 Maximum = 25.4;
                 Increment = 0.1;
-                DisplayFormat = "0";
+                DisplayFormat = "0.0";
             }
             else if (Business.MultiLanguage.Translate.GetRes<string>(() => Properties.Resource_ODX_Database.VALUE_Einheit_Digital, false) == ShortName)
             {
