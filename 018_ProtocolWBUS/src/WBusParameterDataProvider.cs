@@ -95,7 +95,13 @@ namespace Protocol.WBUS
         /// </summary> 
         public DeviceComponent AddComponentTest(string name)
         {
-            DeviceComponent retValue = new DeviceComponent(name);
+            DeviceComponent retValue = this.listOfComponentTest.Find(compo => compo.ShortName == name);
+            if (retValue != null)
+            {
+                return retValue;
+            }
+
+            retValue = new DeviceComponent(name);
             this.AddComponentTest(retValue);
             return retValue;
         }
