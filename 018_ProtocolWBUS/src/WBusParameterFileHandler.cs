@@ -33,7 +33,8 @@ namespace Protocol.WBUS
             List<SAMMABContainer> SAMMABConfigList = new List<SAMMABContainer>();
             try
             {
-                ExcelPackage package = new ExcelPackage();
+                using (ExcelPackage package = new ExcelPackage())
+                {
                 package.Load(resource);
 
                 ExcelWorksheet WSparameter = package.Workbook.Worksheets[6];
@@ -74,6 +75,7 @@ namespace Protocol.WBUS
 
                     SAMMABConfigList.Add(DeepCopy<SAMMABContainer>.Clone(entry));
                 }
+                }
             }
             catch (Exception)
             {
@@ -92,7 +94,8 @@ namespace Protocol.WBUS
             List<ComponentConfiguration> componentConfigList = new List<ComponentConfiguration>();
             try
             {
-                ExcelPackage package = new ExcelPackage();
+                using (ExcelPackage package = new ExcelPackage())
+                {
                 package.Load(resource);
 
                 ExcelWorksheet WSparameter = package.Workbook.Worksheets[5];
@@ -122,6 +125,7 @@ namespace Protocol.WBUS
                     }
 
                     componentConfigList.Add(DeepCopy<ComponentConfiguration>.Clone(entry));
+                }
                 }
             }
             catch (Exception)
