@@ -151,7 +151,7 @@ namespace Protocol.WBUS
             _systemLevel = _isRedesign ? systemLevel + 1 : systemLevel;
             LogEntry logEntryToAdd = ((WBusJobHandler)mJobHandler).WBUSServiceCollection.mode33.EEPROMWrite(EEPROMAdress, SystemLevel);
             AddLogEntryToServiceList(logEntryToAdd);
-            _systemLevel = _isRedesign ? systemLevel - 1 : systemLevel;
+            _systemLevel = systemLevel;
             
         }
 
@@ -192,6 +192,7 @@ namespace Protocol.WBUS
 
             if (paraSwDay != null && paraSwWeek != null && paraSwYear != null)
             {
+                logEntryPara = new LogEntryParameter();
                 logEntryPara.ShortName = paraSwDay.ShortName;
                 logEntryPara.ID = ParaName.C_SW_VERSION_UNIT;
                 logEntryPara.ShortNameValue = string.Format("{0}/{1}/{2}", paraSwDay.Value, paraSwWeek.Value, paraSwYear.Value);
@@ -201,6 +202,7 @@ namespace Protocol.WBUS
 
             if (paraSwMajor != null && paraSwMinor != null)
             {
+                logEntryPara = new LogEntryParameter();
                 logEntryPara.ShortName = paraSwMajor.ShortName;
                 logEntryPara.ID = ParaName.C_SW_VERSION;
                 logEntryPara.ShortNameValue = string.Format("{0}.{1}", paraSwMajor.Value, paraSwMinor.Value);
