@@ -187,6 +187,7 @@ namespace PelteNix.Drivers
                                 reportEchoReceived(0, this.echoLastReceived, 0, this.echoLastReceivedCount, DateTime.Now,
                                                    new ODXCommException(ODXErrorCategory.EXTERN, this, "WUSBTransceiver_WBus",
                                                                         213, "EchoFehler", "ExpectedEcho", Coder.ByteArrayToHexString(this.echoCheckBuffer, 0, this.echoLastReceivedCount, " ")));
+                                this.echoCheckResult = EchoCheckResult.WRONG_ECHO;
                             }
                         }
                     }
