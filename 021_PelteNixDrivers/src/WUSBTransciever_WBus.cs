@@ -186,9 +186,12 @@ namespace PelteNix.Drivers
 								echoCheckResult = EchoCheckResult.OK;
 							}
 							else
+							{
 								reportEchoReceived(0, echoLastReceived, 0, echoLastReceivedCount, DateTime.Now,
 									new ODXCommException(ODXErrorCategory.TRANSM, this, nameof(WUSBTransciever_WBus), 213, "EchoFehler",
 										"ExpectedEcho", Coder.ByteArrayToHexString(echoCheckBuffer, 0, echoLastReceivedCount, " ")));
+								echoCheckResult = EchoCheckResult.WRONG_ECHO;
+							}
 						}
 					}
 					break;
