@@ -123,6 +123,8 @@ namespace PelteNix.Drivers
                 }
                 dllResult = wusbAdapter.open(ref deviceHandle, usbDeviceNo);
                 checkDllResultAndThrowException(dllResult, "WUSB_Open");
+                try
+                {
 
 
                 WUSBAdapter.VersionRec versionRec = new WUSBAdapter.VersionRec();
@@ -168,6 +170,13 @@ namespace PelteNix.Drivers
                     dllResult = wusbAdapter.wbus_SetBlock(deviceHandle, this.baudrateChangeWbusVersion, Convert.ToUInt16(this.baudrate));
                     checkDllResultAndThrowException(dllResult, "SetBaudrate");
                     this.baudrateSet = this.baudrate;
+                }
+                }
+                catch (Exception)
+                {
+                    wusbAdapter.close(ref deviceHandle);
+                    deviceHandle = 0;
+                    throw;
                 }
 
 
