@@ -180,7 +180,10 @@ namespace PelteNix.Drivers
             }
             fixed (byte* fp = txRec.abData)
             {
-                return WUSB_Neutral_Tx(deviceHandle, fp, Convert.ToByte(count));
+                bool status = WUSB_Neutral_Tx(deviceHandle, fp, Convert.ToByte(Math.Min(count, byte.MaxValue)));
+                if (status && count > byte.MaxValue)
+                    status = WUSB_Neutral_Tx(deviceHandle, fp + byte.MaxValue, Convert.ToByte(count - byte.MaxValue));
+                return status;
             }
         }
 
@@ -438,7 +441,10 @@ namespace PelteNix.Drivers
             }
             fixed (byte* fp = txRec.abData)
             {
-                return WUSB_Neutral_Tx(Convert.ToUInt32(deviceHandle), fp, Convert.ToByte(count));
+                bool status = WUSB_Neutral_Tx(Convert.ToUInt32(deviceHandle), fp, Convert.ToByte(Math.Min(count, byte.MaxValue)));
+                if (status && count > byte.MaxValue)
+                    status = WUSB_Neutral_Tx(Convert.ToUInt32(deviceHandle), fp + byte.MaxValue, Convert.ToByte(count - byte.MaxValue));
+                return status;
             }
         }
 
