@@ -231,17 +231,24 @@ namespace UIControls
         {
             if (!string.IsNullOrEmpty(this.Text))
             {
-                if (this.ValueType == Type.HEX)
+                try
                 {
-                    this._value = Convert.ToUInt32(this.Text, 16);
+                    if (this.ValueType == Type.HEX)
+                    {
+                        this._value = Convert.ToUInt32(this.Text, 16);
+                    }
+                    else if (this.ValueType == Type.DEC)
+                    {
+                        this._value = Convert.ToUInt32(this.Text, 10);
+                    }
+                    else if (this.ValueType == Type.BIN)
+                    {
+                        this._value = Convert.ToUInt32(this.Text, 2);
+                    }
                 }
-                else if (this.ValueType == Type.DEC)
+                catch (OverflowException)
                 {
-                    this._value = Convert.ToUInt32(this.Text, 10);
-                }
-                else if (this.ValueType == Type.BIN)
-                {
-                    this._value = Convert.ToUInt32(this.Text, 2);
+                    return;
                 }
             }
             else
