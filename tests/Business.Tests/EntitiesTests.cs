@@ -74,6 +74,52 @@ namespace Business.Tests
         }
 
         [Fact]
+        public void SendQueueKeepsTheOrderOfTheOthersWhenOneIsTaken()
+        {
+            var list = new DeviceServiceList();
+            var first = new LogEntry("Kennung") { SendIntervall = ServiceSendIntervall.Job };
+            var evt = new LogEntry("Fehler") { SendIntervall = ServiceSendIntervall.EVENT };
+            var second = new LogEntry("Status") { SendIntervall = ServiceSendIntervall.Job };
+            list.AddService(first);
+            list.AddService(evt);
+            list.AddService(second);
+
+            Assert.Same(evt, list.GetNextService(ServiceSendIntervall.EVENT));
+            Assert.Same(first, list.GetNextService(ServiceSendIntervall.Job));
+            Assert.Same(second, list.GetNextService(ServiceSendIntervall.Job));
+            Assert.Equal(0, list.Count);
+        }
+
+        [Fact]
+        public void SendQueueKeepsTheOrderOfServicesAddedWhileTheSenderTakesOne()
+        {
+            var list = new DeviceServiceList();
+            var taken = new List<string>();
+            bool done = false;
+            var sender = new System.Threading.Thread(() =>
+            {
+                while (!done)
+                {
+                    LogEntry entry = list.GetNextService(ServiceSendIntervall.Job);
+                    if (entry != null)
+                        lock (taken) taken.Add(entry.ShortName);
+                }
+            });
+            sender.Start();
+            string[] names = { "Start", "Abbruch", "Status" };
+            for (int round = 1; round <= 1000; round++)
+            {
+                foreach (string name in names)
+                    list.AddService(new LogEntry(name) { SendIntervall = ServiceSendIntervall.Job });
+                while (taken.Count < round * names.Length)
+                    System.Threading.Thread.Yield();
+            }
+            done = true;
+            sender.Join();
+            Assert.Equal(Enumerable.Range(0, 1000).SelectMany(r => names), taken);
+        }
+
+        [Fact]
         public void GlobalsHoldPathsLogQueueLogFileVersionAndLanguages()
         {
             var g = GlobalDataProvider.Instance;
@@ -201,6 +247,29 @@ namespace Business.Tests
             Assert.Equal(new[] { false, true }, sender.AvailableBroadcastStates);
             Assert.Equal("4F-05-10-01-12-34-7D", sender.SenderBytestreamAsString);
             Assert.Equal("44-02-91-D7", sender.BroadcastBytestreamAsString);
+        }
+
+        [Fact]
+        public void SettingTheChecksumAutomationToItsCurrentStateKeepsTheMessage()
+        {
+            var service = new DiagnosticService { Name = "Kennung" };
+            var request = new RequestService { Type = PelteNix.ODXData.RequestResponseType.Request };
+            request.AddNewParameter(new SingleParameter { ParameterCodedValue = 0x10, IsActive = true });
+            request.AddNewParameter(new SingleParameter { ParameterCodedValue = 0x01, IsActive = true });
+            service.AddRequestResponse(request);
+
+            request.IsAutoCalculateChecksum = true;
+            Assert.Equal("F4-03-10-01-E6", service.ActiveRequestMessageAsString);
+            Assert.Equal(2, request.ListOfParameter.Count);
+
+            request.IsAutoCalculateChecksum = false;
+            request.IsAutoCalculateChecksum = false;
+            Assert.Equal("F4-03-10-01-E6", service.ActiveRequestMessageAsString);
+            Assert.Equal(5, request.ListOfParameter.Count);
+
+            request.IsAutoCalculateChecksum = true;
+            Assert.Equal("F4-03-10-01-E6", service.ActiveRequestMessageAsString);
+            Assert.Equal(2, request.ListOfParameter.Count);
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace Business.Tests
             var positions = set.Attribute[2];
             Assert.Equal("{100,200}", positions.Value);
             Assert.Equal(new[] { "ausPos[0]", "ausPos[1]" }, positions.SubItems.Select(s => s.Name));
-            Assert.Equal(new[] { 20, 22 }, positions.SubItems.Select(s => s.Address));
+            Assert.Equal(new[] { 18, 20 }, positions.SubItems.Select(s => s.Address));
             Assert.Equal(new[] { 5, 7, 9, 13 }, set.Attribute.Skip(5).SelectMany(a => a.SubItems).Select(s => s.Address)); // signed 16 and 32 bit
             Assert.Equal("65535", positions.Max);
             Assert.Equal("-128", set.Attribute[4].Min);

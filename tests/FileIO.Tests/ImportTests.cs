@@ -59,6 +59,20 @@ namespace FileIO.Tests
         }
 
         [Fact]
+        public void CsvImportsAgainAfterAnAbortedImport()
+        {
+            var import = new CSVImport();
+            string answer = null;
+            import.errorLine += (s, e) => import.ErrorLineReset(answer != null, answer);
+            Assert.Null(Import(import, ParserTests.Data("params.csv")));
+
+            answer = "ucFlags.0;EEPROM;17;0/1;1";
+            var data = Import(import, ParserTests.Data("params.csv"));
+            Assert.Equal(4, data.Count);
+            Assert.Equal("1", data["EEPROM_ucFlags.0".GetHashCode()]["Value"]);
+        }
+
+        [Fact]
         public void ExcelListsTheSheetsAndReadsTheEepromSheet()
         {
             string file = Path.Combine(Path.GetTempPath(), "FileIO.Tests.xlsx");

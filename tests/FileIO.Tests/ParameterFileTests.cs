@@ -21,7 +21,7 @@ namespace FileIO.Tests
         [Fact]
         public void IniParametersAreReadByKeyAndSectionAndWrittenBack()
         {
-            Assert.Equal(new[] { "PROFILE:A=1", "PROFILE:B=x", "MOTOR:Speed=10" }, ReadIni(ParserTests.Data("params.cfg")));
+            Assert.Equal(new[] { "PROFILE:A=1", "PROFILE:B=x=y", "MOTOR:Speed=10" }, ReadIni(ParserTests.Data("params.cfg")));
 
             var parameters = new ParameterCollection();
             parameters.Attribute.Add(new ParameterAttribute { Location = "PROFILE", Name = "A", Value = "7" });
@@ -35,7 +35,7 @@ namespace FileIO.Tests
             string file = Path.GetTempFileName();
             File.Copy(ParserTests.Data("params.cfg"), file, true);
             new ParameterWriter().WriteProfileToFile(file, parameters);
-            Assert.Equal(new[] { "PROFILE:A=7", "PROFILE:B=x", "PROFILE:Arr[0]=3", "PROFILE:Arr[1]=4", "PROFILE:Bits.0=1",
+            Assert.Equal(new[] { "PROFILE:A=7", "PROFILE:B=x=y", "PROFILE:Arr[0]=3", "PROFILE:Arr[1]=4", "PROFILE:Bits.0=1",
                 "PROFILE:Bits.1=0", "PROFILE:Bits.2=1", "MOTOR:Speed=10" }, ReadIni(file));
             File.Delete(file);
         }

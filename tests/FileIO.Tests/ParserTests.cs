@@ -34,6 +34,15 @@ namespace FileIO.Tests
         }
 
         [Fact]
+        public void IntelHexRepackedPastTheFirst64KGetsASegmentAddressRecordAlsoForTheLastShortRecord()
+        {
+            var items = new IntelHexParser().Parse(":10FFF000000102030405060708090A0B0C0D0E0F89\n:020000001011DD");
+            string written = new IntelHexParser().CreateFileFormat(items, 16);
+            Assert.Equal(string.Join("", new[] { ":10FFF000000102030405060708090A0B0C0D0E0F89", ":020000021000EC",
+                ":100000001011FFFFFFFFFFFFFFFFFFFFFFFFFFFFDD", ":00000001FF" }.Select(l => l + System.Environment.NewLine)), written);
+        }
+
+        [Fact]
         public void SRecordKeepsDataRecordsAndItsOwnOutputReadsBack()
         {
             var parser = new SRecordParser();
@@ -59,14 +68,14 @@ namespace FileIO.Tests
             Assert.Equal("; header comment", items[0].AdditionalInformation);
             Assert.Equal(0u, items[1].Address);
             Assert.Equal(new byte[] { 0x12 }, items[1].Data);
-            Assert.Equal("firstbyte", items[1].AdditionalInformation);
+            Assert.Equal("first byte", items[1].AdditionalInformation);
             var five = items.Single(i => i.Address == 5);
             Assert.Equal(0xFF, five.Data[0]);
             Assert.Equal(";ZZ 01", items[items.Count - 2].AdditionalInformation);
             Assert.Null(items.Last().Address);
 
             string written = new EolParser().CreateFileFormat(items.Take(3));
-            Assert.Equal("; header comment\r\n0000\t12\t firstbyte\r\n0002\tAB\t\r\n".Replace("\r\n", System.Environment.NewLine), written);
+            Assert.Equal("; header comment\r\n0000\t12\t first byte\r\n0002\tAB\t\r\n".Replace("\r\n", System.Environment.NewLine), written);
         }
 
         [Fact]

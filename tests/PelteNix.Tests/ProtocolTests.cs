@@ -91,6 +91,17 @@ namespace PelteNix.Tests
             string msg;
             Assert.Equal(TelegramCheckResult.OK, isoTp.unpack(packed, 0, packed.Length, out data, false, out msg));
             Assert.Equal(new byte[] { 0x22, 0xF1, 0x90 }, data);
+
+            // Infineon TP as the LIN protocol sets it up (7-byte packets): a message that fills the
+            // interim frames exactly is closed by an empty last frame
+            InfineonTp_PFrame infineon = new InfineonTp_PFrame();
+            infineon.packetSize.V = 7;
+            byte[] full = { 0x22, 0x01, 0x02, 0x03, 0x04, 0x05, 0x06, 0x07, 0x08, 0x09, 0x0A, 0x0B };
+            Assert.Null(infineon.pack(full, 0, full.Length, out packed, out size));
+            Assert.Equal(new byte[] { 0x01, 0x22, 0x01, 0x02, 0x03, 0x04, 0x05, 0x01, 0x06, 0x07, 0x08, 0x09, 0x0A, 0x0B,
+                                      0x02, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00 }, packed);
+            Assert.Equal(TelegramCheckResult.OK, infineon.unpack(packed, 0, packed.Length, out data, false, out msg));
+            Assert.Equal(full, data);
         }
 
         private static byte[] Trim(byte[] b, int n)

@@ -31,6 +31,21 @@ namespace UI.Tests
         }
 
         [Fact]
+        public void ChangeDatabyte_ACharacterBeyondAByteGivesNoByte()
+        {
+            using (var form = new Form())
+            {
+                var editor = new ChangeDatabyte(65);
+                form.Controls.Add(editor);
+                form.Show();
+                Ui.Field<TextBoxX>(editor, "textBox_ParameterASCII").Text = "\u20AC";   // the euro sign: no byte, the other forms go blank
+                Assert.Equal(string.Empty, Ui.Field<TextBoxX>(editor, "textBox_ParameterDEZ").Text);
+                Assert.Equal(string.Empty, Ui.Field<TextBoxX>(editor, "textBox_ParameterHEX").Text);
+                Assert.Equal(999, editor.DatabyteValue);
+            }
+        }
+
+        [Fact]
         public void ChangeDatabyteForm_EditsAParameterNode()
         {
             var service = new DiagnosticService { Name = "ReadTemp" };

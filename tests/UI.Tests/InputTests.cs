@@ -30,6 +30,11 @@ namespace UI.Tests
                 Press(box, Keys.Return);
                 Assert.Equal(31u, box.Value);
                 Assert.Equal(1, changed);
+                box.Text = "1FFFFFFFF";             // more than 32 bits: rejected, the value stays
+                Press(box, Keys.Return);
+                Assert.Equal(31u, box.Value);
+                Assert.Equal(1, changed);
+                box.Text = "1F";
                 SmallButton(form).PerformClick();   // the small "H"/"D" button
                 Assert.Equal(TextBoxHexDec.Type.DEC, box.ValueType);
                 Assert.Equal("31", box.Text);

@@ -75,5 +75,23 @@ namespace UI.Tests
                 Assert.Equal(-1, view.SelectedNodeIndex);
             }
         }
+
+        [Fact]
+        public void BaseTreeView_FindsNodesByTheirKey()
+        {
+            using (var form = new Form())
+            {
+                var view = new BaseTreeView();
+                form.Controls.Add(view);
+                form.Show();
+                var heater = new BaseTreeNode { Key = "H1", Text = "Heater" };
+                heater.Nodes.Add("ReadTemp");
+                view.Nodes.AddRange(new ITreeNode[] { heater });
+                Assert.True(view.Nodes.ContainsKey("H1"));
+                Assert.True(view.Nodes.ContainsKey("ReadTemp"));
+                Assert.Equal("Heater", view.Nodes.GetNode("H1").Text);
+                Assert.Equal("Heater", view.Nodes.GetNode("H1").Text);   // still found by its key
+            }
+        }
     }
 }

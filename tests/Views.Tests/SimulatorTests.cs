@@ -58,6 +58,15 @@ namespace Views.Tests
             Assert.Equal("F4-03-08-51-AE", diagnosticService.ActiveRequestMessageAsShortString);
         }
 
+        [Fact]
+        public void SimulatorListsTheServicesInTheOrderOfTheRecording()
+        {
+            AdvTree tree = run.Views.Simulator.Controls.OfType<AdvTree>().Single();
+            var services = run.Views.SimulatorModel.ListOfDiagnosticServices;
+            Assert.True(services.Count > 1);
+            Assert.Equal(services, tree.Nodes.Cast<Node>().Select(n => (DiagnosticService)n.DataKey));
+        }
+
         private static Point At(AdvTree tree, Cell cell) => new Point(cell.Bounds.X + tree.AutoScrollPosition.X + 4, cell.Bounds.Y + tree.AutoScrollPosition.Y + 4);
 
         private static void Click(AdvTree tree, string what, Cell cell)

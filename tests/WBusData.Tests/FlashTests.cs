@@ -58,6 +58,32 @@ namespace WBusData.Tests
         }
 
         [Fact]
+        public void ResetFlashload_ReadingTheDeviceName_ReportsTheResetOnceAfterTheName()
+        {
+            s.Heater.InFlashLoader = true;
+            var reset = (ResetFlashloadJob)s.Handler.AddJob(JobID.ResetFlashloadJob);
+            var events = new List<string>();
+            System.EventHandler onReseted = (o, e) => { lock (events) events.Add("reset"); };
+            System.EventHandler<StringEventArgs> onName = (o, e) => { lock (events) events.Add("name"); };
+            reset.FlashloadReseted += onReseted;
+            reset.DeviceNameChanged += onName;
+            reset.ReadDeviceName = true;
+            try
+            {
+                reset.Execute();
+                Assert.True(Session.WaitFor(() => { lock (events) return events.Contains("name") && events.Last() == "reset"; }));
+                lock (events)
+                    Assert.Equal(new[] { "name", "reset" }, events);
+            }
+            finally
+            {
+                reset.ReadDeviceName = false;
+                reset.FlashloadReseted -= onReseted;
+                reset.DeviceNameChanged -= onName;
+            }
+        }
+
+        [Fact]
         public void Flash_MemoryAccessBlockmode_ReadsARangeThroughTheLoader()
         {
             for (int i = 0; i < 20; i++)
@@ -126,6 +152,28 @@ namespace WBusData.Tests
             Assert.True(Session.WaitFor(() => reseted));
             Assert.Equal(data, s.Heater.Ram.Skip(0x200).Take(20));
             Assert.False(s.Heater.InFlashLoader);
+        }
+
+        [Fact]
+        public void RAM_MemoryAccessBlockmode_AlreadyInTheLoader_WritesTheBlockAndStaysThere()
+        {
+            byte[] data = Enumerable.Range(0, 20).Select(i => (byte)(0x40 + i)).ToArray();
+            s.Heater.InFlashLoader = true;
+            var write = WithSAM((MemoryAccessBlockmodeWriteRAMJob)s.Handler.AddJob(JobID.MemoryAccessBlockmodeWriteRAM));
+            write.AlreadyInBootloaderMode = true;
+            write.DatasetConfiguration = new DataSetConfiguration(BlockmodeType.MAB) { StartAddress = 0x300, CurrentAddress = 0x300, EndAddress = 0x313 };
+            write.DatasetConfiguration.ListOfData.AddRange(data.Select((b, i) => new FileContentTransferObject { Address = (uint)(0x300 + i), Data = new[] { b } }));
+            try
+            {
+                write.Execute();
+                Assert.True(Session.WaitFor(() => s.Heater.Ram.Skip(0x300).Take(20).SequenceEqual(data) && !s.Heater.InBlockMode));
+                Assert.True(s.Heater.InFlashLoader);
+            }
+            finally
+            {
+                write.AlreadyInBootloaderMode = false;
+                s.Heater.InFlashLoader = false;
+            }
         }
 
         [Fact]
