@@ -59,6 +59,21 @@ namespace DataAccess.FileIO.Parser
                 tempItem.Address = currentAddress;
                 tempItem.FileRecordType = FileRecordType.StartOfDataSection;
 
+                // a record past the first 64 KiB needs the next segment's address record before it
+                void AddExtendedLinearAddressRecordPastTheSegment()
+                {
+                    if (currentAddress > 0xFFF0)
+                    {
+                        currentAddress = 0x00;
+                        FileContentTransferObject tempUpperAddr = new FileContentTransferObject();
+                        tempUpperAddr.FileRecordType = FileRecordType.StartOfExtendedLinearAddress;
+                        tempUpperAddr.Address = (0x00);
+                        tempUpperAddr.Data = new byte[] { (byte)((currentUpperAddressPart & 0xFF00) >> 8), (byte)(currentUpperAddressPart & 0xFF)};
+                        currentUpperAddressPart += 0x1000;
+                        fileItems.Add(tempUpperAddr);
+                    }
+                }
+
                 foreach (FileContentTransferObject fileContentTransferObject in content)
                 {
                     for (int iDataIndex = 0; iDataIndex < fileContentTransferObject.Data.Length; iDataIndex++)
@@ -66,16 +81,7 @@ namespace DataAccess.FileIO.Parser
                         tempItem.Data[iCurrentData++] = fileContentTransferObject.Data[iDataIndex];
                         if (iCurrentData%length == 0)
                         {
-                            if (currentAddress > 0xFFF0)
-                            {
-                                currentAddress = 0x00;
-                                FileContentTransferObject tempUpperAddr = new FileContentTransferObject();
-                                tempUpperAddr.FileRecordType = FileRecordType.StartOfExtendedLinearAddress;
-                                tempUpperAddr.Address = (0x00);
-                                tempUpperAddr.Data = new byte[] { (byte)((currentUpperAddressPart & 0xFF00) >> 8), (byte)(currentUpperAddressPart & 0xFF)};
-                                currentUpperAddressPart += 0x1000;
-                                fileItems.Add(tempUpperAddr);
-                            }
+                            AddExtendedLinearAddressRecordPastTheSegment();
                             iCurrentData = 0;
                             tempItem.Address = currentAddress;
                             currentAddress += (uint)length;
@@ -93,16 +99,7 @@ namespace DataAccess.FileIO.Parser
                     {
                         tempItem.Data[iIndex] = 0xFF;
                     }
-                    if (currentAddress > 0xFFF0)
-                    {
-                        currentAddress = 0x00;
-                        FileContentTransferObject tempUpperAddr = new FileContentTransferObject();
-                        tempUpperAddr.FileRecordType = FileRecordType.StartOfExtendedLinearAddress;
-                        tempUpperAddr.Address = (0x00);
-                        tempUpperAddr.Data = new byte[] { (byte)((currentUpperAddressPart & 0xFF00) >> 8), (byte)(currentUpperAddressPart & 0xFF)};
-                        currentUpperAddressPart += 0x1000;
-                        fileItems.Add(tempUpperAddr);
-                    }
+                    AddExtendedLinearAddressRecordPastTheSegment();
                     tempItem.Address = currentAddress;
                     tempItem.FileRecordType = FileRecordType.StartOfDataSection;
                     fileItems.Add(tempItem);
