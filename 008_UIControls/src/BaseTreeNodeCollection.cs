@@ -74,9 +74,7 @@ namespace UIControls
         ITreeNode GetNodeFromCollection(Node node, string nodeKey)
         {
             ITreeNode nodefound = null;
-            // Each hit is wrapped anew, and the BaseTreeNode constructor copies the node's Text
-            // into its DataKeyString, so a matched node whose key differed from its text ends up
-            // keyed by the text.
+            // Each hit is wrapped anew; the wrapper keeps the node's DataKeyString.
             if (node.DataKeyString == nodeKey)
                 nodefound = new BaseTreeNode(node);
             else
@@ -120,20 +118,10 @@ namespace UIControls
         /// <returns></returns>
         public bool ContainsKey(string name)
         {
-            // Searches every level by DataKeyString, like GetNode, without wrapping the match.
-            if (HasKey(Nodes, name))
+            // Searches every level by DataKeyString, as GetNode does.
+            if (GetNode(name) != null)
                 return true;
 
-            return false;
-        }
-
-        static bool HasKey(NodeCollection nodes, string key)
-        {
-            foreach (Node n in nodes)
-            {
-                if (n.DataKeyString == key || HasKey(n.Nodes, key))
-                    return true;
-            }
             return false;
         }
     }
