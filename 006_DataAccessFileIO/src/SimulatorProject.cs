@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Business.Parameter.Source;
@@ -22,7 +24,7 @@ namespace DataAccess.FileIO
 
         public object LoadProject(string path)
         {
-            var formatter = new BinaryFormatter();
+            var formatter = new BinaryFormatter { Binder = new ProjectTypesBinder() };
             object loadedObject = null;
 
             using (var stream = new FileStream(path, FileMode.Open))
@@ -38,6 +40,37 @@ namespace DataAccess.FileIO
                 }
             }
             return loadedObject;
+        }
+
+        /// <summary>
+        /// Lets a project file name only the types a project is made of: the program's own types
+        /// (from the assemblies beside this one), the generic collections holding them and plain
+        /// values. Any other type, through which a file from elsewhere could run code while it is
+        /// read, stops the loading.
+        /// </summary>
+        private sealed class ProjectTypesBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsProjectType(type))
+                    throw new SerializationException("Kein Typ eines Projekts: " + typeName);
+                return type;
+            }
+
+            private static bool IsProjectType(Type type)
+            {
+                if (type.IsArray)
+                    return IsProjectType(type.GetElementType());
+                if (type.IsGenericType && !type.IsGenericTypeDefinition)
+                    return IsProjectType(type.GetGenericTypeDefinition()) && type.GetGenericArguments().All(IsProjectType);
+                if (typeof(Delegate).IsAssignableFrom(type))
+                    return false;
+                return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime)
+                       || type == typeof(TimeSpan) || type == typeof(Guid) || type == typeof(Nullable<>)
+                       || type.Namespace == "System.Collections.Generic"
+                       || Path.GetDirectoryName(type.Assembly.Location) == Path.GetDirectoryName(typeof(SimulatorProject).Assembly.Location);
+            }
         }
     }
 }

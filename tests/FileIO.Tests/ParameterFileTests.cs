@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Business.Entities;
 using Business.Parameter.Source;
 using DataAccess.FileIO;
@@ -92,6 +93,15 @@ namespace FileIO.Tests
             ISimulatorProject project = new SimulatorProject();
             project.SaveProject(new List<string> { "service 1", "service 2" }, file);
             Assert.Equal(new List<string> { "service 1", "service 2" }, project.LoadProject(file));
+            // a file that holds other types than a project's is not read; the error is shown
+            project.SaveProject(new List<object> { new DirectoryInfo(Path.GetTempPath()) }, file);
+            var shown = new List<string>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().ToList()) { shown.Add(box.Text); box.Close(); } };
+            timer.Start();
+            Assert.Null(project.LoadProject(file));
+            timer.Dispose();
+            Assert.Equal(new[] { "Fehler beim Laden des Projekts!" }, shown);
             File.Delete(file);
         }
     }
