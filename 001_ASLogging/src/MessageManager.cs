@@ -4,7 +4,8 @@
  * FileLogger and then raised to this hub's own subscribers. Each step is gated by its own integer
  * bit mask, compared with the category's integer value. Before forwarding, the hub prepends its
  * name to the message's trace, so a message passed along hubs B then A is raised by A with trace
- * "A.B". The same Message object is passed along the whole chain.
+ * "A.B". Each hub forwards its own copy of the message, so the trace of one branch does not reach
+ * another.
  */
 using System;
 
@@ -163,8 +164,7 @@ namespace AS.Logging
         }
 
         /// <summary>
-        /// Returns the same instance that was logged and forwarded, so the caller sees any trace
-        /// added during forwarding.
+        /// Returns the instance that was logged; subscribers receive a copy that carries the trace.
         /// </summary>
         public MessageManager.Message addMsg(MessageCategory category, string text)
         {
@@ -220,6 +220,11 @@ namespace AS.Logging
             // through. A hub with no subscribers leaves the trace unchanged.
             if ((NewMessage != null) && ((((int)msg.Category) & observerOutCategoryFilter) == 0))
             {
+                // Forwarded as a copy with the trace so far, so that hubs subscribed side by side
+                // do not add to each other's trace.
+                Message copy = new Message(msg.Category, msg.Text, msg.Timestamp);
+                copy.addTrace(msg.Trace);
+                msg = copy;
                 //support for hierarchical object positions
                 if (!String.IsNullOrEmpty(this.Name))
                 {
@@ -231,7 +236,8 @@ namespace AS.Logging
                     if (this.observerAsynchronousMode)
                     {
                         // Walks the invocation list because BeginInvoke can start only one target
-                        // at a time. Every handler receives the same mutable Message object.
+                        // at a time. Every handler receives the same copy; a hub among them copies it
+                        // again before adding its name.
                         foreach (MessageHandler handler in NewMessage.GetInvocationList())
                             handler.BeginInvoke(msg, null, null);
                     }

@@ -143,12 +143,18 @@ namespace Foundation.Tests
             b.NewMessage += a.onNewMessage;
             var atA = new List<MessageManager.Message>();
             a.NewMessage += atA.Add;
+            // a second hub beside A: its trace holds B, not A
+            var c = new MessageManager("C");
+            b.NewMessage += c.onNewMessage;
+            var atC = new List<MessageManager.Message>();
+            c.NewMessage += atC.Add;
 
-            MessageManager.Message msg = b.addMsg(MessageCategory.INFO, "up");
+            b.addMsg(MessageCategory.INFO, "up");
             b.addMsg(MessageCategory.DEBUG4, "out-masked");
             b.addMsg(MessageCategory.DEBUG2, "in-masked");
-            Assert.Same(msg, atA.Single());
-            Assert.Equal("A.B", msg.Trace);
+            Assert.Equal("up", atA.Single().Text);
+            Assert.Equal("A.B", atA.Single().Trace);
+            Assert.Equal(new[] { "C.B", "C.B" }, atC.Select(m => m.Trace));
             b.FileLogger.Dispose();
             Assert.Equal(3, File.ReadAllLines(Path.Combine(dir, "b.log")).Length);
 
