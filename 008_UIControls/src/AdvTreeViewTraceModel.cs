@@ -233,7 +233,9 @@ namespace UIControls
 
                     if (value)
                     {
-                        var array = new LogEntry[TelegramDataProvider.Instance.Nodelist.Count];
+                        LogEntry[] array;
+                        lock (TelegramDataProvider.Instance.Nodelist)
+                            array = TelegramDataProvider.Instance.Nodelist.ToArray();
 
                         staticViewList = array.Distinct(new LogEntryEqualityComparer())
                                 .ToList()

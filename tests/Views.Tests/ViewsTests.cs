@@ -125,6 +125,10 @@ namespace Views.Tests
             presenter.ShowTimestamp = false;
             Assert.False(GlobalDataProvider.Instance.UserSettings.ProtocolWindowSettings.ShowTimestamp);
             presenter.ShowTimestamp = true;
+            // frozen with the session's telegrams in the list, then live again
+            presenter.ShowTraceStatic = true;
+            Assert.False(presenter.ShowTraceContinueView);
+            presenter.ShowTraceContinueView = true;
         }
 
         [Fact]
