@@ -82,8 +82,8 @@ namespace UIControls
       var listOfUSBPorts = GetUSBPorts();
       if (_model.ListOfCOMPorts != null &&
           (_model.ListOfUSBPorts != null &&
-          _model.ListOfCOMPorts.Count() == GetComPorts().Count() &&
-          _model.ListOfUSBPorts.Count() == listOfUSBPorts.Count()))
+          _model.ListOfCOMPorts.SequenceEqual(GetComPorts()) &&
+          _model.ListOfUSBPorts.SequenceEqual(listOfUSBPorts)))
       {
         return;
       }
@@ -284,7 +284,9 @@ namespace UIControls
           {
             if (_model.SwitchButtonItemUSBValue == false)
             {
-              _asamDatabaseService.DeactivateCommunication();
+              // switched off for the serial port, which the communication has already moved to
+              if (_model.SwitchButtonItemCOMValue == false)
+                _asamDatabaseService.DeactivateCommunication();
             }
             else
             {
@@ -299,7 +301,9 @@ namespace UIControls
           {
             if (_model.SwitchButtonItemCOMValue == false)
             {
-             _asamDatabaseService.DeactivateCommunication();
+             // switched off for the USB adapter, which the communication has already moved to
+             if (_model.SwitchButtonItemUSBValue == false)
+               _asamDatabaseService.DeactivateCommunication();
             }
             else
             {
