@@ -124,11 +124,11 @@ namespace UIControls
             { 
                 if (value)
                 {
-                    TelegramDataProvider.Instance.CreateInfoLogEntry(Resource_CommonTranslation.IDS_PROTOCOLSTOPPED);
+                    TelegramDataProvider.Instance.CreateInfoLogEntry(Resource_CommonTranslation.IDS_PROTOCOLSTARTED);
                 }
                 else
                 {
-                    TelegramDataProvider.Instance.CreateInfoLogEntry(Resource_CommonTranslation.IDS_PROTOCOLSTARTED);
+                    TelegramDataProvider.Instance.CreateInfoLogEntry(Resource_CommonTranslation.IDS_PROTOCOLSTOPPED);
                 }
                 model.ShowCommunication = value;
             }
