@@ -130,9 +130,10 @@ namespace Business.Services
 			msg.fileCount = fileCount;
 
 			lastError = MAPISendMail(new IntPtr(0), new IntPtr(0), msg, MAPI_LOGON_UI | MAPI_DIALOG, 0);
+			int error = lastError; // Cleanup resets lastError
 
 			Cleanup(msg);
-			return lastError;
+			return error;
 		}
 
 		/// <summary>

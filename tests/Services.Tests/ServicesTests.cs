@@ -146,6 +146,9 @@ namespace Services.Tests
             Assert.Equal(new[] { "subject: Heater report", "body: see attachments", "flags: 9",
                                  "attachment: report.pdf /tmp/report.pdf", "attachment: trace.log /tmp/trace.log" },
                          File.ReadAllLines(received));
+            // the mail client fails (MAPI_E_FAILURE): the error is returned
+            Environment.SetEnvironmentVariable("MAPI_STUB_OUT", Path.Combine(received, "none"));
+            Assert.Equal(2, mail.SendMail("Heater report", "see attachments"));
         }
     }
 }
