@@ -41,8 +41,8 @@ namespace Business.Services.Link
         private int _processedItems;
 
         /// <summary>
-        /// True from the moment a direct check starts until its callback completes. While it is
-        /// set, new requests are queued instead of started.
+        /// True from the moment a check starts until a callback finds no queued item left. While it
+        /// is set, new requests are queued instead of started.
         /// </summary>
         private bool _processingActive;
 
@@ -95,13 +95,15 @@ namespace Business.Services.Link
             set
             {
                 // Only a change of value does anything. Switching queuing off with items waiting
-                // starts one of them at once, and the callback chain then works through the rest.
+                // and no check running starts one of them at once, and the callback chain then
+                // works through the rest; a running check's callback starts them itself.
                 if (_queueDirectly != value)
                 {
-                    if (!value)
+                    if (!value && !_processingActive)
                     {
                         if (_listOfHandleableDiagnosticServices.Count > 0 || _listOfHandleableBaseServices.Count > 0)
                         {
+                            _processingActive = true;
                             HandleQueue();
                         }
                     }
@@ -269,7 +271,7 @@ namespace Business.Services.Link
       
         /// <summary>
         /// Runs on the worker's thread after the check has finished. It counts the item, notifies
-        /// observers, then starts the next queued item if any remain.
+        /// observers, then starts the next queued item if any remain, else ends the processing.
         /// </summary>
         private void CheckConformanceAsyncCallback(IAsyncResult ar)
         {
@@ -282,12 +284,15 @@ namespace Business.Services.Link
                 QueuedItemsProcessed(this, new Entities.IntEventArgs(_processedItems));
             }
 
+            // The flag stays set while the next queued check runs.
             if (_listOfHandleableDiagnosticServices.Count > 0 || _listOfHandleableBaseServices.Count > 0)
             {
                 HandleQueue();
             }
-
-            _processingActive = false;
+            else
+            {
+                _processingActive = false;
+            }
         }
 
         #endregion
