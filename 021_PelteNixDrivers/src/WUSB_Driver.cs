@@ -246,6 +246,7 @@ namespace PelteNix.Drivers
                         log(AsMessageCategory.DEBUG_1, string.Format("Setze BlockMode mit WBUS-Version 0x{0:X2} und Baudrate {1}",
                             wbus_baudrateChangeWbusVersion, baudrateInWorkMode));
                         wusb_resultValue = wusbAdapter.wbus_SetBlock(deviceHandle, wbus_baudrateChangeWbusVersion, baudrateInWorkMode);
+                        checkDllResultAndThrowException(wusb_resultValue, "WUSB_WBUS_SetBlock", true);
                     }
 
 
@@ -291,10 +292,22 @@ namespace PelteNix.Drivers
             }
             catch (ExternalException ee)
             {
+                if (closeDeviceOnException)
+                {
+                    wusbAdapter.close(ref deviceHandle);
+                    closeDeviceOnException = false;
+                }
+
                 throw new ODXCommException(ODXErrorCategory.EXTERN, this, "WUSB_Driver", 112, "WUSBLib-Fehler bei Open", "Abschnitt", section, "Fehler", ee.Message);
             }
             catch (Exception e)
             {
+                if (closeDeviceOnException)
+                {
+                    wusbAdapter.close(ref deviceHandle);
+                    closeDeviceOnException = false;
+                }
+
                 throw new ODXCommException(ODXErrorCategory.INTERN, this, "WUSB_Driver", 119, "Fehler bei Open", "Abschnitt", section, "Fehler", e.Message);
             }
 
