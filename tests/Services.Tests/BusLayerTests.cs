@@ -263,9 +263,11 @@ namespace Services.Tests
                 Assert.False(bus.Asam.IsOdxConformant(new byte[] { 0x99, 0x01 }, out error));
                 Assert.NotEmpty(error);
                 Assert.Equal("20", bus.Asam.InterpreteResponseMsg("ReadTemp", new byte[] { 0xD0, 0x05, 70 }).Single(p => p.ShortName.EndsWith("Temp")).ShortNameValue);
-                // coded 250 lies outside the database's constraint
-                Assert.Equal(PelteNix.ODXData.ODXConstraints.Validity.NOT_VALID,
-                    bus.Asam.InterpreteResponseMsg("ReadTemp", new byte[] { 0xD0, 0x05, 250 }).Single(p => p.ShortName.EndsWith("Temp")).OdxValidity);
+                // coded 250 lies outside the database's constraint: marked so, with no value
+                LogEntryParameter outside = bus.Asam.InterpreteResponseMsg("ReadTemp", new byte[] { 0xD0, 0x05, 250 }).Single(p => p.ShortName.EndsWith("Temp"));
+                Assert.Equal(PelteNix.ODXData.ODXConstraints.Validity.NOT_VALID, outside.OdxValidity);
+                Assert.Equal(LogEntryParameter.ValueType.ConstraintViolation, outside.ShortNameValueType);
+                Assert.Equal(string.Empty, outside.CodedValue);
                 Assert.False(bus.Asam.HasODXDatabaseErrors);
 
                 // the monitor gets the traffic while it listens

@@ -1169,7 +1169,7 @@ namespace DataAccess.ASAMCommunication.Service
                             logPara.ShortNameValueType =  LogEntryParameter.ValueType.ConstraintViolation;
                         }
 
-                        if (para.PhysicalValue == null)
+                        else if (para.PhysicalValue == null)
                         {
                             logPara.CodedValue = string.Empty;            
                             logPara.ShortNameValue =  string.Empty;                           
