@@ -917,7 +917,7 @@ namespace Protocol.WBUS
 
             public LogEntry WriteRam(uint adress, byte blocklength, byte[] data)
             {
-                LogEntry logEntry = new LogEntry(Resource_ODX_Database.SERVICE_MAB_RAM_Write);
+                LogEntry logEntry = new LogEntry(Translate.GetRes(() => Resource_ODX_Database.SERVICE_MAB_RAM_Write));
 
                 string sP = Translate.GetRes(() => Resource_ODX_Database.PAR_Startadresse);
                 logEntry.Parameters.Add(new LogEntryParameter(dataProvider.Instance.GetParameterID(sP), sP, string.Format("{0:X8}h", adress)));
@@ -931,7 +931,7 @@ namespace Protocol.WBUS
 
             public LogEntry WriteFlash(uint adress, byte blocklength, byte[] data)
             {
-                LogEntry logEntry = new LogEntry(Resource_ODX_Database.SERVICE_MAB_FLASH_Write);
+                LogEntry logEntry = new LogEntry(Translate.GetRes(() => Resource_ODX_Database.SERVICE_MAB_FLASH_Write));
 
                 string sP = Translate.GetRes(() => Resource_ODX_Database.PAR_Startadresse);
                 logEntry.Parameters.Add(new LogEntryParameter(dataProvider.Instance.GetParameterID(sP), sP, string.Format("{0:X8}h", adress)));
