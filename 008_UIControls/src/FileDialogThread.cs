@@ -406,6 +406,10 @@ namespace UIControls
 				e.SelectedPath = this.fbd.SelectedPath;
 			}
 
+			// The proxy has served as the owner; it goes with the dialog.
+			if (dialogProxy != null)
+				dialogProxy.Dispose();
+
 			// The null check avoids a NullReferenceException when no handler is attached; handlers
 			// run on whichever thread executed ShowFD.
 			if (DialogResultReceived != null)

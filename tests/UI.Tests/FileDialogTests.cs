@@ -78,8 +78,8 @@ namespace UI.Tests
             var thread = new FileDialogThread(FileDialogType.SaveBusLogFile, false);
             var received = new ManualResetEvent(false);
             DialogResultEventArgs result = null;
-            int caller = Thread.CurrentThread.ManagedThreadId, shownOn = caller;
-            thread.DialogResultReceived += (s, e) => { result = e; shownOn = Thread.CurrentThread.ManagedThreadId; received.Set(); };
+            int caller = Thread.CurrentThread.ManagedThreadId, shownOn = caller, formsBefore = Application.OpenForms.Count, formsAfter = -1;
+            thread.DialogResultReceived += (s, e) => { result = e; shownOn = Thread.CurrentThread.ManagedThreadId; formsAfter = Application.OpenForms.Count; received.Set(); };
             // ticks only while the caller's thread runs the dialog's loop: then it cancels the dialog
             var blocking = new Timer { Interval = 300 };
             blocking.Tick += (s, e) => { blocking.Stop(); ((Button)typeof(FileDialog).GetField("cancelButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Dialog(thread))).PerformClick(); };
@@ -98,6 +98,7 @@ namespace UI.Tests
             Assert.NotEqual(caller, shownOn);
             Assert.Equal(DialogResult.OK, result.DialogResult);
             Assert.Equal(file, result.FileName);
+            Assert.Equal(formsBefore, formsAfter); // the dialog's proxy owner is gone with it
         }
 
         private static FileDialog Dialog(FileDialogThread thread)
