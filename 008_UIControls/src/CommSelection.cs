@@ -392,7 +392,8 @@ namespace UIControls
         {
             get
             {
-                return comboTree1.SelectedNode.Image as System.Drawing.Image;
+                // no image while nothing is selected
+                return comboTree1.SelectedNode != null ? comboTree1.SelectedNode.Image as System.Drawing.Image : null;
              
             }
         }

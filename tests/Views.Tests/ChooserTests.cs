@@ -43,6 +43,10 @@ namespace Views.Tests
                 chooser.UseDongle = true;
                 Environment.SetEnvironmentVariable("WUSB_LINE", null);
             }
+            // the adapter unplugged: nothing to select
+            Assert.Empty(Nodes());
+            Assert.Equal("Serial:NONE", chooser.SelectedDeviceString);
+            Assert.Null(chooser.SelectedImageDeviceString);
         }
 
         [Fact]
