@@ -3,7 +3,7 @@
  * child ParameterViewNode is created for it. When the category removes a parameter, the child
  * that holds that parameter is removed. When the category itself is removed, this
  * node is removed. The category is held only in the node's DataKey. All tree changes go through
- * UpdateUI, which runs them on the tree's thread and does nothing while the node is not in a tree.
+ * UpdateUI, which runs them on the tree's thread, or at once while the node is not in a tree.
  * Dispose detaches the three category handlers.
  */
 using System;
@@ -95,7 +95,7 @@ namespace UIControls
       private set { DataKey = value; }
     }
     /// <summary>
-    /// Goes through UpdateUI, so nothing changes while the node is not in a tree.
+    /// Goes through UpdateUI, so the change is made on the tree's thread.
     /// </summary>
     public void Refresh()
     {
@@ -135,8 +135,6 @@ namespace UIControls
           if (!Expanded)
             Expand();
         };
-        // If this node is not yet in a tree, UpdateUI returns without running the delegate, and
-        // the child is not added.
         UpdateUI(invoker);
         Refresh();
       }
@@ -170,10 +168,10 @@ namespace UIControls
     #region Helper Methods
     public void UpdateUI(MethodInvoker uiDelegate)
     {
+      // Not yet in a tree: there is no tree thread to wait for, so the change is made at once.
       if (TreeControl == null)
-        return;
-
-      if (TreeControl.InvokeRequired)
+        uiDelegate();
+      else if (TreeControl.InvokeRequired)
         TreeControl.Invoke(uiDelegate);
       else
         uiDelegate();

@@ -225,6 +225,12 @@ namespace Views.Tests
             Assert.Same(target, moved.Parent);
             Assert.Equal(DragDropEffects.None, Drop(view, target, source, 60));
             Assert.Null(target.Parent);
+
+            // a category that takes a parameter before its node is in the tree
+            var fresh = new LogEntryParameter_ParameterViewCategoryNode("Neu");
+            var parameter = new LogEntryParameter(ParaName.NONE, "Neu_Wert", "1");
+            fresh.LogEntryParamaterCategory.AddParameter(parameter);
+            Assert.Same(parameter, ((LogEntryParameter_ParameterViewNode)fresh.Nodes.Cast<Node>().Single()).LogEntryParameterObject);
         }
     }
 }
