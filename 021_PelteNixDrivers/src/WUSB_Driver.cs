@@ -129,6 +129,15 @@ namespace PelteNix.Drivers
 
             String section = "Init";
             bool closeDeviceOnException = false;
+            // every failure after the adapter was opened closes it again
+            void closeAfterFailedOpen()
+            {
+                if (closeDeviceOnException)
+                {
+                    wusbAdapter.close(ref deviceHandle);
+                    closeDeviceOnException = false;
+                }
+            }
             try
             {
                 lock (receiverLock)
@@ -282,32 +291,17 @@ namespace PelteNix.Drivers
             }
             catch (TimeoutException)
             {
-                if (closeDeviceOnException)
-                {
-                    wusbAdapter.close(ref deviceHandle);
-                    closeDeviceOnException = false;
-                }
-
+                closeAfterFailedOpen();
                 throw new ODXCommException(ODXErrorCategory.EXTERN, this, "WUSB_Driver", 111, "WUSBLib-Timeout bei Open", "Abschnitt", section);
             }
             catch (ExternalException ee)
             {
-                if (closeDeviceOnException)
-                {
-                    wusbAdapter.close(ref deviceHandle);
-                    closeDeviceOnException = false;
-                }
-
+                closeAfterFailedOpen();
                 throw new ODXCommException(ODXErrorCategory.EXTERN, this, "WUSB_Driver", 112, "WUSBLib-Fehler bei Open", "Abschnitt", section, "Fehler", ee.Message);
             }
             catch (Exception e)
             {
-                if (closeDeviceOnException)
-                {
-                    wusbAdapter.close(ref deviceHandle);
-                    closeDeviceOnException = false;
-                }
-
+                closeAfterFailedOpen();
                 throw new ODXCommException(ODXErrorCategory.INTERN, this, "WUSB_Driver", 119, "Fehler bei Open", "Abschnitt", section, "Fehler", e.Message);
             }
 
