@@ -47,8 +47,8 @@ namespace Business.Services.Link
         private bool _processingActive;
 
         /// <summary>
-        /// Guards only the take-and-start step in HandleQueue; adding to the queues does not take
-        /// this lock.
+        /// Guards the queues and the processing flag: adding, the callback's check and the
+        /// take-and-start step in HandleQueue.
         /// </summary>
         object queueLock = new object();
 
@@ -195,27 +195,33 @@ namespace Business.Services.Link
         /// </summary>
         private void CheckConformanceMain(BaseService baseService)
         {
-            if (!_queueDirectly && !_processingActive)
+            lock (queueLock)
             {
-                _processingActive = true;
-                StartAsyncConformanceCheck(baseService);
-            }
-            else
-            {
-                _listOfHandleableBaseServices.Add(baseService);
+                if (!_queueDirectly && !_processingActive)
+                {
+                    _processingActive = true;
+                    StartAsyncConformanceCheck(baseService);
+                }
+                else
+                {
+                    _listOfHandleableBaseServices.Add(baseService);
+                }
             }
         }
 
         private void CheckConformanceMain(DiagnosticService diagnosticService)
         {
-            if (!_queueDirectly && !_processingActive)
+            lock (queueLock)
             {
-                _processingActive = true;
-                StartAsyncConformanceCheck(diagnosticService);
-            }
-            else
-            {
-                _listOfHandleableDiagnosticServices.Add(diagnosticService);
+                if (!_queueDirectly && !_processingActive)
+                {
+                    _processingActive = true;
+                    StartAsyncConformanceCheck(diagnosticService);
+                }
+                else
+                {
+                    _listOfHandleableDiagnosticServices.Add(diagnosticService);
+                }
             }
         }
         
@@ -285,13 +291,16 @@ namespace Business.Services.Link
             }
 
             // The flag stays set while the next queued check runs.
-            if (_listOfHandleableDiagnosticServices.Count > 0 || _listOfHandleableBaseServices.Count > 0)
+            lock (queueLock)
             {
-                HandleQueue();
-            }
-            else
-            {
-                _processingActive = false;
+                if (_listOfHandleableDiagnosticServices.Count > 0 || _listOfHandleableBaseServices.Count > 0)
+                {
+                    HandleQueue();
+                }
+                else
+                {
+                    _processingActive = false;
+                }
             }
         }
 
