@@ -112,6 +112,7 @@ namespace Services.Tests
             Assert.Same(session, db.ServicesSessions.ListOfActiveSessions.Single());
             db.Stop(SessionTyp.Protocol);
             Assert.Empty(db.ServicesSessions.ListOfActiveSessions);
+            Assert.Same(session, read.SessionEntrys.Single()); // the sessions at insert time, not the active list
             Assert.DoesNotContain(whilePaused, session.LogEntrys);
             Assert.Same(session, db.ServicesSessions.GetListOfSession(SessionTyp.Protocol).Single());
             Assert.Equal("Heater", db.ServicesSessions.UpdateSession(session, "Heater", "first run").Name);
@@ -121,13 +122,16 @@ namespace Services.Tests
             LogEntryParameter temp = new LogEntryParameter { ShortName = "Temp", ShortNameValue = "20", Properties = ParameterProperties.CustomerReport };
             temp.SetDisplayMode(EDisplayMode.Datenbank, new DisplayParameter { ParameterCategory = "Heater" });
             parameters.ChangeOrAddParameter(temp);
-            parameters.AddErrorEntry(new ErrorEntry { ErrorCode = "12h", ErrorText = "Overheating" });
+            LogEntryParameter status = new LogEntryParameter { ShortName = "Status", ShortNameValue = "1" };
+            status.SetDisplayMode(EDisplayMode.History, new DisplayIdentifier());
+            parameters.AddErrorEntry(new ErrorEntry { ErrorCode = "12h", ErrorText = "Overheating", ErrorStatus = { status } });
             db.Start(SessionTyp.CustomerReport);
             CostumerReport report = db.ServicesSessions.GetListOfSession(SessionTyp.CustomerReport).Single().CustomerReport;
             Assert.Equal("Heater", report.ListOfParameter.Single().Category);
             CostumerReport.Error reportedError = report.ListOfErrors.Single();
             Assert.Equal("12h", reportedError.Info);
             Assert.Equal("Overheating", reportedError.Value);
+            Assert.Equal(new[] { "Status 1" }, reportedError.Parameters.Select(p => p.Name + " " + p.Value));
             Assert.True(report.IsCustomerReport);
 
             Assert.True(db.ServicesSessions.DeleteSession(session));

@@ -152,10 +152,10 @@ namespace Business.Services.Service
                     {
                         ServicesLogEntrys.InsertEntry(logEntry);
 
-                        // The file is written only if a Protocol session is among the active ones
-                        // and a log file path is configured. The entry has already been attached
-                        // to the active sessions at this point, whether or not it is written.
-                        if (ServicesSessions.ListOfActiveSessions.Any(s => s.Sessiontyp == SessionTyp.Protocol)
+                        // The file is written only if a Protocol session is among the sessions the
+                        // entry has just been attached to and a log file path is configured. The
+                        // entry stays attached to them whether or not it is written.
+                        if (logEntry.SessionEntrys.Any(s => s.Sessiontyp == SessionTyp.Protocol)
                             && !string.IsNullOrEmpty(GlobalDataProvider.Instance.UserSettings.GlobalSettings.Protocolllogfile))
                         {
                             // Without a dongle, the four Powerbox protocol types are withheld from
@@ -333,7 +333,10 @@ namespace Business.Services.Service
                             else
                             {
                                 ListOfSessions.Add(returnSession);
-                                ListOfActiveSessions.Add(returnSession);
+                                lock (ListOfActiveSessions)
+                                {
+                                    ListOfActiveSessions.Add(returnSession);
+                                }
                             }
                         }
                         else
@@ -346,7 +349,10 @@ namespace Business.Services.Service
                                 returnSession = GetPausedSession(type);
                                 if (returnSession != null)
                                 {
-                                    ListOfActiveSessions.Add(returnSession);
+                                    lock (ListOfActiveSessions)
+                                    {
+                                        ListOfActiveSessions.Add(returnSession);
+                                    }
                                     ListOfPausedSessions.Remove(returnSession);
                                 }
                             }
@@ -434,7 +440,7 @@ namespace Business.Services.Service
                                         {
                                             CustomerReport.Parameter tempPara = new CustomerReport.Parameter
                                             {
-                                                Name = errorParameter.Value,
+                                                Name = errorParameter.Name,
                                                 Unit = errorParameter.UnitOfMeasurement,
                                                 Value = errorParameter.Value
                                             };
@@ -541,7 +547,10 @@ namespace Business.Services.Service
                     /// </summary>
                     internal void StopSession(Session session)
                     {
-                        ListOfActiveSessions.Remove(session);                        
+                        lock (ListOfActiveSessions)
+                        {
+                            ListOfActiveSessions.Remove(session);
+                        }
                         ListOfPausedSessions.Remove(session);                        
                     }
 
@@ -552,7 +561,10 @@ namespace Business.Services.Service
                     internal void PauseSession(Session session)
                     {
                         ListOfPausedSessions.Add(session);
-                        ListOfActiveSessions.Remove(session);                       
+                        lock (ListOfActiveSessions)
+                        {
+                            ListOfActiveSessions.Remove(session);
+                        }
                     }
 
 
@@ -585,17 +597,20 @@ namespace Business.Services.Service
 
 
             /// <summary>
-            /// Assigns the active-session list to the entry and adds the entry to each of those
-            /// sessions, so both sides refer to each other. With no active session, the entry is
-            /// linked to nothing.
+            /// Assigns a copy of the active-session list to the entry and adds the entry to each of
+            /// those sessions, so both sides refer to each other. With no active session, the entry
+            /// is linked to nothing. The lock keeps the session changes of the caller's thread out.
             /// </summary>
             public void InsertEntry(MyTrafficInfo trafficInfo)
             {
-                trafficInfo.SessionEntrys = LocalDBServices.ServicesSessions.ListOfActiveSessions;
-
-                foreach (var session in trafficInfo.SessionEntrys)
+                lock (LocalDBServices.ServicesSessions.ListOfActiveSessions)
                 {
-                    session.TrafficInfos.Add(trafficInfo);
+                    trafficInfo.SessionEntrys = LocalDBServices.ServicesSessions.ListOfActiveSessions.ToList();
+
+                    foreach (var session in trafficInfo.SessionEntrys)
+                    {
+                        session.TrafficInfos.Add(trafficInfo);
+                    }
                 }
             }
             /// <summary>
@@ -603,11 +618,14 @@ namespace Business.Services.Service
             /// </summary>
             public void InsertEntry(LogEntry logEntry)
             {
-                logEntry.SessionEntrys = LocalDBServices.ServicesSessions.ListOfActiveSessions;
-
-                foreach (var session in logEntry.SessionEntrys)
+                lock (LocalDBServices.ServicesSessions.ListOfActiveSessions)
                 {
-                    session.LogEntrys.Add(logEntry);
+                    logEntry.SessionEntrys = LocalDBServices.ServicesSessions.ListOfActiveSessions.ToList();
+
+                    foreach (var session in logEntry.SessionEntrys)
+                    {
+                        session.LogEntrys.Add(logEntry);
+                    }
                 }
             }
 
