@@ -100,6 +100,13 @@ namespace Foundation.Tests
             Assert.Throws<KeyNotFoundException>(() => rm.GetValue("Missing"));
             Assert.Equal("Yes", rm.GetString("IDS_YES", CultureInfo.InvariantCulture));
 
+            // a second file: an entry without a value, and a key that the first file loaded
+            string more = Path.GetTempFileName();
+            File.WriteAllText(more, "<root><data name=\"Blank\" /><data name=\"Main_Ok\"><value>Okay</value></data></root>");
+            rm.CreateDictionary(more);
+            Assert.Equal("", rm.GetValue("Blank"));
+            Assert.Equal("Okay", rm.GetValue("Main_Ok"));
+
             rm.ClearDictionary();
             rm.CreateDictionary("no-such-file.resx");
             Assert.Empty(rm.ResourceFileContent);

@@ -62,9 +62,9 @@ namespace Business.MultiLanguage.source
                 foreach (XElement element in doc.Elements("data"))
                 {
                     string testKey = (element.FirstAttribute).Value;
-                    string testName = element.Element("value").Value;
+                    string testName = (string)element.Element("value") ?? string.Empty;
                     string commentName = (string)element.Element("comment") ?? string.Empty;
-                    _resourceFileContent.Add(testKey, new []{ testName, commentName });
+                    _resourceFileContent[testKey] = new []{ testName, commentName };
                 }
             }
             catch (Exception)
