@@ -349,14 +349,14 @@ namespace UIControls
         }
 
         /// <summary>
-        /// Enabling the control triggers the same refresh as the refresh button. The base method is
-        /// called only on enabling, so EnabledChanged subscribers are not notified on disabling.
+        /// Enabling the control triggers the same refresh as the refresh button. The base method
+        /// runs either way, so EnabledChanged subscribers and the child controls are notified.
         /// </summary>
         protected override void OnEnabledChanged(EventArgs e)
         {
+            base.OnEnabledChanged(e);
             if (this.Enabled)
             {
-                base.OnEnabledChanged(e);
                 buttonRefresh_Click(this, new System.EventArgs());
             }
         }

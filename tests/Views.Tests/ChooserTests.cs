@@ -47,6 +47,14 @@ namespace Views.Tests
             Assert.Empty(Nodes());
             Assert.Equal("Serial:NONE", chooser.SelectedDeviceString);
             Assert.Null(chooser.SelectedImageDeviceString);
+
+            // the host disables the chooser and enables it again: it and its list are told both times
+            var told = new List<string>();
+            chooser.EnabledChanged += (s, e) => told.Add("chooser " + chooser.Enabled);
+            combo.EnabledChanged += (s, e) => told.Add("list " + combo.Enabled);
+            chooser.Enabled = false;
+            chooser.Enabled = true;
+            Assert.Equal(new[] { "chooser False", "list False", "chooser True", "list True" }, told);
         }
 
         [Fact]
