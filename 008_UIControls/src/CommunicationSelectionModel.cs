@@ -98,9 +98,9 @@ namespace UIControls
             get { return _switchButtonItemUSBValue; }
             set
             {
-                // The USB switch notifies only on a real change, whereas the COM switch below
-                // notifies on every set.
-                if (_switchButtonItemUSBValue != value)
+                // The USB switch notifies on a real change and on every switching on, so a newly
+                // selected adapter reaches the service; the COM switch below notifies on every set.
+                if (_switchButtonItemUSBValue != value || value)
                 {
                     _switchButtonItemUSBValue = value;
                     NotifyPropertyChanged(PropertyNames.SwitchButtonItemUSBValue.ToString());
