@@ -749,7 +749,7 @@ namespace Protocol.WBUS
 
             public LogEntry ComponentTest_Gluehstift(byte time, ushort factor)
             {
-                LogEntry logEntry = new LogEntry(Translate.GetRes(() => Resource_ODX_Database.SERVICE_Komponententest_digital));
+                LogEntry logEntry = new LogEntry(Translate.GetRes(() => Resource_ODX_Database.SERVICE_Komponententest_Gluehstift));
 
                 AddValueToComponentTest(ref logEntry, time, factor.ToString());
                 logEntry.SendIntervall = ServiceSendIntervall.Medium;
