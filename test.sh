@@ -16,9 +16,11 @@ set +e
 # TEST_JOBS=n runs n assemblies at a time (default one); one that hangs gets SIGQUIT first, so Mono prints its threads
 rc=0
 : > /tmp/xunit.$$.log
+i=0 # each assembly searches a free X display from its own number, so none connects to the last one's dying server
 for a in $asms; do
+  i=$((i + 1))
   while [ "$(jobs -rp | wc -l)" -ge "${TEST_JOBS:-1}" ]; do wait -n; done
-  ( timeout -s QUIT -k 10 1200 xvfb-run -a mono "$runner" $a -noshadow -parallel none -nologo > /tmp/xunit.$$.$(basename $a).log 2>&1
+  ( timeout -s QUIT -k 10 1200 xvfb-run -n $((100 + 10 * i)) -a mono "$runner" $a -noshadow -parallel none -nologo > /tmp/xunit.$$.$(basename $a).log 2>&1
     echo $? > /tmp/xunit.$$.$(basename $a).rc ) &
   sleep 2
 done
